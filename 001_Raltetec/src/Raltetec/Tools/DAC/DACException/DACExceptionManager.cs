@@ -1,0 +1,9 @@
+namespace Raltetec.Tools.DAC.DACException
+{
+    public class DACExceptionManager
+    {
+        public DACExceptionManager() { 
+        
+        }
+    }
+}

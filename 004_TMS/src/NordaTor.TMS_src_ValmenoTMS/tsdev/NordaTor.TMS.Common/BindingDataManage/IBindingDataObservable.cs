@@ -1,0 +1,10 @@
+using System;
+
+namespace NordaTor.TMS.Common.BindingDataManage
+{
+    public interface IBindingDataObservable
+    {
+        event ValuePropertyChangedEventHandle ValuePropertyChanged;
+        Delegate[] GetValuePropertyChangedDelegate();
+    }
+}

@@ -1,0 +1,7 @@
+namespace NordaTor.TMS.Common.BindingDataManage
+{
+    public interface IBindingDataObserver
+    {
+        void UpdateValueProperty(ValuePropertyChangedArgs e);
+    }
+}

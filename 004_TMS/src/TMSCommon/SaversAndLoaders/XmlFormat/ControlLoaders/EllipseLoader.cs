@@ -1,0 +1,18 @@
+using NordaTor.TMS.Common.DesignArea;
+using NordaTor.TMS.Common.ControlCategory;
+using NordaTor.TMS.Common.Controls;
+using NordaTor.TMS.Common.SaversAndLoaders.Common;
+using NordaTor.TMS.Common.SchemaManagement;
+
+using NordaTor.Utility;
+using NordaTor.TMS.Common.AppException;
+
+namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlLoaders
+{
+    /// <summary>
+    /// 椭圆控件载入。
+    /// </summary>
+    public class EllipseLoader : RectangleLoader, IControlLoader
+    {
+    }
+}

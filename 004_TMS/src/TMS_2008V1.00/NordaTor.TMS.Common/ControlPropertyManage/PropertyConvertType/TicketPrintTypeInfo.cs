@@ -1,0 +1,10 @@
+namespace NordaTor.TMS.Common
+{
+    /// <summary>
+    /// 客票打印纸张信息
+    /// </summary>
+    public class TicketPrintTypeInfo
+    {
+        
+    }
+}

@@ -1,0 +1,21 @@
+using NordaTor.TMS.Common.Controls;
+using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
+using NordaTor.TMS.Common.Helper;
+
+namespace NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater
+{
+    /// <summary>
+    /// 椭圆控件的属性操作方法
+    /// </summary>
+    public class EllipsePropertyOperater : RectanglePropertyOperater
+    {
+        /// <summary>
+        /// 初始化椭圆控件的属性操作器
+        /// </summary>
+        public EllipsePropertyOperater()
+        {
+
+        }
+
+    }
+}

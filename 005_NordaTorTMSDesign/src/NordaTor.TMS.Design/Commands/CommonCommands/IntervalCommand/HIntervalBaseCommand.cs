@@ -1,0 +1,184 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using NordaTor.TMS.Common;
+using NordaTor.TMS.Design.DesignArea;
+using NordaTor.TMS.Design.Commands.CommonCommands.AlignCommand;
+using NordaTor.TMS.Common.Controls;
+
+
+namespace NordaTor.TMS.Design.Commands.CommonCommands.IntervalCommand
+{
+	/// <summary>
+	/// 对象之间按水平间距相等的命令
+	/// </summary>
+    public class HIntervalBaseCommand : IntervalBaseCommand, ICommand
+    {
+        /// <summary>
+        /// 构造方法
+        /// </summary>
+        /// <param name="controlPanel">控件面板</param>
+        public HIntervalBaseCommand(ControlPanel controlPanel) : base(controlPanel) { }
+
+        /// <summary>
+        /// 设置控件的位置信息
+        /// </summary>
+        /// <param name="controlPanel">控件面板</param>
+        protected override void SetControlsPositionInfo(ControlPanel controlPanel)
+        {
+            this.mSelectedControls = new ArrayList();
+            int selCount = (int)(this.mControlPanel.ControlsList.SelectionCount);
+            ArrayList controlSorted = new ArrayList();
+            BaseControl bc = null;
+            for (int i = 0; i < selCount; i++)
+            {
+				//取得一个控件
+                bc = this.mControlPanel.ControlsList.GetSelectedObject(i);
+			
+				//如果当前是第一个控件，直接插入序列中
+                if (i == 0)
+                {
+                    controlSorted.Add(bc);
+                    UnAbsorptLeft(controlPanel, bc, this.AbsUnCmdList);
+                    UnAbsorptRight(controlPanel, bc, this.AbsUnCmdList);
+                    continue;
+                }
+				/******************************************************
+				 * 如果当前控件在controlSorted序列最后一个控件右方，
+				 * 就把当前控件插入序列尾部，
+				 * 否则就找到合适位置将它插入
+				 * *****************************************************/
+                bool inserted = false;//标签标示当前控件是否已经插入
+                for (int j = 0; j < controlSorted.Count; j++)
+                {
+                    if (bc.Rectangle.X <= ((BaseControl)controlSorted[j]).Rectangle.X)
+                    {
+                        controlSorted.Insert(j, bc);
+                        inserted = true;
+                        UnAbsorptLeft(controlPanel, bc, this.AbsUnCmdList);
+                        UnAbsorptRight(controlPanel, bc, this.AbsUnCmdList);
+                        break;
+                    }
+                }
+                if (!inserted)
+                {
+                    controlSorted.Add(bc);
+                    UnAbsorptLeft(controlPanel, bc, this.AbsUnCmdList);
+                    UnAbsorptRight(controlPanel, bc, this.AbsUnCmdList);
+                }
+            }
+            //左端X坐标
+            decimal leftX = ((BaseControl)controlSorted[0]).X;
+            //右端X坐标
+            decimal rightX = ((BaseControl)controlSorted[controlSorted.Count - 1]).X;
+
+			//控件宽度和
+            decimal widthSum = 0;
+            //宽度和
+            for (int i = 0; i < controlSorted.Count-1; i++)
+            {
+				widthSum += ((BaseControl)controlSorted[i]).Width;
+            }
+			//间距
+			decimal h_interval = GetInterval(rightX, leftX, widthSum, controlSorted.Count);
+
+			//把各个控件的位置信息加入mSelecteControls
+            this.mSelectedControls = new ArrayList();
+            for (int i = 0; i < controlSorted.Count; i++)
+            {
+                bc = (BaseControl)controlSorted[i];
+                if (GetConditionOfLock(i, controlSorted.Count))//第一个和最后一个位置不变
+                {
+                    this.mSelectedControls.Add(new PositionInfo(bc, bc.X, bc.Y, bc.X, bc.Y));
+                }
+                else
+                {
+                    //得到上一个控件
+                    PositionInfo pi = (PositionInfo)mSelectedControls[mSelectedControls.Count - 1];
+                    decimal newCurX = GetDONewLeft(pi.NewX, pi.ReleatedControl.Width, bc.X, h_interval, i, controlSorted.Count);
+                    this.mSelectedControls.Add(new PositionInfo(bc, newCurX, bc.Y, bc.X, bc.Y));
+                }
+            }
+        }
+
+		/// <summary>
+		/// 计算间距的函数
+		/// 重写这个函数可以根据不同的需求计算出不同的间距。
+		/// </summary>
+		/// <param name="rightX">最右边DO的X坐标</param>
+		/// <param name="leftX">最左边DO的X坐标</param>
+		/// <param name="widthSum">所有DO宽度和</param>
+		/// <param name="sortedDOCount">DO的个数</param>
+		/// <returns>结果间距</returns>
+		protected virtual decimal GetInterval(decimal rightX, decimal leftX, decimal widthSum, int sortedDOCount)
+		{
+			return 0;
+		}
+
+		/// <summary>
+		/// 计算dataObject的新起始点X坐标 (对象按排序后有替换位置的操作所以需要排序后的序号)
+		/// </summary>
+		/// <param name="preDONewLeft">上一个dataObject的起始点X坐标</param>
+		/// <param name="preDOWidth">上一个dataObject的宽度</param>
+		/// <param name="curDOLeft">当前dataObject起始点X坐标</param>
+		/// <param name="interval">计算的固定间距</param>
+		/// <param name="sno">dataObject的排序后序列号</param>
+		/// <param name="controlsCount">选中的DO数量</param>
+		/// <returns>结果坐标</returns>
+		protected virtual decimal GetDONewLeft(decimal preDONewLeft, decimal preDOWidth, decimal curDOLeft, decimal interval, int sno, int controlsCount)
+		{
+			return 0;
+		}
+		/// <summary>
+		/// true:最终效果为左端和右端不变，其余平均分配
+		/// false:最终效果为平均分配
+		/// </summary>
+		/// <returns></returns>
+		protected virtual bool GetConditionOfLock(int i, int sortControlCount)
+		{
+			throw new System.NotImplementedException("GetConditionOfLock 函数需要由子类重写，由子类决定哪几个控件位置固定.");
+		}
+
+
+		/// <summary>
+		///  解除控件的左吸收信息
+		/// </summary>
+		/// <param name="controlPanel">控件面板</param>
+		/// <param name="control">控件</param>
+		/// <param name="absUnCmdList">解除吸收信息的命令集合</param>
+		private void UnAbsorptLeft(ControlPanel controlPanel, BaseControl control, List<AlignLineAbsCommand> absUnCmdList)
+		{
+            if (control.VAlignLineLeft != null)
+            {
+                AlignLineAbsCommand cmd = new AlignLineAbsCommand(controlPanel,
+                                                    AbsorptTypes.AT_UNABSORPT,
+                                                    control.VAlignLineLeft,
+                                                    control,
+                                                    ABSFXs.AFX_LEFT);
+                cmd.Execute();
+                absUnCmdList.Add(cmd);
+            }
+		}
+
+		/// <summary>
+		///  解除控件的右吸收信息
+		/// </summary>
+		/// <param name="controlPanel">控件面板</param>
+		/// <param name="control">控件</param>
+		/// <param name="absUnCmdList">解除吸收信息的命令集合</param>
+        private void UnAbsorptRight(ControlPanel controlPanel, BaseControl control, List<AlignLineAbsCommand> absUnCmdList)
+		{
+            if (control.VAlignLineRight != null)
+            {
+                AlignLineAbsCommand cmd = new AlignLineAbsCommand(controlPanel,
+                                                    AbsorptTypes.AT_UNABSORPT,
+                                                    control.VAlignLineRight,
+                                                    control,
+                                                    ABSFXs.AFX_RIGHT);
+                cmd.Execute();
+                absUnCmdList.Add(cmd);
+            }
+		}
+	}
+}

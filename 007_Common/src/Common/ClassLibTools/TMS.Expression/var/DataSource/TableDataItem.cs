@@ -1,0 +1,6 @@
+namespace NordaTor.Common.Expression.DataSource
+{
+    public class TableDataItem : DataItemBase
+    {
+    }
+}

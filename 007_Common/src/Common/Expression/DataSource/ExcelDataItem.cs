@@ -1,0 +1,8 @@
+using NordaTor.Utility.Helper;
+namespace NordaTor.Common.Expression.DataSource
+{
+    public class ExcelDataItem : DataItemBase
+    {
+        
+    }
+}

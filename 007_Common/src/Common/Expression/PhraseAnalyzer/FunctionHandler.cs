@@ -1,0 +1,4 @@
+namespace NordaTor.Common.Expression.PhraseAnalyzer
+{
+    internal delegate ExpressionValue FunctionHandler(bool caculate, ErrorInfo errorInfo);
+}
