@@ -552,8 +552,8 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
                     }
                     else if (curCharIntValue == 45)//-
                     {
-                        tempSymbol = symbolList.Count > 0 ? (Symbol)symbolList[symbolList.Count - 1] : null;
-                        if (tempSymbol != null
+                        tempSymbol = symbolList.Count > 0 ? (Symbol)symbolList[symbolList.Count - 1] : new Symbol();
+                        if (symbolList.Count > 0
                             && (tempSymbol.SymbolType == SympolTypes.Identifier                            
                             || tempSymbol.SymbolType == SympolTypes.NumberConstant
                             || tempSymbol.SymbolType == SympolTypes.StringConstant

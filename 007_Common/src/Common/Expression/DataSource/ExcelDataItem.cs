@@ -1,4 +1,3 @@
-using NordaTor.Utility.Helper;
 namespace NordaTor.Common.Expression.DataSource
 {
     public class ExcelDataItem : DataItemBase

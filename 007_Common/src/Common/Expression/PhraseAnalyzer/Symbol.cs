@@ -231,7 +231,7 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
                 SymbolType, IsVariable, IdentifierName,
                 IsInteger, IntegerValue, IsDecimal, DecimalValue,
                 IsBoolean, BooleanValue, IsString, StringValue,
-                SymbolString, IsDateTime, DateTimeValue.ToString(DateTimeExFormats.ChineseBase));
+                SymbolString, IsDateTime, DateTimeValue.ToString(DateTimeExFormats.yyyyWMMWddW));
             return symbol;
         }
 

@@ -290,7 +290,7 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
 				case ExpressionValueTypes.String:
 					return this.StringValue;
 				case ExpressionValueTypes.Date:
-					return this.DateValue.ToString(DateTimeExFormats.FormateA);
+					return this.DateValue.ToString(DateTimeExFormats.yyyy_MM_dd);
 				case ExpressionValueTypes.Null:
 					return "";
 				default:

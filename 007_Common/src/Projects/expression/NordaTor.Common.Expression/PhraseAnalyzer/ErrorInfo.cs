@@ -81,7 +81,7 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
 			this.mErrorInfoType = ErrorInfoTypes.NoError;
 			this.mErrorMsg = "";
 			this.mErrorStartPosition = -1;
-			this.mErrorSymbol = new Symbol(SympolTypes.Emptyword,"");
+			this.mErrorSymbol = new Symbol(SympolTypes.NoneType,"");
 		}
 
 		/// <summary>
@@ -110,7 +110,7 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
 			this.mErrorInfoType = ErrorInfoTypes.NoError;
 			this.mErrorMsg = "";
 			this.mErrorStartPosition = -1;
-			this.mErrorSymbol = new Symbol(SympolTypes.Emptyword,"");
+			this.mErrorSymbol = new Symbol(SympolTypes.NoneType,"");
 		}
 
 		/// <summary>
@@ -124,7 +124,7 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
 			this.mErrorInfoType = errorInfoType;
 			this.mErrorMsg = errorMsg;
 			this.mErrorStartPosition = errorStartPosition;
-			this.mErrorSymbol = new Symbol(SympolTypes.Emptyword,"");
+			this.mErrorSymbol = new Symbol(SympolTypes.NoneType,"");
 		}
 
 		/// <summary>
