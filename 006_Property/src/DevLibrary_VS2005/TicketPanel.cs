@@ -15,7 +15,7 @@ using NordaTor.TMS.Common.ControlPropertyManage;
 using NordaTor.TMS.DevLibrary.Property;
 using NordaTor.TMS.DevLibrary.PropertyUIEditor;
 using NordaTor.TMS.Common.DataSourceDefine;
-using NordaTor.TMS.Expression;
+using PropertyAttributeHelper = NordaTor.TMS.Common.ControlPropertyManage.PropertyAttributeHelper;
 using NordaTor.Lic.LicensesMana;
 
 namespace NordaTor.TMS.DevLibrary
@@ -315,7 +315,7 @@ namespace NordaTor.TMS.DevLibrary
         [PropertyAttributeHelper.PropertyOrder(6)]
         [Category("配置")]
         [Description("显示票据模板时的水平对齐方式。")]
-        [DefaultValue(HAligns.左对齐)]
+        [DefaultValue(HAligns.Left)]
         public HAligns HAligh
         {
             get { return m_HAlign; }
@@ -332,7 +332,7 @@ namespace NordaTor.TMS.DevLibrary
         [PropertyAttributeHelper.PropertyOrder(7)]
         [Category("配置")]
         [Description("显示票据模板时的垂直对齐方式。")]
-        [DefaultValue(VAligns.顶端对齐)]
+        [DefaultValue(VAligns.Top)]
         public VAligns VAligh
         {
             get { return m_VAlign; }
@@ -354,7 +354,7 @@ namespace NordaTor.TMS.DevLibrary
             get
             {
                 if (this.TicketService == null)
-                    return TemplateFileFormat.二进制文件;
+                    return TemplateFileFormat.Binary;
 
                 return this.TicketService.TemplateFileFormat;
             }
@@ -427,7 +427,7 @@ namespace NordaTor.TMS.DevLibrary
                 else
                 {
                     NordaTor.Lic.LicensesMana.LicenseManager l = new NordaTor.Lic.LicensesMana.LicenseManager();
-                    LicenseInfo info = l.ValidateLicenseFile (value  , "<RSAKeyValue>LICENSE_RSA_KEY_PLACEHOLDER</RSAKeyValue>");
+                    LicenseInfo info = l.ValidateLicenseFile (value  , KeyMapping.TMSLibPublicKey);
                     if (!info.LicenseIsRight)
                         throw new DevLibException("非法的认证文件！\r\n" + info.LicenseInvalidateInfo + "\r\n" + info.LicenseExcpetionInfo);
                     else
@@ -471,7 +471,7 @@ namespace NordaTor.TMS.DevLibrary
                 else
                 {
                     NordaTor.Lic.LicensesMana.LicenseManager l = new NordaTor.Lic.LicensesMana.LicenseManager();
-                    LicenseInfo info = l.ValidateLicenseString(value, "<RSAKeyValue>LICENSE_RSA_KEY_PLACEHOLDER</RSAKeyValue>");
+                    LicenseInfo info = l.ValidateLicenseString(value, KeyMapping.TMSLibPublicKey);
                     if (!info.LicenseIsRight)
                         throw new DevLibException("非法的认证信息！\r\n" + info.LicenseInvalidateInfo);
                     else
@@ -1468,13 +1468,13 @@ namespace NordaTor.TMS.DevLibrary
             {
                 switch (this.VAligh)
                 {
-                    case VAligns.顶端对齐:
+                    case VAligns.Top:
                         this.ticketControl.Top = 0;
                         break;
-                    case VAligns.居中对齐:
+                    case VAligns.Middle:
                         this.ticketControl.Top = (this.Height - this.ticketControl.Height) / 2;
                         break;
-                    case VAligns.底部对齐:
+                    case VAligns.Bottom:
                         this.ticketControl.Top = this.Height - this.ticketControl.Height - 1;
                         break;
                     default:
@@ -1490,13 +1490,13 @@ namespace NordaTor.TMS.DevLibrary
             {
                 switch (this.HAligh)
                 {
-                    case HAligns.左对齐:
+                    case HAligns.Left:
                         this.ticketControl.Left = 0;
                         break;
-                    case HAligns.居中对齐:
+                    case HAligns.Center:
                         this.ticketControl.Left = (this.Width - this.ticketControl.Width) / 2;
                         break;
-                    case HAligns.右对齐:
+                    case HAligns.Right:
                         this.ticketControl.Left = this.Width - this.ticketControl.Width - 2;
                         break;
                     default:

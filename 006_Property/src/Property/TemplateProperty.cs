@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using NordaTor.TMS.Common;
-using NordaTor.TMS.Common.Parser;
 using NordaTor.TMS.Common.Controls;
-using NordaTor.TMS.Common.ControlBehavior;
 using NordaTor.TMS.Common.DesignArea;
 using NordaTor.TMS.Common.DataSourceDefine;
 

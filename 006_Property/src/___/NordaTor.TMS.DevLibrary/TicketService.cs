@@ -758,7 +758,7 @@ namespace NordaTor.TMS.DevLibrary
             try
             {
                 RelateForm.Cursor = Cursors.WaitCursor;
-                PrintSettingForm form = new PrintSettingForm(PrinterAndPaperRange.PrinterAndPaper );
+                PrintSettingForm form = new PrintSettingForm(1);
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.Icon = RelateForm.Icon;
                 form.PrinterName = this.PrinterName;
@@ -990,7 +990,7 @@ namespace NordaTor.TMS.DevLibrary
                                     }
                                 }
                                 break;
-                            case ExpressionValueTypes.DateTime:
+                            case ExpressionValueTypes.Date:
                                 if (value == null)
                                 {
                                     this.TicketControl.TemplateVariables[i].DefaultValue = DateTime.Now.ToString("yyyy-MM-dd");
@@ -1101,7 +1101,7 @@ namespace NordaTor.TMS.DevLibrary
 
                 for (int i = 0; i < TicketControl.ControlList.Count; i++)
                 {
-                    if (TicketControl.ControlList[i].TypeIdentity == ControlType.AlignLine)
+                    if (TicketControl.ControlList[i].TypeIdentity == ControlTypeIdentitys.AlignLine)
                     {
                         continue;
                     }
@@ -1236,34 +1236,34 @@ namespace NordaTor.TMS.DevLibrary
                 switch (classFullName)
                 {
                     case "NordaTor.TMS.DevLibrary.Property.TextControlProperty":
-                        typeIdentity = ControlType.Text;
+                        typeIdentity = ControlTypeIdentitys.Text;
                         break;
                     case "NordaTor.TMS.DevLibrary.Property.RectangleControlProperty":
-                        typeIdentity = ControlType.Rectangle;
+                        typeIdentity = ControlTypeIdentitys.Rectangle;
                         break;
                     case "NordaTor.TMS.DevLibrary.Property.NumberControlProperty":
-                        typeIdentity = ControlType.Number;
+                        typeIdentity = ControlTypeIdentitys.Number;
                         break;
                     case "NordaTor.TMS.DevLibrary.Property.LineControlProperty":
-                        typeIdentity = ControlType.Line;
+                        typeIdentity = ControlTypeIdentitys.Line;
                         break;
                     case "NordaTor.TMS.DevLibrary.Property.LabelControlProperty":
-                        typeIdentity = ControlType.Label;
+                        typeIdentity = ControlTypeIdentitys.Label;
                         break;
                     case "NordaTor.TMS.DevLibrary.Property.ImageControlProperty":
-                        typeIdentity = ControlType.Image;
+                        typeIdentity = ControlTypeIdentitys.Image;
                         break;
                     case "NordaTor.TMS.DevLibrary.Property.EllipseControlProperty":
-                        typeIdentity = ControlType.Ellipse;
+                        typeIdentity = ControlTypeIdentitys.Ellipse;
                         break;
                     case "NordaTor.TMS.DevLibrary.Property.DateControlProperty":
-                        typeIdentity = ControlType.Date;
+                        typeIdentity = ControlTypeIdentitys.Date;
                         break;
                     case "NordaTor.TMS.DevLibrary.Property.CurrencyControlProperty":
-                        typeIdentity = ControlType.Currency;
+                        typeIdentity = ControlTypeIdentitys.Currency;
                         break;
                     case "NordaTor.TMS.DevLibrary.Property.ComboboxControlProperty":
-                        typeIdentity = ControlType.ComboBox;
+                        typeIdentity = ControlTypeIdentitys.ComboBox;
                         break;
                 }
 
@@ -1386,19 +1386,19 @@ namespace NordaTor.TMS.DevLibrary
 
                 switch (control.TypeIdentity)
                 {
-                    case ControlType.Text:
+                    case ControlTypeIdentitys.Text:
                         TextControl txtCtrl = (TextControl)control;
                         return txtCtrl.Text;
-                    case ControlType.Number:
+                    case ControlTypeIdentitys.Number:
                         NumberControl numCtrl = (NumberControl)control;
                         return numCtrl.Value;
-                    case ControlType.ComboBox:
+                    case ControlTypeIdentitys.ComboBox:
                         ComboBoxControl cbCtrl = (ComboBoxControl)control;
                         return cbCtrl.Text;
-                    case ControlType.Date:
+                    case ControlTypeIdentitys.Date:
                         DateControl dateCtrl = (DateControl)control;
                         return dateCtrl.Date;
-                    case ControlType.Currency:
+                    case ControlTypeIdentitys.Currency:
                         CurrencyControl curCtrl = (CurrencyControl)control;
                         return curCtrl.Value;
                     default:
@@ -1435,7 +1435,7 @@ namespace NordaTor.TMS.DevLibrary
                 Bitmap bmp = null;
                 switch (saveAsType)
                 {
-                    case SaveAsTypes.SnapshotByScreen:
+                    case SaveAsTypes.Display:
                         width = MTPHelper.MToP(TicketControl.DesignAreaWidth);
                         height = MTPHelper.MToP(TicketControl.DesignAreaHeight);
 
@@ -1446,25 +1446,25 @@ namespace NordaTor.TMS.DevLibrary
                         g.FillRectangle(System.Drawing.Brushes.White, rect0);
                         TicketControl.ControlList.DrawForScreenDisplay(rect0, g, false);
                         break;
-                    case SaveAsTypes.ImageByPreview:
+                    case SaveAsTypes.Preview:
                         width = MTPHelper.MToP_A(TicketControl.DesignAreaWidth);
                         height = MTPHelper.MToP_A(TicketControl.DesignAreaHeight);
 
                         bmp = new Bitmap(width, height);
                         g = Graphics.FromImage(bmp);
                         g.PageUnit = GraphicsUnit.Millimeter;
-                        System.Drawing.RectangleF rectf1 = new System.Drawing.RectangleF(0, 0, TicketControl.DesignAreaWidth, TicketControl.DesignAreaHeight);
+                        System.Drawing.RectangleF rectf1 = new System.Drawing.RectangleF(0, 0, (float)TicketControl.DesignAreaWidth, (float)TicketControl.DesignAreaHeight);
                         g.FillRectangle(System.Drawing.Brushes.White, rectf1);
                         TicketControl.ControlList.DrawForPreview(rectf1, g);
                         break;
-                    case SaveAsTypes.ImageByPrint:
+                    case SaveAsTypes.Print:
                         width = MTPHelper.MToP_A(TicketControl.DesignAreaWidth);
                         height = MTPHelper.MToP_A(TicketControl.DesignAreaHeight);
 
                         bmp = new Bitmap(width, height);
                         g = Graphics.FromImage(bmp);
                         g.PageUnit = GraphicsUnit.Millimeter;
-                        System.Drawing.RectangleF rectf2 = new System.Drawing.RectangleF(0, 0, TicketControl.DesignAreaWidth, TicketControl.DesignAreaHeight);
+                        System.Drawing.RectangleF rectf2 = new System.Drawing.RectangleF(0, 0, (float)TicketControl.DesignAreaWidth, (float)TicketControl.DesignAreaHeight);
                         g.FillRectangle(System.Drawing.Brushes.White, rectf2);
                         TicketControl.ControlList.DrawForPrint(rectf2, g);
                         break;
@@ -1515,7 +1515,7 @@ namespace NordaTor.TMS.DevLibrary
                     typeIdentity = labCtrl.TypeIdentity;
                     switch (typeIdentity)
                     {
-                        case ControlType.Text:
+                        case ControlTypeIdentitys.Text:
                             if (labCtrl.Text.Length == 0)
                             {
                                 sb.Append(labCtrl.Name);
@@ -1526,7 +1526,7 @@ namespace NordaTor.TMS.DevLibrary
                                 sb.Append("、");
                             }
                             break;
-                        case ControlType.ComboBox:
+                        case ControlTypeIdentitys.ComboBox:
                             if (labCtrl.Text.Length == 0)
                             {
                                 sb.Append(labCtrl.Name);
@@ -1537,7 +1537,7 @@ namespace NordaTor.TMS.DevLibrary
                                 sb.Append("、");
                             }
                             break;
-                        case ControlType.Number:
+                        case ControlTypeIdentitys.Number:
                             if (((NumberControl)labCtrl).Value == 0)
                             {
                                 sb.Append(labCtrl.Name);
@@ -1548,7 +1548,7 @@ namespace NordaTor.TMS.DevLibrary
                                 sb.Append("、");
                             }
                             break;
-                        case ControlType.Currency:
+                        case ControlTypeIdentitys.Currency:
                             if (((CurrencyControl)labCtrl).Value == 0)
                             {
                                 sb.Append(labCtrl.Name);
@@ -1559,7 +1559,7 @@ namespace NordaTor.TMS.DevLibrary
                                 sb.Append("、");
                             }
                             break;
-                        case ControlType.BarCode:
+                        case ControlTypeIdentitys.BarCode:
                             if (labCtrl.Text.Length == 0)
                             {
                                 sb.Append(labCtrl.Name);
@@ -1659,7 +1659,7 @@ namespace NordaTor.TMS.DevLibrary
             try
             {
                 DesignAppInfo.InitlizeAppInfo();
-                DesignAppInfo.StartType = StartTypes.ProgramEntry;
+                DesignAppInfo.StartType = StartTypes.Embed;
                 DesignAppInfo.DefaultFileName = this.TemplateFileName;
 
                 MainForm mainForm = new MainForm();
@@ -1869,19 +1869,19 @@ namespace NordaTor.TMS.DevLibrary
 
                 if (!loader.ValidateTemplateFile(this.TemplateFileName))
                 {
-                    loader = LoaderFactory.GetLoader(TemplateFileFormat.XML);
+                    loader = LoaderFactory.GetLoader(TemplateFileFormat.Xml);
                     if (!loader.ValidateTemplateFile(this.TemplateFileName))
                     {
                         throw new DevLibException("模板文件的格式错误。");
                     }
-                    this.m_TemplateFileFormat = TemplateFileFormat.XML;
+                    this.m_TemplateFileFormat = TemplateFileFormat.Xml;
                 }
                 else
                 {
                     this.m_TemplateFileFormat = TemplateFileFormat.Binary;
                 }
 
-                string msgError = loader.Load(this.TemplateFileName, this.TicketControl, ApplicationTypes.DevTicket);
+                string msgError = loader.Load(this.TemplateFileName, this.TicketControl, ApplicationTypes.Develop);
 
                 if (msgError.Length > 0)
                 {
@@ -1907,7 +1907,7 @@ namespace NordaTor.TMS.DevLibrary
                 {
                     switch (control.TypeIdentity)
                     {
-                        case ControlType.Text:
+                        case ControlTypeIdentitys.Text:
                             TextControl txtCtrl = (TextControl)control;
                             if (txtCtrl.Formula.Length > 0)
                             {
@@ -1923,7 +1923,7 @@ namespace NordaTor.TMS.DevLibrary
                                 txtCtrl.Text = value.ToString();
                             }
                             break;
-                        case ControlType.Number:
+                        case ControlTypeIdentitys.Number:
                             NumberControl numCtrl = (NumberControl)control;
                             if (numCtrl.Formula.Length > 0)
                             {
@@ -1936,7 +1936,7 @@ namespace NordaTor.TMS.DevLibrary
                             }
                             numCtrl.Value = Convert.ToDecimal(value);
                             break;
-                        case ControlType.ComboBox:
+                        case ControlTypeIdentitys.ComboBox:
                             ComboBoxControl cbCtrl = (ComboBoxControl)control;
                             if (cbCtrl.Formula.Length > 0)
                             {
@@ -1952,7 +1952,7 @@ namespace NordaTor.TMS.DevLibrary
                                 cbCtrl.Text = value.ToString();
                             }
                             break;
-                        case ControlType.Date:
+                        case ControlTypeIdentitys.Date:
                             DateTimeEx converDate = DateTimeEx.ConvertToDateTimeEx(value);
                             if (converDate == null)
                             {
@@ -1967,7 +1967,7 @@ namespace NordaTor.TMS.DevLibrary
 
                             dateCtrl.Date = converDate;
                             break;
-                        case ControlType.Currency:
+                        case ControlTypeIdentitys.Currency:
                             CurrencyControl curCtrl = (CurrencyControl)control;
                             if (curCtrl.Formula.Length > 0)
                             {
@@ -2071,7 +2071,7 @@ namespace NordaTor.TMS.DevLibrary
                                         throw new DevLibException(string.Format("数据格式转换错误！相关信息：数据源对象的“{0}”属性的值无法转换为布尔值。", dsi.Name));
                                     }
                                     break;
-                                case ExpressionValueTypes.DateTime:
+                                case ExpressionValueTypes.Date:
                                     if (propertyValue == null)
                                     {
                                         strValue = DateTimeEx.Now.ToString();
@@ -2179,7 +2179,7 @@ namespace NordaTor.TMS.DevLibrary
                                         throw new DevLibException(string.Format("数据格式转换错误！相关信息：数据源行的“{0}”列的值无法转换为布尔值。", dsi.Name));
                                     }
                                     break;
-                                case ExpressionValueTypes.DateTime:
+                                case ExpressionValueTypes.Date:
                                     if (cellValue == System.DBNull.Value)
                                     {
                                         strValue = DateTimeEx.Now.ToString();
@@ -2305,16 +2305,16 @@ namespace NordaTor.TMS.DevLibrary
             {
                 switch (LicInfo.LicenseType)
                 {
-                    case LicenseTypes.TestVersion:
+                    case LicenseTypes.UnOfficialVersion:
                         showText = "测试版";
                         break;
-                    case LicenseTypes.TrialVersion:
+                    case LicenseTypes.ExperienceVersion:
                         showText = "试用版";
                         break;
-                    case LicenseTypes.ShowVersion:
+                    case LicenseTypes.PresentationVersion:
                         showText = "演示版";
                         break;
-                    case LicenseTypes.RegVersion:
+                    case LicenseTypes.NormalVersion:
                         return;
                 }
             }
@@ -2381,16 +2381,16 @@ namespace NordaTor.TMS.DevLibrary
             {
                 switch (LicInfo.LicenseType)
                 {
-                    case LicenseTypes.TestVersion:
+                    case LicenseTypes.UnOfficialVersion:
                         showText = "测试版";
                         break;
-                    case LicenseTypes.TrialVersion:
+                    case LicenseTypes.ExperienceVersion:
                         showText = "试用版";
                         break;
-                    case LicenseTypes.ShowVersion:
+                    case LicenseTypes.PresentationVersion:
                         showText = "演示版";
                         break;
-                    case LicenseTypes.RegVersion:
+                    case LicenseTypes.NormalVersion:
                         return;
                 }
             }
