@@ -4,13 +4,9 @@ using NordaTor.TMS.Common.DesignArea;
 using NordaTor.TMS.Common.UIController;
 using NordaTor.TMS.Common.ControlPropertyManage;
 using NordaTor.TMS.Common.Controls;
-using NordaTor.TMS.Common.ControlCategory;
 
-using NordaTor.TMS.Common.Reporting;
-using NordaTor.TMS.Common.SchemaManagement;
 using NordaTor.TMS.Common.Forms.BaseForms;
 using NordaTor.TMS.Common.Forms;
-using NordaTor.TMS.Common.AppSecurity.UserManagement;
 using NordaTor.Utility;
 using System.IO;
 

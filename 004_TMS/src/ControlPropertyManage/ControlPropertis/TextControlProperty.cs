@@ -5,7 +5,6 @@ using NordaTor.TMS.Common.AppException;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyAttributeHelper;
 using NordaTor.TMS.Common.Controls;
 using System.ComponentModel;
-using NordaTor.TMS.Common.PublicTypes;
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis
 {

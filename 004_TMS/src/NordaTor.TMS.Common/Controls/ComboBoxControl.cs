@@ -121,7 +121,7 @@ namespace NordaTor.TMS.Common.Controls
                 #endregion
 
                 #region 绘制下拉箭头
-                if (ApplicationType == eApplicationType.TemplateDesigner)
+                if (ApplicationType == ApplicationTypes.Design)
                 {
                 DrawDownArrow(this.Rectangle,g);//绘制下拉箭头
                 }
@@ -286,7 +286,7 @@ namespace NordaTor.TMS.Common.Controls
 
             #region 获得实际的绘制范围
             Rectangle rectFloat;
-            if (mApplicationType == eApplicationType.TemplateDesigner)
+            if (mApplicationType == ApplicationTypes.Design)
             {
                 Rectangle controlRect = this.Rectangle;
                 rectFloat = new Rectangle(controlRect.X, this.Rectangle.Y, Math.Max(1, this.Rectangle.Width - DEFALUTARROWWIDTH) - 4, this.Rectangle.Height);//模板设计、模板预览 时绘制的范围

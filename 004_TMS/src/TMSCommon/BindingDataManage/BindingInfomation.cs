@@ -267,7 +267,7 @@ namespace NordaTor.TMS.Common.BindingDataManage
 				  			for(int j=0; j<words.Count; j++)
 				  			{
 				  				symbol = (Symbol)words[j];
-				  				if(symbol.SymbolType == SympolTypes.IDENTIFIER && symbol.SymbolString.ToUpper() == oldName.ToUpper())
+				  				if(symbol.SymbolType == SympolTypes.Identifier && symbol.SymbolString.ToUpper() == oldName.ToUpper())
 				  				{
 				  					newStr.Append(newName);
 				  				}
@@ -334,7 +334,7 @@ namespace NordaTor.TMS.Common.BindingDataManage
 					{
 						sp = (Symbol)TopoSortedList[i].NodeFormulaSymbolList[j];
 						
-						if(sp.SymbolType == SympolTypes.IDENTIFIER && sp.SymbolString.ToUpper() == identifier.ToUpper())
+						if(sp.SymbolType == SympolTypes.Identifier && sp.SymbolString.ToUpper() == identifier.ToUpper())
 						{
 							return true;
 						}
@@ -373,7 +373,7 @@ namespace NordaTor.TMS.Common.BindingDataManage
 					{
 						sp = (Symbol)TopoSortedList[i].NodeFormulaSymbolList[j];
 						
-						if(sp.SymbolType == SympolTypes.IDENTIFIER && sp.SymbolString.ToUpper() == identifier.ToUpper())
+						if(sp.SymbolType == SympolTypes.Identifier && sp.SymbolString.ToUpper() == identifier.ToUpper())
 						{
 							rcs.Add((LabelControl)this.TopoSortedControls[TopoSortedList[i].NodeName]);
 							break;

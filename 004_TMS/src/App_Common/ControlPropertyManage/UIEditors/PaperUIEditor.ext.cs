@@ -43,7 +43,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors
                 if ((editService != null) && (value is string))
                 {
                     // 创建窗体
-                    PrintSettingForm psf = new PrintSettingForm(PrintSettingForm.DisplayTypeEnum.OnlySetPaper);
+                    PrintSettingForm psf = new PrintSettingForm(1);
 
                     // 设置界面参数
                     psf.PrinterName = ((ControlPanelProperty)context.Instance).PrinterName;

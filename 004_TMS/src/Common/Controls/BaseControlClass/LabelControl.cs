@@ -6,11 +6,9 @@ namespace NordaTor.TMS.Common.Controls
     using System.Drawing.Imaging;
     using System.Windows.Forms;
     using NordaTor.Utility;
-    using NordaTor.TMS.Expression;
     using NordaTor.TMS.Common;
     using NordaTor.TMS.Common.AppException;
     using NordaTor.TMS.Common.BindingDataManage;
-    using NordaTor.TMS.Common.Enums;
 
     /// <summary>
     /// 标签控件。

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
-using NordaTor.TMS.Common.Forms.Interface;
 
 namespace NordaTor.TMS.Common.Forms.BaseForms
 {

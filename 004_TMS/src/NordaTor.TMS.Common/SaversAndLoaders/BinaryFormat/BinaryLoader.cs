@@ -135,7 +135,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.BinaryFormat
                         controlPanel.AlignLineLists.Add(alignControl.AlignLineID, alignControl);
                     }
 
-                    controlPanel.RaiseControlAddEvent(control);
+                    controlPanel.RaiseControlAddEvent(new BaseControl[] { control });
 
                     if (control.Selected)
                     {

@@ -5,7 +5,6 @@ using NordaTor.Utility;
 using NordaTor.TMS.Common.ControlPropertyManage;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
 using NordaTor.TMS.Common.AppException;
-using NordaTor.TMS.Expression;
 
 namespace NordaTor.TMS.Common.Controls
 {

@@ -343,7 +343,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis
             string info = this.ClassName + ".SetReleateControlType()在 设置与本属性对象对应的控件的类型 时出现错误！";
             try
             {
-                mReleateControlType = typeof(EllipseControl);
+                mReleateControlType = typeof(ImageControl);
 
 
             }

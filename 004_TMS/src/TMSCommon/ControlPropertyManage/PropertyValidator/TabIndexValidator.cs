@@ -3,7 +3,6 @@ using System;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Common.Forms.BaseForms;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
-using NordaTor.TMS.Common.PropertyGridEx;
 using NordaTor.TMS.Common.DesignArea;
 using NordaTor.Utility;
 using NordaTor.TMS.Common.AppException;

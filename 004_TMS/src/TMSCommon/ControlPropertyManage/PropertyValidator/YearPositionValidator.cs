@@ -4,7 +4,6 @@ using NordaTor.TMS.Common;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Common.Forms.BaseForms;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
-using NordaTor.TMS.Common.PropertyGridEx;
 using NordaTor.TMS.Common.DesignArea;
 using NordaTor.Utility;
 using NordaTor.TMS.Common.AppException;

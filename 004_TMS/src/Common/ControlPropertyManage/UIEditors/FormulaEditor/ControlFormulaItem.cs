@@ -11,22 +11,22 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors.FormulaEditor
             this.DisplayName = control.Name;
             this.Content = control.Name;
 
-            ExpressionValueTypes type = ExpressionValueTypes.Logic;
+            ExpressionValueTypes type = ExpressionValueTypes.Boolean;
             if (control.TypeIdentity == "Number")
             {
                 NumberControl numberControl = (NumberControl)control;
                 if (numberControl.DecimalPlaces == 0)
                 {
-                    type = ExpressionValueTypes.LongInteger;
+                    type = ExpressionValueTypes.Integer;
                 }
                 else
                 {
-                    type = ExpressionValueTypes.Double;
+                    type = ExpressionValueTypes.Decimal;
                 }
             }
             else if (control.TypeIdentity == "Currency")
             {
-                type = ExpressionValueTypes.Double;
+                type = ExpressionValueTypes.Decimal;
             }
             else if (control.TypeIdentity == "Label")
             {

@@ -7,7 +7,6 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlLoaders
     using NordaTor.TMS.Common.Controls;
     using NordaTor.TMS.Common.AppException;
     using NordaTor.Utility;
-    using NordaTor.TMS.Common.Enums;
 
     /// <summary>
     /// 根据XML节点，加载标签控件的属性设置。

@@ -1,5 +1,4 @@
 using System;
-using NordaTor.TMS.Common.Xml;
 using System.Drawing;
 using System.ComponentModel;
 using System.Collections;
@@ -8,7 +7,6 @@ using NordaTor.TMS.Common;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyAttributeHelper;
 using NordaTor.TMS.Common.AppException;
 using NordaTor.TMS.Common.Controls;
-using NordaTor.TMS.Common.Controls.UC;
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis
 {

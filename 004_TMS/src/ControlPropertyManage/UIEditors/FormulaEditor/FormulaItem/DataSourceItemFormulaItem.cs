@@ -1,6 +1,5 @@
 using NordaTor.TMS.Common.Controls;
 using NordaTor.Common.Expression.PhraseAnalyzer;
-using NordaTor.TMS.Common.DataParser;
 using NordaTor.TMS.Common.DataSourceDefine;
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors.FormulaEditor

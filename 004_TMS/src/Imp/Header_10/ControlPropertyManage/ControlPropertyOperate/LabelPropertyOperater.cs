@@ -7,7 +7,6 @@ using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyValidator;
 using NordaTor.TMS.Common.Controls;
-using NordaTor.TMS.Common.Property;
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater
 {

@@ -7,7 +7,6 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis
     using NordaTor.TMS.Common.ControlPropertyManage.PropertyAttributeHelper;
     using NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType;
     using NordaTor.TMS.Common.ControlPropertyManage.UIEditors.DateTimeExEditor;
-    using NordaTor.TMS.Expression;
     using NordaTor.Utility.DateTimeEx;
     using System;
     using System.ComponentModel;

@@ -6,7 +6,6 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis
     using NordaTor.TMS.Common.ControlPropertyManage;
     using NordaTor.TMS.Common.ControlPropertyManage.PropertyAttributeHelper;
     using NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType;
-    using NordaTor.TMS.Expression;
     using NordaTor.Utility.DateTimeEx;
     using System;
     using System.ComponentModel;

@@ -7,7 +7,6 @@ using System.ComponentModel.Design;
 using NordaTor.TMS.Common.Controls;
 using System.Drawing.Design;
 using NordaTor.Utility;
-using NordaTor.Utility.DataType;
 using NordaTor.Utility.DateTimeEx;
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors.DateTimeExEditor

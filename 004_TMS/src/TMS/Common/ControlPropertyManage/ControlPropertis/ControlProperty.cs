@@ -4,20 +4,11 @@ using System.Drawing;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using System.Collections.Generic;
-using NordaTor.TMS.Common.Events;
 using NordaTor.TMS.Common.AppException;
-using NordaTor.TMS.Common.Enums;
-using NordaTor.TMS.Common.ExternalInterface;
-using NordaTor.TMS.Common.XmlParse;
-using NordaTor.TMS.Utility.StringHelper;
-using NordaTor.TMS.Utility.WindowsFormHelper;
 using NordaTor.TMS.Common.Controls;
-using NordaTor.TMS.Common.TemplateManage;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyAttributeHelper;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType;
 using System.Collections;
-using NordaTor.TMS.Common.TemplateManage.Previewer;
-using NordaTor.TMS.Common.TemplateManage.DataSourceConfigNodes;
 
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis

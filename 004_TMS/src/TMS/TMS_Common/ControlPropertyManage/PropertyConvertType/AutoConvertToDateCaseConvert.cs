@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Globalization;
 
 using NordaTor.TMS.Common.AppException;
-using NordaTor.Utility.FileHelper;
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using NordaTor.TMS.Common.AppException;
-using NordaTor.Utility.FileHelper;
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType
 {

@@ -184,7 +184,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.PropertyValidator
                 for (int i = 0; i < symbolList.Count; i++)
                 {
                     Symbol symbol = (Symbol)symbolList[i];
-                    if (symbol.SymbolType == SympolTypes.控件标识符 && variableMapping.ContainsKey(symbol.SymbolString.ToUpper()))
+                    if (symbol.SymbolType == SympolTypes.Identifier && variableMapping.ContainsKey(symbol.SymbolString.ToUpper()))
                     {
                         msg = this.RecursiveValidateSymbol((Symbol)symbolList[i], controlsList, variableMapping);
                         if (msg.Length > 0)
@@ -232,7 +232,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.PropertyValidator
                     for (int i = 0; i < symbolList.Count; i++)
                     {
                         Symbol symb = (Symbol)symbolList[i];
-                        if (symb.SymbolType == SympolTypes.控件标识符 && variableMapping.ContainsKey(symb.SymbolString.ToUpper()))
+                        if (symb.SymbolType == SympolTypes.Identifier && variableMapping.ContainsKey(symb.SymbolString.ToUpper()))
                         {
                             msg = this.RecursiveValidateSymbol((Symbol)symbolList[i], controlList, variableMapping);
                             if (msg.Length > 0)

@@ -1,8 +1,5 @@
 using NordaTor.TMS.Common.DesignArea;
-using NordaTor.TMS.Common.ControlCategory;
 using NordaTor.TMS.Common.Controls;
-using NordaTor.TMS.Common.SaversAndLoaders.Common;
-using NordaTor.TMS.Common.SchemaManagement;
 
 using NordaTor.Utility;
 using NordaTor.TMS.Common.AppException;

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.ComponentModel;
 using NordaTor.TMS.Common.AppException;
 using NordaTor.TMS.Common.ControlPropertyManage.UIEditors;
-using NordaTor.TMS.Common.CommonFunctions;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyAttributeHelper;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType;

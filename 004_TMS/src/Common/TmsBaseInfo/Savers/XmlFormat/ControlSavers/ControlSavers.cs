@@ -4,7 +4,6 @@ using NordaTor.TMS.Common.Forms.BaseForms;
 using NordaTor.Utility;
 using NordaTor.TMS.Common.DesignArea;
 using NordaTor.TMS.Common.AppException;
-using NordaTor.TMS.Expression;
 using NordaTor.TMS.Common.Controls;
 
 namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlSavers
@@ -314,7 +313,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlSavers
                 controlNode.AppendChild(base.GetNewNode(
                     doc,"PrintDateName",tempControl.PrintDateName.ToString()));
                 controlNode.AppendChild(base.GetNewNode(
-                    doc,"Date",DateTimeEx.DateTimeEx.ToLongDataString(tempControl.Date)));
+                    doc,"Date",NordaTor.Utility.DateTimeEx.DateTimeEx.ToLongDataString(tempControl.Date)));
                 controlNode.AppendChild(base.GetNewNode(
                     doc, "Format", tempControl.Format));
                 controlNode.AppendChild(base.GetNewNode(

@@ -3,9 +3,6 @@ using NordaTor.TMS.Common.Controls;
 using System.Xml;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
 using NordaTor.TMS.Common.DesignArea;
-using NordaTor.TMS.Common.Controls.JudgmentObject;
-using NordaTor.TMS.Common.Controls.PicEntityPool;
-using NordaTor.TMS.Common.Controls.Figures;
 
 namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat
 {

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using NordaTor.TMS.Common.AppException;
 using NordaTor.Utility;
 using System.Collections.Generic;
-using NordaTor.TMS.Common.PrintTemplate;
 using System.Windows.Forms;
 
 namespace NordaTor.TMS.Common.Controls
@@ -163,7 +162,7 @@ namespace NordaTor.TMS.Common.Controls
             try
             {
                 //绘制控件
-                if (this.ApplicationType == ApplicationType_Enum.Win)
+                if (this.ApplicationType == ApplicationTypes.Design)
                 {
                     Pen pen = new Pen(this.BorderColor, (float)this.BorderWidthP);
                     Pen selectedPen = new Pen(this.BorderColor, 1);

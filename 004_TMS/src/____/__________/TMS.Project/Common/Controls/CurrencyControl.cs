@@ -5,9 +5,7 @@ using System.Text;
 using NordaTor.Utility;
 using System.Windows.Forms;
 using NordaTor.TMS.Common.AppException;
-using NordaTor.TMS.Common.PrintTemplate;
 using NordaTor.TMS.Common.BindingDataManage;
-using NordaTor.TMS.Common.ValueProperty;
 
 namespace NordaTor.TMS.Common.Controls
 {
@@ -323,7 +321,7 @@ namespace NordaTor.TMS.Common.Controls
             Rectangle nameRect, numberRect;
             int noNameCenter = drawRectangleF.Top + noNameTop;
             int displayStringLength = displayString.Length;
-            if (drawRectangleF.Height < Convert.ToInt32(MTPHelper.MToP(2)))
+            if (drawRectangleF.Height < Convert.ToInt32(MTPHelper.MToP(2m)))
             {
                 return;
             }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using NordaTor.TMS.Common.AppException;
+using NordaTor.Utility;
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using NordaTor.Utility.DateTimeEx;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
 using NordaTor.TMS.Common.AppException;
+using NordaTor.Utility;
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType
 {

@@ -1,6 +1,5 @@
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
-using NordaTor.TMS.Common.Helper;
 
 namespace NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater
 {

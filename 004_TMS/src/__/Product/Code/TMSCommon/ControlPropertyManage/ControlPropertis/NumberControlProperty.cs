@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType;
-using NordaTor.TMS.Common.ControlPropertyManage.PropertyConvertType.InterfaceImplements;
-using NordaTor.TMS.Common.ControlPropertyManage.PropertyEditForm.InterfaceImplements;
 using NordaTor.TMS.Common.AppException;
 using NordaTor.TMS.Common;
 using NordaTor.TMS.Common.ControlPropertyManage;
