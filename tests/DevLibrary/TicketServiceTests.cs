@@ -85,5 +85,165 @@ namespace TMS.Tests.DevLibrary
             Assert.Equal("测试", s.GetTemplateProperty().TemplateName);
             Assert.Equal(4, s.GetAllControlProperties().Count);
         }
+    
+        private static Bitmap Show(ITicketService s)
+        {
+            Bitmap bmp = new Bitmap(400, 300);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                s.Display(g);
+            }
+            return bmp;
+        }
+
+        private static int CountPixels(Bitmap bmp, Rectangle area, Func<Color, bool> test)
+        {
+            int n = 0;
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                    if (test(bmp.GetPixel(x, y))) n++;
+            return n;
+        }
+
+        [Fact]
+        public void DisplayPaintsTemplateWithUnregisteredMark()
+        {
+            ITicketService s = Load();
+            s.SetControlValue("txtPayee", "ABC");
+            using (Bitmap bmp = Show(s))
+            {
+                // txtPayee's text, and the 未注册 mark in the empty lower half
+                Assert.True(CountPixels(bmp, new Rectangle(12, 52, 100, 20), c => c.R < 100) > 20);
+                Assert.True(CountPixels(bmp, new Rectangle(120, 100, 270, 100), c => c.R < 240) > 1000);
+            }
+        }
+
+        public class Teacher
+        {
+            public string Name { get; set; }
+            public int Age { get; set; }
+        }
+
+        [Fact]
+        public void ObjectListDrivesTheShownRow()
+        {
+            ITicketService s = Load();
+            s.DataSource = new List<Teacher> { new Teacher { Name = "张三", Age = 30 }, new Teacher { Name = "李四", Age = 40 } };
+            s.DataSourceIndex = 1;
+            Show(s).Dispose();
+            Assert.Equal("李四", s.GetControlValue("txtName"));
+        }
+
+        [Fact]
+        public void DataTableDrivesTheShownRow()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Name", typeof(string));
+            dt.Columns.Add("Age", typeof(int));
+            dt.Rows.Add("甲", 1);
+            dt.Rows.Add("乙", 2);
+            dt.Rows.Add("丙", 3);
+            ITicketService s = Load();
+            s.DataSource = dt;
+            s.DataSourceIndex = 2;
+            Show(s).Dispose();
+            Assert.Equal("丙", s.GetControlValue("txtName"));
+        }
+
+        [Fact]
+        public void ControlValuesAreSetAndRead()
+        {
+            ITicketService s = Load();
+            s.SetControlValue(new Dictionary<string, object> { { "txtPayee", "张三" }, { "curRMB", 12.5m } });
+            Assert.Equal("张三", s.GetControlValue("txtPayee"));
+            Assert.Equal(12.5m, s.GetControlValue("curRMB"));
+        }
+
+        [Fact]
+        public void ControlWithFormulaKeepsItsValue()
+        {
+            ITicketService s = Load();
+            s.SetControlValue("numAge", 5);
+            Assert.Equal(0m, s.GetControlValue("numAge"));
+        }
+
+        [Fact]
+        public void NonNumericValueForCurrencyIsRefused()
+        {
+            ITicketService s = Load();
+            DevLibException ex = Assert.Throws<DevLibException>(() => s.SetControlValue("curRMB", "abc"));
+            Assert.Contains("不能转换为数值格式", ex.Message);
+        }
+
+        [Fact]
+        public void TemplateVariableFeedsFormulas()
+        {
+            ITicketService s = Load();
+            s.SetTemplateVariable("INTAGE", 21);
+            Assert.Equal("21", s.GetTemplateVariable("intAge"));
+            Assert.Equal(42m, s.GetControlValue("numAge"));
+        }
+
+        [Fact]
+        public void IntegerTemplateVariableRefusesText()
+        {
+            ITicketService s = Load();
+            DevLibException ex = Assert.Throws<DevLibException>(() => s.SetTemplateVariable("intAge", "abc"));
+            Assert.Contains("不能转换为整型数值", ex.Message);
+        }
+
+        [Fact]
+        public void ValidateForMustInputNamesEmptyControl()
+        {
+            ITicketService s = Load();
+            Assert.Equal("以下控件尚未输入数据：txtPayee[收款人]。", s.ValidateForMustInput());
+            s.SetControlValue("txtPayee", "x");
+            Assert.Equal("", s.ValidateForMustInput());
+        }
+
+        [Fact]
+        public void ControlPropertiesAreFoundAndApplied()
+        {
+            ITicketService s = Load();
+            Assert.Equal("txtPayee", Assert.IsType<TextControlProperty>(s.GetPropertyByPosition(20, 60)).Name);
+            Assert.Null(s.GetPropertyByPosition(390, 290));
+            Assert.Equal(2, s.GetPropertyByControlType<TextControlProperty>().Count);
+
+            CurrencyControlProperty c = (CurrencyControlProperty)s.GetOneControlProperty("curRMB");
+            c.Value = 8m;
+            s.SetControlProperty(c);
+            Assert.Equal(8m, s.GetControlValue("curRMB"));
+        }
+
+        [Fact]
+        public void PropertyOfUnknownControlIsRefused()
+        {
+            ITicketService s = Load();
+            DevLibException ex = Assert.Throws<DevLibException>(() => s.SetControlProperty(new TextControlProperty("nosuch")));
+            Assert.Contains("不存在名称为：nosuch的控件", ex.Message);
+        }
+
+        [Fact]
+        public void SaveAsPictureWritesEachKind()
+        {
+            ITicketService s = Load();
+            foreach (SaveAsTypes t in new[] { SaveAsTypes.Display, SaveAsTypes.Preview, SaveAsTypes.Print })
+            {
+                string png = Path.Combine(dir, t + ".png");
+                s.SaveAsPicture(png, t);
+                using (Bitmap b = new Bitmap(png))
+                {
+                    Assert.True(b.Width > 300 && b.Height > 150, t + ": " + b.Size);
+                }
+            }
+        }
+
+        [Fact]
+        public void MissingTemplateIsRefused()
+        {
+            DevLibException ex = Assert.Throws<DevLibException>(() => TicketServiceFactory.GetTicketService(owner, Path.Combine(dir, "none.tic"), ""));
+            Assert.Equal("票据模板文件不存在！", ex.Message);
+        }
     }
 }
