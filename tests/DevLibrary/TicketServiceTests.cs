@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using NordaTor.Common.Expression.PhraseAnalyzer;
 using NordaTor.TMS.Common;
@@ -244,6 +246,64 @@ namespace TMS.Tests.DevLibrary
         {
             DevLibException ex = Assert.Throws<DevLibException>(() => TicketServiceFactory.GetTicketService(owner, Path.Combine(dir, "none.tic"), ""));
             Assert.Equal("票据模板文件不存在！", ex.Message);
+        }
+    
+        /// <summary>
+        /// Runs a PrintDocument's print events page by page onto a bitmap, as a preview does;
+        /// Mono's PrintDocument.Print() itself needs an installed printer.
+        /// </summary>
+        private static void RunPages(PrintDocument doc)
+        {
+            BindingFlags bf = BindingFlags.Instance | BindingFlags.NonPublic;
+            PrintEventArgs pe = new PrintEventArgs();
+            typeof(PrintDocument).GetMethod("OnBeginPrint", bf).Invoke(doc, new object[] { pe });
+            PrintPageEventArgs e;
+            using (Bitmap page = new Bitmap(827, 1169))
+            {
+                Rectangle bounds = new Rectangle(0, 0, page.Width, page.Height);
+                do
+                {
+                    using (Graphics g = Graphics.FromImage(page))
+                    {
+                        e = new PrintPageEventArgs(g, bounds, bounds, new PageSettings());
+                        typeof(PrintDocument).GetMethod("OnPrintPage", bf).Invoke(doc, new object[] { e });
+                    }
+                } while (e.HasMorePages);
+            }
+            typeof(PrintDocument).GetMethod("OnEndPrint", bf).Invoke(doc, new object[] { pe });
+        }
+
+        [Fact]
+        public void PreviewRaisesPageEventsAndAppliesPageValues()
+        {
+            ITicketService s = Load();
+            List<string> seen = new List<string>();
+            s.BeforePrint += e => seen.Add("begin");
+            s.BeforePrintOnePage += e => e.ControlValues["txtPayee"] = "第" + e.PrintPageSNO + "页";
+            s.AfterPrintOnePage += e => seen.Add(e.PrintPageSNO + ":" + s.GetControlValue("txtPayee") + ":" + s.GetControlValue("txtName") + ":" + e.HasMorePages);
+            s.AfterPrint += e => seen.Add("end");
+            s.PrintError += e => seen.Add("error " + e.Message);
+            Timer t = new Timer();
+            t.Interval = 200;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    PrintPreviewDialog dialog = f as PrintPreviewDialog;
+                    if (dialog != null)
+                    {
+                        t.Stop();
+                        RunPages(dialog.Document);
+                        dialog.Close();
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            s.Preview(new List<Teacher> { new Teacher { Name = "张三" }, new Teacher { Name = "李四" } });
+            t.Dispose();
+            Assert.Equal(new[] { "begin", "1:第1页:张三:True", "2:第2页:李四:False", "end" }, seen);
+            Assert.Equal("", s.GetControlValue("txtName"));
         }
     }
 }
