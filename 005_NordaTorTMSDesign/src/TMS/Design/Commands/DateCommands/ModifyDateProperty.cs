@@ -1,0 +1,102 @@
+using System.Collections;
+using NordaTor.TMS.Design.DesignArea;
+using NordaTor.TMS.Common.Controls;
+using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
+using NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater;
+
+namespace NordaTor.TMS.Design.Commands.DateCommands
+{
+    /// <summary>
+    /// 修改日期属性命令
+    /// </summary>
+    public class ModifyDateProperty : ModifyPropertyCommand, ICommand
+    {
+        private Hashtable mReleatedControls;//相关的日期
+        private Hashtable mOldPropertyOfControls;//改变前的属性
+
+        private DateControlProperty mNewProperty;//新属性
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="controlPanel">控件面板</param>
+        /// <param name="relatedControls">相关的日期</param>
+        /// <param name="newProperty">新的属性</param>
+        public ModifyDateProperty(ControlPanel controlPanel, Hashtable relatedControls, DateControlProperty newProperty)
+            : base(controlPanel, relatedControls, newProperty)
+        {
+            mNewProperty = (DateControlProperty)newProperty.Clone();
+            mOldPropertyOfControls = null;//只有在调用执行方法时，才知道原属性是什么
+
+            mReleatedControls = relatedControls;
+        }
+
+        /// <summary>
+        /// 执行命令的实际操作
+        /// </summary>
+        protected override void DoExecute()
+        {
+            DatePropertyOperater opter = new DatePropertyOperater();
+
+            if (mOldPropertyOfControls == null)//如果还没有原属性集合信息
+            {
+                mOldPropertyOfControls = new Hashtable();
+                DateControlProperty property = null;
+                for (int i = 0; i < mReleatedControls.Count; i++)
+                {
+                    property = (DateControlProperty)mNewProperty.Clone();
+                    opter.GetPropertyFromControl((DateControl)mReleatedControls[i.ToString()], property);
+                    mOldPropertyOfControls.Add(i.ToString(), property);
+                }
+            }
+
+            for (int i = 0; i < mReleatedControls.Count; i++)
+            {
+                opter.SetPropertyToControl((DateControl)mReleatedControls[i.ToString()], mNewProperty, false);
+            }
+
+            //刷新表达式
+            RaiseFormulaChangedEvent(mNewProperty, mReleatedControls);
+
+            RaiseEvent(mNewProperty, mReleatedControls);
+            RaiseNameChangedEvent((DateControlProperty)mOldPropertyOfControls["0"], mNewProperty, mReleatedControls);
+
+            if (mControlPanel != null)
+            {
+                mControlPanel.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// 撤消命令的实际操作
+        /// </summary>
+        protected override void DoUnExecute()
+        {
+            DatePropertyOperater opter = new DatePropertyOperater();
+
+            DateControlProperty oldProperty = null;
+            DateControlProperty curProperty = null;
+            Hashtable curProperties = new Hashtable();
+
+            for (int i = 0; i < mReleatedControls.Count; i++)
+            {
+                oldProperty = (DateControlProperty)mOldPropertyOfControls[i.ToString()];
+                curProperty = new DateControlProperty();
+                opter.GetPropertyFromControl((DateControl)mReleatedControls[i.ToString()], curProperty);
+                curProperties.Add(i.ToString(), curProperty);
+                opter.SetPropertyToControl((DateControl)mReleatedControls[i.ToString()], oldProperty, false);
+            }
+
+            //刷新表达式
+            RaiseFormulaChangedEvent(oldProperty, mReleatedControls);
+
+            RaiseEvent(oldProperty, mReleatedControls);
+            RaiseNameChangedEvent((DateControlProperty)curProperties["0"], oldProperty, mReleatedControls);
+
+            if (mControlPanel != null)
+            {
+                mControlPanel.Refresh();
+            }
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using NordaTor.TMS.Design.DesignArea;
+using NordaTor.TMS.Common.Controls;
+
+namespace NordaTor.TMS.Design.Commands.EllipseCommands
+{
+    /// <summary>
+    /// 添加椭圆控件的命令
+    /// </summary>
+    public class AddEllipseCommand : BaseAddControlCommand, ICommand
+    {
+        private EllipseControl mAddedEllipse;
+
+        /// <summary>
+        /// 需要添加的椭圆控件
+        /// </summary>
+        public EllipseControl AddedEllipse
+        {
+            get { return mAddedEllipse; }
+            set { mAddedEllipse = value; }
+        }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="controlPanel">需要添加控件的控件面板</param>
+        /// <param name="x">控件x坐标</param>
+        /// <param name="y">控件y坐标</param>
+        /// <param name="w">控件宽度</param>
+        /// <param name="h">控件高度</param>
+        public AddEllipseCommand(ControlPanel controlPanel, int x, int y, int w, int h)
+            : base(controlPanel)
+        {
+            mAddedEllipse = new EllipseControl(x, y, w, h);
+        }
+
+        #region ICommand 成员
+
+        /// <summary>
+        /// 命令的执行操作
+        /// </summary>
+        public void Execute()
+        {
+            this.AddControlInitialize(mAddedEllipse);
+        }
+
+        /// <summary>
+        /// 命令的撤销操作
+        /// </summary>
+        public void UnExecute()
+        {
+            this.DeleteAddControl(mAddedEllipse);
+        }
+
+        #endregion
+    }
+}
