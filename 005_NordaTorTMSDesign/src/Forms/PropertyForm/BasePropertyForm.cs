@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using NordaTor.TMS.Common.Forms.BaseForms;
-using NordaTor.TMS.Common.ControlPropertyManage;
+using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
 using NordaTor.TMS.Design.DesignArea;
 
 namespace NordaTor.TMS.Design.Forms.PropertyForm

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Common.ControlPropertyManage;
+using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater;
 using NordaTor.TMS.Design.DesignArea;
 using NordaTor.TMS.Design.Forms.PropertyForm;
