@@ -41,17 +41,8 @@ namespace NordaTor.TMS.Design.PropertyManager
                 return panelForm.ShowDialog(controlPanel.FindForm()) == DialogResult.OK;
             }
 
-            //选中的控件须为同一类型
-            BaseControl firstControl = controlsList.GetSelectedObject(0);
-            string typeIdentity = firstControl.TypeIdentity;
-            for (int i = 1; i < controlsList.SelectionCount; i++)
-            {
-                if (controlsList.GetSelectedObject(i).TypeIdentity != typeIdentity)
-                {
-                    return false;
-                }
-            }
-
+            //选中的控件为同一类型时才显示属性窗体
+            string typeIdentity = controlsList.GetTypeIdentityOfSelectedControls();
             BasePropertyForm form = CreatePropertyForm(typeIdentity);
             if (form == null)
             {
@@ -60,7 +51,7 @@ namespace NordaTor.TMS.Design.PropertyManager
 
             ControlProperty controlProperty = GetControlProperty(typeIdentity);
             ControlPropertyOperater operater = GetPropertySetter(typeIdentity);
-            operater.GetPropertyFromControl(firstControl, controlProperty);
+            operater.GetPropertyFromControl(controlsList.GetSelectedObject(0), controlProperty);
             for (int i = 1; i < controlsList.SelectionCount; i++)
             {
                 operater.CheckPanelPropertyChanged(controlsList.GetSelectedObject(i), controlProperty);
