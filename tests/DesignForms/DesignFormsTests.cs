@@ -1,0 +1,320 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using NordaTor.TMS.Common;
+using NordaTor.TMS.Common.ControlPropertyManage;
+using NordaTor.TMS.Common.Controls;
+using NordaTor.TMS.Design.Commands;
+using NordaTor.TMS.Design.DesignArea;
+using NordaTor.TMS.Design.Forms;
+using NordaTor.TMS.Design.Forms.PropertyForm;
+using NordaTor.TMS.Design.PropertyManager;
+using NordaTor.TMS.Design.UIController;
+using Xunit;
+
+namespace TMS.Tests.DesignForms
+{
+    /// <summary>
+    /// 设计器的属性窗体、属性表格和编辑密码窗体：经 ControlPanel.DisplayPropertyForm（PropertyFormController）等
+    /// 程序自身的入口打开，模式窗体由测试的定时器操作并关闭。
+    /// </summary>
+    public class DesignFormsTests
+    {
+        /// <summary>
+        /// 按顺序处理弹出的模式窗体：每一步等到匹配的窗体出现，再在窗体的消息循环里执行操作。
+        /// </summary>
+        private sealed class DialogScript : IDisposable
+        {
+            private readonly Queue<KeyValuePair<Predicate<Form>, Action<Form>>> mSteps = new Queue<KeyValuePair<Predicate<Form>, Action<Form>>>();
+            private readonly List<Form> mHandled = new List<Form>();
+            private readonly Timer mTimer = new Timer();
+
+            public DialogScript()
+            {
+                mTimer.Interval = 50;
+                mTimer.Tick += Tick;
+                mTimer.Start();
+            }
+
+            public DialogScript On<T>(Action<T> act) where T : Form
+            {
+                mSteps.Enqueue(new KeyValuePair<Predicate<Form>, Action<Form>>(f => f is T, f => act((T)f)));
+                return this;
+            }
+
+            /// <summary>关闭 MsgHelper 弹出的消息框（Mono 的 MessageBoxForm）。</summary>
+            public DialogScript OnMessageBox()
+            {
+                mSteps.Enqueue(new KeyValuePair<Predicate<Form>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f => f.Close()));
+                return this;
+            }
+
+            public bool Done { get { return mSteps.Count == 0; } }
+
+            private void Tick(object sender, EventArgs e)
+            {
+                if (mSteps.Count == 0)
+                {
+                    return;
+                }
+                List<Form> open = new List<Form>();
+                foreach (Form f in Application.OpenForms)
+                {
+                    open.Add(f);
+                }
+                for (int i = open.Count - 1; i >= 0; i--)
+                {
+                    Form f = open[i];
+                    if (!f.Visible || mHandled.Contains(f) || !mSteps.Peek().Key(f))
+                    {
+                        continue;
+                    }
+                    mHandled.Add(f);
+                    Action<Form> act = mSteps.Dequeue().Value;
+                    f.BeginInvoke(act, f);
+                    return;
+                }
+            }
+
+            public void Dispose()
+            {
+                mTimer.Dispose();
+            }
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(Form form, string buttonName)
+        {
+            Find<Button>(form, buttonName).PerformClick();
+        }
+
+        /// <summary>
+        /// 设计区域：宿主窗体 + PanelContainer，初始化顺序同 MainFormController（新建模板、Initialize）。
+        /// </summary>
+        private static ControlPanel NewDesignArea(out Form host)
+        {
+            host = new Form();
+            PanelContainer panelContainer = new PanelContainer();
+            host.Controls.Add(panelContainer);
+            host.Show();
+            panelContainer.controlPanel.InitializeFileds();
+            panelContainer.controlPanel.Initialize(host);
+            CommandManager.ClearAllCommand();
+            return panelContainer.controlPanel;
+        }
+
+        /// <summary>
+        /// 按设计器添加控件的方式（BaseAddControlCommand.AddControlInitialize）添加并选中一个控件。
+        /// </summary>
+        private static BaseControl AddControl(ControlPanel controlPanel, BaseControl control)
+        {
+            if (control is AlignLineControl)
+            {
+                controlPanel.ControlsList.UnselectAll();
+                controlPanel.AddNewAlignLine((AlignLineControl)control);
+                control.Selected = true;
+            }
+            else
+            {
+                new BaseAddControlCommand(controlPanel).AddControlInitialize(control);
+            }
+            return control;
+        }
+
+        [Fact]
+        public void PanelPropertiesFormAppliesTemplateProperty()
+        {
+            Form host;
+            ControlPanel controlPanel = NewDesignArea(out host);
+            using (DialogScript script = new DialogScript().On<ControlPanelPropertyForm>(f =>
+            {
+                Find<TextBox>(f, "txtTemplateName").Text = "入库单";
+                Click(f, "btnApply");
+                f.Close();
+            }))
+            {
+                controlPanel.DisplayPropertyForm();
+                Assert.True(script.Done);
+            }
+            host.Close();
+            Assert.Equal("入库单", controlPanel.TicketTemplateName);
+        }
+
+        [Fact]
+        public void ControlPropertyFormsApplyUndoableChange()
+        {
+            Form host;
+            ControlPanel controlPanel = NewDesignArea(out host);
+            BaseControl[] controls = new BaseControl[]
+            {
+                new LineControl(10, 10, 100, 10),
+                new RectangleControl(10, 30, 80, 40),
+                new EllipseControl(10, 80, 80, 40),
+                new LabelControl(100, 30, 80, 20),
+                new TextControl(100, 60, 80, 20),
+                new NumberControl(100, 90, 80, 20),
+                new ComboBoxControl(200, 30, 80, 20),
+                new DateControl(200, 60, 120, 20),
+                new CurrencyControl(200, 90, 120, 20),
+                new ImageControl(300, 30, 60, 60),
+            };
+            Type[] formTypes = new Type[]
+            {
+                typeof(LinePropertyForm), typeof(RectanglePropertyForm), typeof(EllipsePropertyForm), typeof(LabelPropertyForm),
+                typeof(TextPropertyForm), typeof(NumberPropertyForm), typeof(ComboBoxPropertyForm), typeof(DatePropertyForm),
+                typeof(CurrencyPropertyForm), typeof(ImagePropertyForm),
+            };
+            for (int i = 0; i < controls.Length; i++)
+            {
+                BaseControl control = AddControl(controlPanel, controls[i]);
+                string oldAlias = control.Alias;
+                Type shown = null;
+                using (new DialogScript().On<BasePropertyForm>(f =>
+                {
+                    shown = f.GetType();
+                    Find<TextBox>(f, "txtAlias").Text = "别名" + i;
+                    Click(f, "btnApply");
+                    f.Close();
+                }))
+                {
+                    controlPanel.DisplayPropertyForm();
+                }
+                Assert.Equal(formTypes[i], shown);
+                Assert.Equal("别名" + i, control.Alias);
+                CommandManager.UndoCommand();
+                Assert.Equal(oldAlias, control.Alias);
+            }
+
+            //对齐线：位置
+            AlignLineControl alignLine = (AlignLineControl)AddControl(controlPanel, new AlignLineControl(AlignTypes.Horizontal, -1, 300, ""));
+            int oldLocation = alignLine.Location;
+            Type alignLineForm = null;
+            using (new DialogScript().On<BasePropertyForm>(f =>
+            {
+                alignLineForm = f.GetType();
+                NumericUpDown location = Find<NumericUpDown>(f, "txtLocation");
+                location.Value = location.Value + 5;
+                Click(f, "btnOK");
+            }))
+            {
+                controlPanel.DisplayPropertyForm();
+            }
+            host.Close();
+            Assert.Equal(typeof(AlignLinePropertyForm), alignLineForm);
+            Assert.NotEqual(oldLocation, alignLine.Location);
+            CommandManager.UndoCommand();
+            Assert.Equal(oldLocation, alignLine.Location);
+        }
+        [Fact]
+        public void PropertyGridChangesSelectedControl()
+        {
+            Form host;
+            ControlPanel controlPanel = NewDesignArea(out host);
+            ControPropertyGrid propertyGrid = new ControPropertyGrid();
+            host.Controls.Add(propertyGrid);
+            PropertyGridController controller = new PropertyGridController(controlPanel, controlPanel.PanelContainer, null,
+                new Panel(), propertyGrid, new ComboBox());
+            BaseControl label = AddControl(controlPanel, new LabelControl(10, 10, 80, 20));
+            controller.AddControl(new BaseControl[] { label });
+
+            //同属性表格的编辑：改属性对象的值，再发出 PropertyValueChanged
+            GridItem root = propertyGrid.SelectedGridItem;
+            while (root.Parent != null)
+            {
+                root = root.Parent;
+            }
+            GridItem aliasItem = FindGridItem(root, "Alias");
+            object oldValue = aliasItem.Value;
+            aliasItem.PropertyDescriptor.SetValue(((object[])propertyGrid.SelectedObjects)[0], "表格别名");
+            typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(propertyGrid, new object[] { new PropertyValueChangedEventArgs(aliasItem, oldValue) });
+            host.Close();
+
+            Assert.Equal("表格别名", label.Alias);
+            CommandManager.UndoCommand();
+            Assert.Equal(oldValue, label.Alias);
+        }
+
+        private static GridItem FindGridItem(GridItem parent, string propertyName)
+        {
+            foreach (GridItem item in parent.GridItems)
+            {
+                if (item.PropertyDescriptor != null && item.PropertyDescriptor.Name == propertyName)
+                {
+                    return item;
+                }
+                GridItem found = FindGridItem(item, propertyName);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 在模板属性窗体设置编辑密码（ConfirmEditPwdForm 确认），保存后再打开：ValidateEditPwdForm 输错被拒，输对才加载。
+        /// </summary>
+        [Fact]
+        public void EditPasswordGuardsProtectedTemplate()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".tic");
+            Form host;
+            ControlPanel controlPanel = NewDesignArea(out host);
+            AddControl(controlPanel, new LabelControl(10, 10, 80, 20));
+            controlPanel.ControlsList.UnselectAll();
+            using (DialogScript script = new DialogScript()
+                .On<ControlPanelPropertyForm>(f =>
+                {
+                    Find<TextBox>(f, "txtEditPWD").Text = "pw";
+                    Click(f, "btnOK");
+                })
+                .On<ConfirmEditPwdForm>(f =>
+                {
+                    Find<TextBox>(f, "txtConfirmPwd").Text = "pw";
+                    Click(f, "btnOK");
+                }))
+            {
+                controlPanel.DisplayPropertyForm();
+                Assert.True(script.Done);
+            }
+            Assert.Equal("pw", controlPanel.EditPwd);
+            new SaveController(host, controlPanel).SaveTicket(file);
+            host.Close();
+
+            ControlPanel reopened = NewDesignArea(out host);
+            SaveController saveController = new SaveController(host, reopened);
+            bool wrong, right;
+            using (new DialogScript()
+                .On<ValidateEditPwdForm>(f =>
+                {
+                    Find<TextBox>(f, "txtEditPwd").Text = "bad";
+                    Click(f, "btnOK");
+                })
+                .OnMessageBox())
+            {
+                wrong = saveController.OpenTicket(file);
+            }
+            using (new DialogScript().On<ValidateEditPwdForm>(f =>
+            {
+                Find<TextBox>(f, "txtEditPwd").Text = "pw";
+                Click(f, "btnOK");
+            }))
+            {
+                right = saveController.OpenTicket(file);
+            }
+            host.Close();
+            File.Delete(file);
+
+            Assert.False(wrong);
+            Assert.True(right);
+            Assert.Equal(1, reopened.ControlsList.Count);
+        }
+    }
+}
