@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using DDTek.Oracle;
+using System.Data.OracleClient;
 using System.Data.Common;
 using System.Xml;
 

@@ -566,7 +566,7 @@ namespace Raltetec.Tools.DAC.DACProducts
             
             try
             {          
-                using (IDbCommand Cmd = CreateCommand(ExecuteType, ExecuteText, Parameters))
+                IDbCommand Cmd = CreateCommand(ExecuteType, ExecuteText, Parameters);  //不释放命令对象：释放命令会关闭返回的 DataReader
                 {
                     //对于Static模式下的数据库访问,执行命令返回结果,但不关闭连接
                     if (this.DBConnectType == DBConnectType.Static)
@@ -607,7 +607,7 @@ namespace Raltetec.Tools.DAC.DACProducts
             
             try
             {
-                using (IDbCommand Cmd = CreateCommand(CommandType.Text, "Select * From " + TableName, null))
+                IDbCommand Cmd = CreateCommand(CommandType.Text, "Select * From " + TableName, null);  //不释放命令对象：释放命令会关闭返回的 DataReader
                 {
                     //执行查询命令，返回SchemaOnly和KeyInfo的
                     try

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using DDTek.Oracle;
+using System.Data.OracleClient;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace Raltetec.Tools.DAC

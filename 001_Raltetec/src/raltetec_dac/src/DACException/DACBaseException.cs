@@ -36,6 +36,9 @@ namespace Raltetec.Tools.DAC.DACException {
 			mLocation = "";
 		}
 
+		public DACBaseException(ExceptionLevel Level, string Information, int ErrorCode, DateTime OccurTime, string Location, string Message):this(Level, Information, ErrorCode, OccurTime, Location, Message, null) {
+		}
+
 		public DACBaseException(ExceptionLevel Level, string Information, int ErrorCode, DateTime OccurTime, string Location, string Message, Exception InnerEx):base(Message, InnerEx) {
 
 			mExceptionLevel = Level;
