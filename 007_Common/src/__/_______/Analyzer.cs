@@ -567,14 +567,9 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
                         }
                         else
                         {
-                            symbol = new Symbol(SympolTypes.LBracket, "(");
-                            symbolList.Add(symbol);
-                            symbol = new Symbol(SympolTypes.NumberConstant, "0");
-                            symbol.IsInteger = true;
-                            symbolList.Add(symbol);
+                            //负号（由文法分析的正负运算处理）
                             symbol = new Symbol(SympolTypes.Minus, "-");
                             symbolList.Add(symbol);
-                            needLBracketCount += 1;
                             pos += 1;
                         }
                     }
@@ -1799,7 +1794,7 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
         {
             ExpressionValue returnValue;
             if (this.CurSymbol.SymbolType==SympolTypes.Plus
-                ||this.CurSymbol.SymbolType==SympolTypes.Divide)
+                ||this.CurSymbol.SymbolType==SympolTypes.Minus)
             {
                 SympolTypes operationSymbolType = CurSymbol.SymbolType;
 
@@ -1813,30 +1808,16 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
 
                 if (returnValue.ExpressionValueType == ExpressionValueTypes.Integer)
                 {
-                    if (caculate)
+                    if (operationSymbolType == SympolTypes.Minus)
                     {
-                        if (operationSymbolType == SympolTypes.Minus)
-                        {
-                            returnValue.IntegerValue = -returnValue.IntegerValue;
-                        }
-                    }
-                    else
-                    {
-                        returnValue.IntegerValue = 0;
+                        returnValue.IntegerValue = -returnValue.IntegerValue;
                     }
                 }
                 else if (returnValue.ExpressionValueType == ExpressionValueTypes.Decimal)
                 {
-                    if (caculate)
+                    if (operationSymbolType == SympolTypes.Minus)
                     {
-                        if (operationSymbolType == SympolTypes.Minus)
-                        {
-                            returnValue.DecimalValue = 0 - returnValue.DecimalValue;
-                        }
-                    }
-                    else
-                    {
-                        returnValue.DecimalValue = 0;
+                        returnValue.DecimalValue = 0 - returnValue.DecimalValue;
                     }
                 }
                 else
