@@ -211,6 +211,7 @@ namespace TMS.Tests.DesignForms
             CommandManager.UndoCommand();
             Assert.Equal(oldLocation, alignLine.Location);
         }
+
         [Fact]
         public void PropertyGridChangesSelectedControl()
         {
