@@ -283,26 +283,34 @@ namespace TMS.Tests.DevLibrary
             s.AfterPrintOnePage += e => seen.Add(e.PrintPageSNO + ":" + s.GetControlValue("txtPayee") + ":" + s.GetControlValue("txtName") + ":" + e.HasMorePages);
             s.AfterPrint += e => seen.Add("end");
             s.PrintError += e => seen.Add("error " + e.Message);
+            string[] pages = null;
             Timer t = new Timer();
             t.Interval = 200;
             t.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms)
+                // Mono's own preview run fails without a printer: its error box and status dialog are closed first
+                PrintPreviewDialog dialog = null;
+                bool closed = false;
+                List<Form> forms = new List<Form>();
+                foreach (Form f in Application.OpenForms) forms.Add(f);
+                foreach (Form f in forms)
                 {
-                    PrintPreviewDialog dialog = f as PrintPreviewDialog;
-                    if (dialog != null)
-                    {
-                        t.Stop();
-                        RunPages(dialog.Document);
-                        dialog.Close();
-                        return;
-                    }
+                    if (f is PrintPreviewDialog) dialog = (PrintPreviewDialog)f;
+                    else if (f.GetType().DeclaringType != null) { f.Close(); closed = true; }
                 }
+                if (closed || dialog == null) return;
+                if (pages == null)
+                {
+                    seen.Clear();
+                    RunPages(dialog.Document);
+                    pages = seen.ToArray();
+                }
+                dialog.Close();
             };
             t.Start();
             s.Preview(new List<Teacher> { new Teacher { Name = "张三" }, new Teacher { Name = "李四" } });
             t.Dispose();
-            Assert.Equal(new[] { "begin", "1:第1页:张三:True", "2:第2页:李四:False", "end" }, seen);
+            Assert.Equal(new[] { "begin", "1:第1页:张三:True", "2:第2页:李四:False", "end" }, pages);
             Assert.Equal("", s.GetControlValue("txtName"));
         }
     }
