@@ -14,6 +14,7 @@ using NordaTor.TMS.Common.DesignArea;
 using NordaTor.TMS.Common.SaversAndLoaders;
 using NordaTor.TMS.DevLibrary;
 using NordaTor.TMS.DevLibrary.Property;
+using NordaTor.Utility.DateTimeEx;
 using Xunit;
 
 namespace TMS.Tests.DevLibrary
@@ -64,6 +65,8 @@ namespace TMS.Tests.DevLibrary
             numAge.Formula = "intAge*2";
             p.Add(numAge);
             p.Add(new CurrencyControl(150, 10, 200, 40, "curRMB"));
+            p.Add(new DateControl(150, 60, 200, 30, "datDay"));
+            p.Add(new ComboBoxControl(10, 130, 100, 24, "cboKind"));
 
             SaverFactory.GetSaver(TemplateFileFormat.Xml).Save(file, p);
         }
@@ -85,7 +88,7 @@ namespace TMS.Tests.DevLibrary
             ITicketService s = Load();
             Assert.Equal(TemplateFileFormat.Xml, s.TemplateFileFormat);
             Assert.Equal("测试", s.GetTemplateProperty().TemplateName);
-            Assert.Equal(4, s.GetAllControlProperties().Count);
+            Assert.Equal(6, s.GetAllControlProperties().Count);
         }
     
         private static Bitmap Show(ITicketService s)
@@ -216,6 +219,57 @@ namespace TMS.Tests.DevLibrary
             c.Value = 8m;
             s.SetControlProperty(c);
             Assert.Equal(8m, s.GetControlValue("curRMB"));
+        }
+
+        [Fact]
+        public void DateAndComboBoxPropertiesAreApplied()
+        {
+            ITicketService s = Load();
+            DateControlProperty d = (DateControlProperty)s.GetOneControlProperty("datDay");
+            d.Date = new DateTimeEx(2024, 5, 6);
+            s.SetControlProperty(d);
+            Assert.Equal(new DateTimeEx(2024, 5, 6).ToString(), s.GetControlValue("datDay").ToString());
+
+            ComboboxControlProperty c = s.GetPropertyByControlType<ComboboxControlProperty>()[0];
+            c.ListItems = "甲,乙";
+            c.Text = "乙";
+            s.SetControlProperty(c);
+            Assert.Equal("甲,乙", ((ComboboxControlProperty)s.GetOneControlProperty("cboKind")).ListItems);
+            Assert.Equal("乙", s.GetControlValue("cboKind"));
+        }
+
+        [Fact]
+        public void ChangedOffsetIsSavedIntoTemplate()
+        {
+            ITicketService s = Load();
+            Timer t = new Timer();
+            t.Interval = 200;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name == "OffsetSet")
+                    {
+                        t.Stop();
+                        List<NumericUpDown> boxes = new List<NumericUpDown>();
+                        foreach (Control c in f.Controls[0].Controls)
+                            if (c is NumericUpDown) boxes.Add((NumericUpDown)c);
+                        boxes[0].Value = 2.5m;
+                        boxes[1].Value = -1.5m;
+                        ((Button)f.AcceptButton).PerformClick();
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            s.ChangeOffset();
+            t.Dispose();
+            Assert.Equal(2.5m, s.PrintOffsetX);
+            s.SaveOffset();
+
+            ITicketService reloaded = Load();
+            Assert.Equal(2.5m, reloaded.PrintOffsetX);
+            Assert.Equal(-1.5m, reloaded.PrintOffsetY);
         }
 
         [Fact]
