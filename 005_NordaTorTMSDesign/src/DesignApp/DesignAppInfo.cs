@@ -30,7 +30,7 @@ namespace NordaTor.TMS.Design
         /// <summary>
         /// 启动类型
         /// </summary>
-        private static StartTypes m_StartTypes = StartTypes.StartEmpty;
+        private static StartTypes m_StartTypes = StartTypes.Normal;
 
         private static int m_AutoSaveInterval = 1;//自动保存时间间隔
 

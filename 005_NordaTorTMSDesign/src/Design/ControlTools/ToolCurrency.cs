@@ -78,7 +78,7 @@ namespace NordaTor.TMS.Design.ControlTools
             controlPanel.RequestDrawPosition = false;
             base.OnMouseUp(controlPanel, e);
             CommandManager.PushCommand(mAddCurrencyCommand);
-            controlPanel.RaiseControlAfterAddEvent(mAddCurrencyCommand.AddedCurrency);
+            controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddCurrencyCommand.AddedCurrency });
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace NordaTor.TMS.Design.ControlTools
             if (mAddCurrencyCommand != null)
             {
                 CommandManager.PushCommand(mAddCurrencyCommand);
-                controlPanel.RaiseControlAfterAddEvent(mAddCurrencyCommand.AddedCurrency);
+                controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddCurrencyCommand.AddedCurrency });
             }
         }
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using NordaTor.Utility;
 using NordaTor.TMS.Common;
-using NordaTor.TMS.Design.Controls;
 using NordaTor.TMS.Common.ControlPropertyManage;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
 

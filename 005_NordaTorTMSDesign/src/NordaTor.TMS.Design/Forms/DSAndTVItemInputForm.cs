@@ -109,17 +109,17 @@ namespace NordaTor.TMS.Design.Forms
         {
             switch (GetItemType())
             {
-                case ExpressionValueTypes.IntegerValue:
+                case ExpressionValueTypes.Integer:
                     return Convert.ToInt32(numDefaultValue.Value).ToString();
-                case ExpressionValueTypes.DoubleValue:
+                case ExpressionValueTypes.Decimal:
                     return numDefaultValue.Value.ToString();
-                case ExpressionValueTypes.StringValue:
+                case ExpressionValueTypes.String:
                     return txtDefaultValue.Text;
-                case ExpressionValueTypes.BooleanValue:
+                case ExpressionValueTypes.Boolean:
                     return cboDefaultValue.Text;
-                case ExpressionValueTypes.DateTimeValue:
+                case ExpressionValueTypes.Date:
                     return datDefaultValue.Value.ToString();
-                case ExpressionValueTypes.ComplexValue:
+                case ExpressionValueTypes.Null:
                     return "";
                 default:
                     return "";
@@ -231,7 +231,7 @@ namespace NordaTor.TMS.Design.Forms
         {
             switch (expressionValueType)
             {
-                case ExpressionValueTypes.DoubleValue:
+                case ExpressionValueTypes.Decimal:
                     {
                         txtDefaultValue.Visible = false;
                         numDefaultValue.Visible = true;
@@ -251,7 +251,7 @@ namespace NordaTor.TMS.Design.Forms
 
                         break;
                     }
-                case ExpressionValueTypes.IntegerValue:
+                case ExpressionValueTypes.Integer:
                     {
                         txtDefaultValue.Visible = false;
                         numDefaultValue.Visible = true;
@@ -272,7 +272,7 @@ namespace NordaTor.TMS.Design.Forms
 
                         break;
                     }
-                case ExpressionValueTypes.StringValue:
+                case ExpressionValueTypes.String:
                     {
                         txtDefaultValue.Visible = true;
                         numDefaultValue.Visible = false;
@@ -283,7 +283,7 @@ namespace NordaTor.TMS.Design.Forms
 
                         break;
                     }
-                case ExpressionValueTypes.DateTimeValue:
+                case ExpressionValueTypes.Date:
                     {
                         txtDefaultValue.Visible = false;
                         numDefaultValue.Visible = false;
@@ -301,7 +301,7 @@ namespace NordaTor.TMS.Design.Forms
 
                         break;
                     }
-                case ExpressionValueTypes.BooleanValue:
+                case ExpressionValueTypes.Boolean:
                     {
                         txtDefaultValue.Visible = false;
                         numDefaultValue.Visible = false;
@@ -324,7 +324,7 @@ namespace NordaTor.TMS.Design.Forms
 
                         break;
                     }
-                case ExpressionValueTypes.ComplexValue:
+                case ExpressionValueTypes.Null:
                     {
                         throw new Exception("未处理的模板变量的类型：" + expressionValueType + "。");
                     }

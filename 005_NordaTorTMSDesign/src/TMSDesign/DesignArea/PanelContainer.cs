@@ -680,7 +680,7 @@ namespace NordaTor.TMS.Design.DesignArea
                         }
 
                         if (e.SelectedControls.Count == 1 && e.SelectedControls[0] is AlignLineControl
-                            && ((AlignLineControl)e.SelectedControls[0]).AlighType == AlignTypes.H)
+                            && ((AlignLineControl)e.SelectedControls[0]).AlighType == AlignTypes.Horizontal)
                         {
                             this.mPositionAndSizeInfoOnRule[0] = 0;
                         }
@@ -695,7 +695,7 @@ namespace NordaTor.TMS.Design.DesignArea
                         this.pnlRuleTop.Refresh();
 
                         if (e.SelectedControls.Count == 1 && e.SelectedControls[0] is AlignLineControl
-                            && ((AlignLineControl)e.SelectedControls[0]).AlighType == AlignTypes.V)
+                            && ((AlignLineControl)e.SelectedControls[0]).AlighType == AlignTypes.Vertical)
                         {
                             this.mPositionAndSizeInfoOnRule[5] = 0;
                         }
@@ -751,7 +751,7 @@ namespace NordaTor.TMS.Design.DesignArea
                 }
 
                 if (e.SelectedControls.Count == 1 && e.SelectedControls[0] is AlignLineControl
-                    && ((AlignLineControl)e.SelectedControls[0]).AlighType == AlignTypes.H)
+                    && ((AlignLineControl)e.SelectedControls[0]).AlighType == AlignTypes.Horizontal)
                 {
                     this.mPositionAndSizeInfoOnRule[0] = 0;
                 }
@@ -766,7 +766,7 @@ namespace NordaTor.TMS.Design.DesignArea
                 this.pnlRuleTop.Refresh();
 
                 if (e.SelectedControls.Count == 1 && e.SelectedControls[0] is AlignLineControl
-                            && ((AlignLineControl)e.SelectedControls[0]).AlighType == AlignTypes.V)
+                            && ((AlignLineControl)e.SelectedControls[0]).AlighType == AlignTypes.Vertical)
                 {
                     this.mPositionAndSizeInfoOnRule[5] = 0;
                 }
@@ -820,7 +820,7 @@ namespace NordaTor.TMS.Design.DesignArea
                 }
 
                 if (e.AddedControls.Length == 1 && e.AddedControls[0] is AlignLineControl
-                            && ((AlignLineControl)e.AddedControls[0]).AlighType == AlignTypes.H)
+                            && ((AlignLineControl)e.AddedControls[0]).AlighType == AlignTypes.Horizontal)
                 {
                     this.mPositionAndSizeInfoOnRule[0] = 0;
                 }
@@ -835,7 +835,7 @@ namespace NordaTor.TMS.Design.DesignArea
                 this.pnlRuleTop.Refresh();
 
                 if (e.AddedControls.Length == 1 && e.AddedControls[0] is AlignLineControl
-                            && ((AlignLineControl)e.AddedControls[0]).AlighType == AlignTypes.V)
+                            && ((AlignLineControl)e.AddedControls[0]).AlighType == AlignTypes.Vertical)
                 {
                     this.mPositionAndSizeInfoOnRule[5] = 0;
                 }
@@ -906,7 +906,7 @@ namespace NordaTor.TMS.Design.DesignArea
         //--------添加横对齐线----------------------------//
         private void pnlRuleTop_DoubleClick(object sender, EventArgs e)
         {
-            AddAlignLineCommand addAlignLineCommand = new AddAlignLineCommand(this.controlPanel, AlignTypes.H);
+            AddAlignLineCommand addAlignLineCommand = new AddAlignLineCommand(this.controlPanel, AlignTypes.Horizontal);
 
             this.controlPanel.RaiseControlBeforeAddEvent (addAlignLineCommand.AddedAlignLineControl.TypeIdentity);
 
@@ -919,7 +919,7 @@ namespace NordaTor.TMS.Design.DesignArea
         //--------添加竖对齐线----------------------------//
         private void pnlRuleLeft_DoubleClick(object sender, EventArgs e)
         {
-            AddAlignLineCommand addAlignLineCommand = new AddAlignLineCommand(this.controlPanel, AlignTypes.V);
+            AddAlignLineCommand addAlignLineCommand = new AddAlignLineCommand(this.controlPanel, AlignTypes.Vertical);
 
             this.controlPanel.RaiseControlBeforeAddEvent (addAlignLineCommand.AddedAlignLineControl.TypeIdentity);
 

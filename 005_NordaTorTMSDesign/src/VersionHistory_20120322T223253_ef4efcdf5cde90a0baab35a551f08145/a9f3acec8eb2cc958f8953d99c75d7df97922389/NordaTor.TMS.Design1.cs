@@ -1,5 +1,4 @@
 using System;
-using NordaTor.TMS.Common.Assistants;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Design.DesignArea;
 using NordaTor.Utility; 
@@ -54,7 +53,7 @@ namespace NordaTor.TMS.Design.Commands
             addedControl.Name = this.mControlPanel.ControlsList.GetDefaultNameOfControl(addedControl);
             addedControl.TabIndex = this.mControlPanel.ControlsList.GetNewTabIndex();
             this.mControlPanel.ControlsList.SetFormatStandardObject(addedControl);
-            this.mControlPanel.ControlsList.Add(addedControl, ControlPanel.DefaultAddOption); 
+            this.mControlPanel.ControlsList.Add(addedControl, mControlPanel.DR); 
 
             this.mControlPanel.RaiseControlAddEvent(new BaseControl[] { addedControl });  //触发添加一个控件的事件
             this.mControlPanel.RaiseChangeControlsPositionAndSizeEvent(); //触发控件位置或者大小发生改变的事件

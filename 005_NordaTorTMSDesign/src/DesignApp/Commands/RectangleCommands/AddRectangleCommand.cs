@@ -2,7 +2,6 @@ using NordaTor.TMS.Design.DesignArea;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
 using System.Windows.Forms;
-using NordaTor.TMS.Design.Commands.CommandHistory;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater;
 
 namespace NordaTor.TMS.Design.Commands.RectangleCommands

@@ -7,15 +7,14 @@ using System.Windows.Forms;
 using NordaTor.Common.Expression;
 using NordaTor.TMS.Common;
 using NordaTor.TMS.Common.DataSourceDefine;
-using NordaTor.TMS.Common.DataSourceDefine.DataSourceValueManage;
 using NordaTor.TMS.Common.Forms.BaseForms;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Design.DesignArea;
 using NordaTor.TMS.Common.ControlPropertyManage;
-using NordaTor.TMS.Common.QueryDefine;
-using NordaTor.TMS.Common.QueryDefine.QueryParameterSource;
 using NordaTor.TMS.Common.Forms;
 using NordaTor.Utility;
+using PhraseAnalyzer = NordaTor.Common.Expression.PhraseAnalyzer;
+using PropertyValidator = NordaTor.TMS.Common.ControlPropertyManage.PropertyValidator;
 
 namespace NordaTor.TMS.Design.Forms
 {

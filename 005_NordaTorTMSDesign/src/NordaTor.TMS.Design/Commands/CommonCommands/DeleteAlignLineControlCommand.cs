@@ -42,7 +42,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                     if (control.VAlignLineLeft != null && control.VAlignLineLeft.AlignLineID == mDeleteDrawAlignLine.AlignLineID)
                     {
                         mAlignLineCommand = new AlignLineAbsCommand(mControlPanel
-                                                                        , AbsorptTypes.Delete
+                                                                        , AbsorptTypes.UnAbsorpt
                                                                         , mDeleteDrawAlignLine
                                                                         , control
                                                                         , ABSFXs.Left);
@@ -50,7 +50,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                     else if (control.VAlignLineRight != null && control.VAlignLineRight.AlignLineID == mDeleteDrawAlignLine.AlignLineID)
                     {
                         mAlignLineCommand = new AlignLineAbsCommand(mControlPanel
-                                                                        , AbsorptTypes.Delete
+                                                                        , AbsorptTypes.UnAbsorpt
                                                                         , mDeleteDrawAlignLine
                                                                         , control
                                                                         , ABSFXs.Right);       
@@ -58,7 +58,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                     else if (control.HAlignLineTop != null && control.HAlignLineTop.AlignLineID == mDeleteDrawAlignLine.AlignLineID)
                     {
                         mAlignLineCommand = new AlignLineAbsCommand(mControlPanel
-                                                                        , AbsorptTypes.Delete
+                                                                        , AbsorptTypes.UnAbsorpt
                                                                         , mDeleteDrawAlignLine
                                                                         , control
                                                                         , ABSFXs.Top);
@@ -66,7 +66,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                     else if (control.HAlignLineBottom != null && control.HAlignLineBottom.AlignLineID == mDeleteDrawAlignLine.AlignLineID)
                     {
                         mAlignLineCommand = new AlignLineAbsCommand(mControlPanel
-                                                                        , AbsorptTypes.Delete
+                                                                        , AbsorptTypes.UnAbsorpt
                                                                         , mDeleteDrawAlignLine
                                                                         , control
                                                                         , ABSFXs.Bottom);

@@ -218,7 +218,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                 List<BaseControl> mCannotMovedLeftControl = null;
                 List<BaseControl> mCannotMovedRightControl = null;
                 AlignLineAbsCommand aabCommand = null;
-                if (alignLine.AlighType == AlignTypes.HorizontalAlignLine)
+                if (alignLine.AlighType == AlignTypes.Horizontal)
                 {
                     foreach (BaseControl controlItem in alignLine.RelatedControls.Values)
                     {
@@ -226,7 +226,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                         {
                             if (controlItem.HAlignLineBottom != null)
                             {
-                                aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.NearEdgeAbsorpt, controlItem.HAlignLineBottom, controlItem, ABSFXs.HB);
+                                aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.UnAbsorpt, controlItem.HAlignLineBottom, controlItem, ABSFXs.Bottom);
                                 aabCommand.Execute();
                             }
                             if (controlItem.Locked)
@@ -246,7 +246,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                         {
                             if (controlItem.HAlignLineTop != null)
                             {
-                                aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.NearEdgeAbsorpt, controlItem.HAlignLineTop, controlItem, ABSFXs.HT);
+                                aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.UnAbsorpt, controlItem.HAlignLineTop, controlItem, ABSFXs.Top);
                                 aabCommand.Execute();
                             }
                             if (controlItem.Locked)
@@ -267,7 +267,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                     {
                         for (int i = 0; i < mCannotMovedTopControl.Count; i++)
                         {
-                            aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.NearEdgeAbsorpt, mCannotMovedTopControl[i].HAlignLineTop, mCannotMovedTopControl[i], ABSFXs.HT);
+                            aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.UnAbsorpt, mCannotMovedTopControl[i].HAlignLineTop, mCannotMovedTopControl[i], ABSFXs.Top);
                             aabCommand.Execute();
                         }
                     }
@@ -275,7 +275,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                     {
                         for (int i = 0; i < mCannotMovedBottomControl.Count; i++)
                         {
-                            aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.NearEdgeAbsorpt, mCannotMovedBottomControl[i].HAlignLineBottom, mCannotMovedBottomControl[i], ABSFXs.HB);
+                            aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.UnAbsorpt, mCannotMovedBottomControl[i].HAlignLineBottom, mCannotMovedBottomControl[i], ABSFXs.Bottom);
                             aabCommand.Execute();
                         }
                     }
@@ -288,7 +288,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                         {
                             if (controItem.VAlignLineRight != null)
                             {
-                                aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.NearEdgeAbsorpt, controItem.VAlignLineRight, controItem, ABSFXs.VR);
+                                aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.UnAbsorpt, controItem.VAlignLineRight, controItem, ABSFXs.Right);
                                 aabCommand.Execute();
                             }
                             if (controItem.Locked)
@@ -308,7 +308,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                         {
                             if (controItem.VAlignLineLeft != null)
                             {
-                                aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.NearEdgeAbsorpt, controItem.VAlignLineLeft, controItem, ABSFXs.VL);
+                                aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.UnAbsorpt, controItem.VAlignLineLeft, controItem, ABSFXs.Left);
                                 aabCommand.Execute();
                             }
                             if (controItem.Locked)
@@ -329,7 +329,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                     {
                         for (int i = 0; i < mCannotMovedLeftControl.Count; i++)
                         {
-                            aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.NearEdgeAbsorpt, mCannotMovedLeftControl[i].VAlignLineLeft, mCannotMovedLeftControl[i], ABSFXs.VL);
+                            aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.UnAbsorpt, mCannotMovedLeftControl[i].VAlignLineLeft, mCannotMovedLeftControl[i], ABSFXs.Left);
                             aabCommand.Execute();
                         }
                     }
@@ -337,7 +337,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                     {
                         for (int i = 0; i < mCannotMovedRightControl.Count; i++)
                         {
-                            aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.NearEdgeAbsorpt, mCannotMovedRightControl[i].VAlignLineRight, mCannotMovedRightControl[i], ABSFXs.VR);
+                            aabCommand = new AlignLineAbsCommand(controlPanel, AbsorptTypes.UnAbsorpt, mCannotMovedRightControl[i].VAlignLineRight, mCannotMovedRightControl[i], ABSFXs.Right);
                             aabCommand.Execute();
                         }
                     }

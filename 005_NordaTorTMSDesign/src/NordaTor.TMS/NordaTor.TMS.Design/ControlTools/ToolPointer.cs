@@ -8,7 +8,6 @@ using NordaTor.TMS.Design.Commands;
 using NordaTor.TMS.Design.Commands.CommonCommands;
 using NordaTor.TMS.Common;
 using NordaTor.Utility;
-using NordaTor.TMS.Common.ControlCreator;
 
 namespace NordaTor.TMS.Design.ControlTools
 {
@@ -746,7 +745,7 @@ namespace NordaTor.TMS.Design.ControlTools
                     if (selectedControls[0].VAlignLineLeft != null)
                     {
                         AlignLineAbsCommand absLeft = new AlignLineAbsCommand(controlPanel,
-                            AbsorptTypes.AbsoluteAligned, selectedControls[0].VAlignLineLeft,
+                            AbsorptTypes.UnAbsorpt, selectedControls[0].VAlignLineLeft,
                             selectedControls[0], ABSFXs.Left);
                         absLeft.Execute();
                         moveCommand.AbsCommandList.Add(absLeft);
@@ -755,7 +754,7 @@ namespace NordaTor.TMS.Design.ControlTools
                     if (selectedControls[0].VAlignLineRight != null)
                     {
                         AlignLineAbsCommand absRight = new AlignLineAbsCommand(controlPanel,
-                            AbsorptTypes.AbsoluteAligned, selectedControls[0].VAlignLineRight,
+                            AbsorptTypes.UnAbsorpt, selectedControls[0].VAlignLineRight,
                             selectedControls[0], ABSFXs.Right);
                         absRight.Execute();
                         moveCommand.AbsCommandList.Add(absRight);
@@ -771,7 +770,7 @@ namespace NordaTor.TMS.Design.ControlTools
                         if (selectedControls[0].VAlignLineLeft != null)
                         {
                             AlignLineAbsCommand absLeft = new AlignLineAbsCommand(controlPanel,
-                                AbsorptTypes.AbsoluteAligned, selectedControls[0].VAlignLineLeft,
+                                AbsorptTypes.UnAbsorpt, selectedControls[0].VAlignLineLeft,
                                 selectedControls[0], ABSFXs.Left);
                             absLeft.Execute();
                             moveCommand.AbsCommandList.Add(absLeft);
@@ -785,7 +784,7 @@ namespace NordaTor.TMS.Design.ControlTools
                         if (selectedControls[0].VAlignLineRight != null)
                         {
                             AlignLineAbsCommand absRight = new AlignLineAbsCommand(controlPanel,
-                                AbsorptTypes.AbsoluteAligned, selectedControls[0].VAlignLineRight,
+                                AbsorptTypes.UnAbsorpt, selectedControls[0].VAlignLineRight,
                                 selectedControls[0], ABSFXs.Right);
                             absRight.Execute();
                             moveCommand.AbsCommandList.Add(absRight);
@@ -983,7 +982,7 @@ namespace NordaTor.TMS.Design.ControlTools
                     if (selectedControls[0].HAlignLineTop != null)
                     {
                         AlignLineAbsCommand absLeft = new AlignLineAbsCommand(controlPanel,
-                            AbsorptTypes.AbsoluteAligned, selectedControls[0].HAlignLineTop,
+                            AbsorptTypes.UnAbsorpt, selectedControls[0].HAlignLineTop,
                             selectedControls[0], ABSFXs.Top);
                         absLeft.Execute();
                         moveCommand.AbsCommandList.Add(absLeft);
@@ -992,7 +991,7 @@ namespace NordaTor.TMS.Design.ControlTools
                     if (selectedControls[0].HAlignLineBottom != null)
                     {
                         AlignLineAbsCommand absRight = new AlignLineAbsCommand(controlPanel,
-                            AbsorptTypes.AbsoluteAligned, selectedControls[0].HAlignLineBottom,
+                            AbsorptTypes.UnAbsorpt, selectedControls[0].HAlignLineBottom,
                             selectedControls[0], ABSFXs.Bottom);
                         absRight.Execute();
                         moveCommand.AbsCommandList.Add(absRight);
@@ -1008,7 +1007,7 @@ namespace NordaTor.TMS.Design.ControlTools
                         if (selectedControls[0].HAlignLineTop != null)
                         {
                             AlignLineAbsCommand absLeft = new AlignLineAbsCommand(controlPanel,
-                                AbsorptTypes.AbsoluteAligned, selectedControls[0].HAlignLineTop,
+                                AbsorptTypes.UnAbsorpt, selectedControls[0].HAlignLineTop,
                                 selectedControls[0], ABSFXs.Top);
                             absLeft.Execute();
                             moveCommand.AbsCommandList.Add(absLeft);
@@ -1022,7 +1021,7 @@ namespace NordaTor.TMS.Design.ControlTools
                         if (selectedControls[0].HAlignLineBottom != null)
                         {
                             AlignLineAbsCommand absRight = new AlignLineAbsCommand(controlPanel,
-                                                        AbsorptTypes.AbsoluteAligned, selectedControls[0].HAlignLineBottom,
+                                                        AbsorptTypes.UnAbsorpt, selectedControls[0].HAlignLineBottom,
                                                         selectedControls[0], ABSFXs.Bottom);
                             absRight.Execute();
                             moveCommand.AbsCommandList.Add(absRight);
@@ -1690,7 +1689,7 @@ namespace NordaTor.TMS.Design.ControlTools
             if (control.HAlignLineTop != null)
             {
                 AlignLineAbsCommand absTop = new AlignLineAbsCommand(controlPanel,
-                    AbsorptTypes.AbsoluteAligned, control.HAlignLineTop, control, ABSFXs.Top);
+                    AbsorptTypes.UnAbsorpt, control.HAlignLineTop, control, ABSFXs.Top);
                 absTop.Execute();
                 absUnCmdList.Add(absTop);
             }
@@ -1704,7 +1703,7 @@ namespace NordaTor.TMS.Design.ControlTools
             if (control.HAlignLineBottom != null)
             {
                 AlignLineAbsCommand absBottom = new AlignLineAbsCommand(controlPanel,
-                    AbsorptTypes.AbsoluteAligned, control.HAlignLineBottom, control, ABSFXs.Bottom);
+                    AbsorptTypes.UnAbsorpt, control.HAlignLineBottom, control, ABSFXs.Bottom);
                 absBottom.Execute();
                 absUnCmdList.Add(absBottom);
             }
@@ -1718,7 +1717,7 @@ namespace NordaTor.TMS.Design.ControlTools
             if (control.VAlignLineLeft != null)
             {
                 AlignLineAbsCommand absLeft = new AlignLineAbsCommand(controlPanel,
-                    AbsorptTypes.AbsoluteAligned, control.VAlignLineLeft, control, ABSFXs.Left);
+                    AbsorptTypes.UnAbsorpt, control.VAlignLineLeft, control, ABSFXs.Left);
                 absLeft.Execute();
                 absUnCmdList.Add(absLeft);
             }
@@ -1732,7 +1731,7 @@ namespace NordaTor.TMS.Design.ControlTools
             if (control.VAlignLineRight != null)
             {
                 AlignLineAbsCommand absRight = new AlignLineAbsCommand(controlPanel,
-                    AbsorptTypes.AbsoluteAligned, control.VAlignLineRight, control, ABSFXs.Right);
+                    AbsorptTypes.UnAbsorpt, control.VAlignLineRight, control, ABSFXs.Right);
                 absRight.Execute();
                 absUnCmdList.Add(absRight);
             }

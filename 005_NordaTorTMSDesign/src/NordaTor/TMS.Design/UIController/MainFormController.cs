@@ -78,7 +78,7 @@ namespace NordaTor.TMS.Design.UIController
         /// <summary>
         /// 格式刷的状态
         /// </summary>
-        private FormatBrushStates m_FormatBrushState = FormatBrushStates.NoFormatBrushes;
+        private FormatBrushStates m_FormatBrushState = FormatBrushStates.None;
         /// <summary>
         /// 格式刷的状态
         /// </summary>
@@ -515,7 +515,7 @@ namespace NordaTor.TMS.Design.UIController
                 mMainForm.menuHelpHelp.Click += (sr, ea) => { CommandHelp(); };
                 #endregion
 
-                if (DesignAppInfo.StartType == StartTypes.ModifyTemplate)
+                if (DesignAppInfo.StartType == StartTypes.Embed)
                 {
                     if (File.Exists(DesignAppInfo.DefaultFileName))
                     {
@@ -1549,7 +1549,7 @@ namespace NordaTor.TMS.Design.UIController
                 {
                     DesignAppInfo.CurrentPath = Path.GetDirectoryName(this.SaveFileDialog.FileName);
                     NordaTor.TMS.Design.Forms.SelectSaveAsTypeForm selSaveAsType = new NordaTor.TMS.Design.Forms.SelectSaveAsTypeForm();
-                    NordaTor.TMS.Common.SaveAsTypes saveAsType = SaveAsTypes.BackGroudAndFreeArea;
+                    NordaTor.TMS.Common.SaveAsTypes saveAsType = SaveAsTypes.Display;
                     DialogResult result = selSaveAsType.GetSaveAsType(mMainForm, out saveAsType);
                     if (result == DialogResult.Cancel)
                     {
@@ -2623,11 +2623,11 @@ namespace NordaTor.TMS.Design.UIController
                     //修改格式刷的状态，如果单击用单次，如果双击用重复
                     if (doubleClick)
                     {
-                        FormatBrushState = FormatBrushStates.RepetitiousFormatBrushes;
+                        FormatBrushState = FormatBrushStates.DoubleClick;
                     }
                     else
                     {
-                        FormatBrushState = FormatBrushStates.OnceFormatBrushes;
+                        FormatBrushState = FormatBrushStates.Click;
                     }
                     mMainForm.panelContainer.controlPanel.ForcibleCursor = new Cursor(new MemoryStream(Resources.curFormatBursh));
                 }
@@ -2763,7 +2763,7 @@ namespace NordaTor.TMS.Design.UIController
             Register reg = new Register(mMainForm,
                 BaseAppInfo.ErrorLogFile,
                 BaseAppInfo.ApplicationTitle,
-                "<RSAKeyValue>LICENSE_KEY_PLACEHOLDER</RSAKeyValue>",
+                KeyMapping.TMSLibPublicKey,
                 Path.Combine(BaseAppInfo.StartPath, "TMSLibLicense.lic"),
                 "http://www.softreg.com.cn/detail/APP_ID_PLACEHOLDER/index.html",
                 mMainForm.Icon);
@@ -2813,7 +2813,7 @@ namespace NordaTor.TMS.Design.UIController
             mMainForm.KeyPreview = true;
             mMainForm.stbState.Visible = BaseAppInfo.ShowStateBar;
             SetRecentFilesMenus();
-            if (DesignAppInfo.StartType == StartTypes.ModifyTemplate)
+            if (DesignAppInfo.StartType == StartTypes.Embed)
             {
                 mMainForm.menuFileNew.Visible = false;
                 mMainForm.tbNew.Visible = false;
@@ -2968,10 +2968,10 @@ namespace NordaTor.TMS.Design.UIController
             {
                 LicenseManager licManager = new LicenseManager();
                 #region 获取许可文件中的信息
-                if (DesignAppInfo.StartType == StartTypes.NoraMal)
+                if (DesignAppInfo.StartType == StartTypes.Normal)
                 {
                     DesignAppInfo.LicenseInfo =
-                        licManager.ValidateLicenseFile(Path.Combine(BaseAppInfo.StartPath, "TMSLibLicense.lic"), "<RSAKeyValue>LICENSE_KEY_PLACEHOLDER</RSAKeyValue>");
+                        licManager.ValidateLicenseFile(Path.Combine(BaseAppInfo.StartPath, "TMSLibLicense.lic"), KeyMapping.TMSLibPublicKey);
                 }
                 else
                 {
@@ -3063,7 +3063,7 @@ namespace NordaTor.TMS.Design.UIController
                 mMainForm.panelContainer.controlPanel.ForcibleCursor = null;
                 mMainForm.tbFormatBrush.Checked = false;
                 mMainForm.mnuFormatBrush.Checked = false;
-                FormatBrushState = FormatBrushStates.NoFormatBrushes;
+                FormatBrushState = FormatBrushStates.None;
                 SourceControlForFormatBrush = null;
             }
             catch { }
@@ -3220,7 +3220,7 @@ namespace NordaTor.TMS.Design.UIController
         /// <param name="selectedControl">目标控件</param>
         private void DoFormatBrushes(BaseControl selectedControl)
         {
-            if (FormatBrushState != FormatBrushStates.NoFormatBrushes)
+            if (FormatBrushState != FormatBrushStates.None)
             {
                 FormatBrushCommand cmd = new FormatBrushCommand(SourceControlForFormatBrush,
                                                                     selectedControl, mMainForm.panelContainer.controlPanel,mMainForm.panelContainer);
@@ -3233,7 +3233,7 @@ namespace NordaTor.TMS.Design.UIController
                 {
                     ErrorLog.LogRunInfo(BaseAppInfo.RunInfoFile, "没有通过格式刷命令的验证，命令不能执行。");
                 }
-                if (FormatBrushState == FormatBrushStates.OnceFormatBrushes)
+                if (FormatBrushState == FormatBrushStates.Click)
                 {
                     ResumeFormateBrushState();
                 }

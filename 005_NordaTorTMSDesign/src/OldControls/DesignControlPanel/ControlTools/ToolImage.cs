@@ -7,7 +7,6 @@ using System.IO;
 using NordaTor.Utility;
 using NordaTor.TMS.Common;
 using NordaTor.TMS.Common.Controls;
-using NordaTor.TMS.Design.Commands.CommandHistory;
 using NordaTor.TMS.Design.Properties;
 using NordaTor.TMS.Design.Commands;
 using NordaTor.TMS.Design.Commands.LabelCommands;
@@ -75,7 +74,7 @@ namespace NordaTor.TMS.Design.ControlTools
             base.OnMouseUp(controlPanel, e);
             CommandManager.PushCommand(mAddImageCommand);
 
-            controlPanel.RaiseControlAfterAddEvent(mAddImageCommand.AddedImage);
+            controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddImageCommand.AddedImage });
 
         }
 
@@ -87,7 +86,7 @@ namespace NordaTor.TMS.Design.ControlTools
             if (mAddImageCommand != null)
             {
                 CommandManager.PushCommand(mAddImageCommand);
-                controlPanel.RaiseControlAfterAddEvent(mAddImageCommand.AddedImage);
+                controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddImageCommand.AddedImage });
             }
         }
         #endregion

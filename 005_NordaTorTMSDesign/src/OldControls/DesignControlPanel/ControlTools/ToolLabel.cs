@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using NordaTor.TMS.Design.Commands.LabelCommands;
-using NordaTor.TMS.Design.Commands.CommandHistory;
 using NordaTor.TMS.Design.DesignArea;
 using NordaTor.TMS.Design.Commands;
 using NordaTor.TMS.Design.Properties;
@@ -68,7 +67,7 @@ namespace NordaTor.TMS.Design.ControlTools
             base.OnMouseUp(controlPanel, e);
             CommandManager.PushCommand(mAddLabelCommand);
 
-            controlPanel.RaiseControlAfterAddEvent(mAddLabelCommand.AddedLabel);
+            controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddLabelCommand.AddedLabel });
 
         }
 
@@ -80,7 +79,7 @@ namespace NordaTor.TMS.Design.ControlTools
             if (mAddLabelCommand != null)
             {
                 CommandManager.PushCommand(mAddLabelCommand);
-                controlPanel.RaiseControlAfterAddEvent(mAddLabelCommand.AddedLabel);
+                controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddLabelCommand.AddedLabel });
             }
         }
         #endregion

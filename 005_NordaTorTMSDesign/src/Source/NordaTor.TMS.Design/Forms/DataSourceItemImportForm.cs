@@ -238,8 +238,8 @@ namespace NordaTor.TMS.Design.Forms
                         {
                             string connectionString = string.Format("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};PWD={3}",
                                                                             txtSQLIP.Text, txtSQLDataBase.Text, txtSQLUserName.Text, txtSQLUserPWD.Text);
-                            this.DacProduct = DacFactory.CreateDACProduct(ProviderType.SqlClient,
-                                                                                 DBConnectType.NCacheConnection,
+                            this.DacProduct = DacFactory.CreateDACProduct(ProviderType.SQLServer,
+                                                                                 DBConnectType.Instance,
                                                                                  connectionString);
 
                             lstTableView.Items.Clear();
@@ -297,8 +297,8 @@ namespace NordaTor.TMS.Design.Forms
                         {
                             string connectionString = string.Format("Host={0};Port={1};SID={2};User ID={3};Password={4}",
                                                                             txtOracleIP.Text, txtOraclePort.Text, txtOracleSID.Text, txtOracleUserName.Text, txtOracleUserPWD.Text);
-                            this.DacProduct = DacFactory.CreateDACProduct(ProviderType.Oracle,
-                                                                                 DBConnectType.NCacheConnection,
+                            this.DacProduct = DacFactory.CreateDACProduct(ProviderType.DDOracle,
+                                                                                 DBConnectType.Instance,
                                                                                  connectionString);
 
                             lstTableView.Items.Clear();
@@ -953,9 +953,9 @@ where c.TABLE_NAME='{0}' and m.table_name='{0}' and c.COLUMN_NAME='{1}' and m.co
                                                                 txtSQLIP.Text, txtSQLDataBase.Text, txtSQLUserName.Text, txtSQLUserPWD.Text);
 
                 DACBaseException exp = new DACBaseException();
-                if (ConnectionsManager.TestConnection(ProviderType.SqlClient,
+                if (ConnectionsManager.TestConnection(ProviderType.SQLServer,
                                                                    connectionString,
-                                                                   DBConnectType.NCacheConnection, out exp))
+                                                                   DBConnectType.Instance, out exp))
                 {
                     ConnectionsManager.CloseConnection();
 
@@ -997,9 +997,9 @@ where c.TABLE_NAME='{0}' and m.table_name='{0}' and c.COLUMN_NAME='{1}' and m.co
                                                                 txtOracleIP.Text, txtOraclePort.Text, txtOracleSID.Text, txtOracleUserName.Text, txtOracleUserPWD.Text);
 
                 DACBaseException exp = new DACBaseException();
-                if (ConnectionsManager.TestConnection(ProviderType.Oracle,
+                if (ConnectionsManager.TestConnection(ProviderType.DDOracle,
                                                                   connectionString,
-                                                                  DBConnectType.NCacheConnection, out exp))
+                                                                  DBConnectType.Instance, out exp))
                 {
                     ConnectionsManager.CloseConnection();
 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using NordaTor.Utility;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Design.DesignArea;
+using NordaTor.TMS.Design.Commands;
 using NordaTor.TMS.Design.Commands.EllipseCommands;
 using NordaTor.TMS.Common;
 using NordaTor.TMS.Design.Properties;
@@ -58,7 +59,7 @@ namespace NordaTor.TMS.Design.ControlTools
             CommandManager.PushCommand(mAddEllipseCommand);
 
             //触发一个控件添加后的事件
-            controlPanel.RaiseControlAfterAddEvent(mAddEllipseCommand.AddedEllipse);
+            controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddEllipseCommand.AddedEllipse });
         }
 
         protected override void OnDeactive(ControlPanel controlPanel)
@@ -68,7 +69,7 @@ namespace NordaTor.TMS.Design.ControlTools
             if (mAddEllipseCommand != null)
             {
                 CommandManager.PushCommand(mAddEllipseCommand);
-                controlPanel.RaiseControlAfterAddEvent(mAddEllipseCommand.AddedEllipse);
+                controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddEllipseCommand.AddedEllipse });
             }
         }
     }

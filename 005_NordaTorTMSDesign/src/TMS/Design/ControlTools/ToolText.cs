@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using NordaTor.Utility;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Design.DesignArea;
+using NordaTor.TMS.Design.Commands;
 using NordaTor.TMS.Common;
 using NordaTor.TMS.Design.Commands.TextCommands;
 using NordaTor.TMS.Design.Properties;
@@ -57,7 +58,7 @@ namespace NordaTor.TMS.Design.ControlTools
             CommandManager.PushCommand(mAddTextCommand);
 
             //触发一个控件添加后的事件
-            controlPanel.RaiseControlAfterAddEvent(mAddTextCommand.AddedText);
+            controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddTextCommand.AddedText });
         }
 
         protected override void OnDeactive(ControlPanel controlPanel)
@@ -67,7 +68,7 @@ namespace NordaTor.TMS.Design.ControlTools
             if (mAddTextCommand != null)
             {
                 CommandManager.PushCommand(mAddTextCommand);
-                controlPanel.RaiseControlAfterAddEvent(mAddTextCommand.AddedText);
+                controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddTextCommand.AddedText });
             }
         }
     }

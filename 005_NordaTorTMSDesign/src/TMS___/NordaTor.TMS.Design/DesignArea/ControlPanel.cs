@@ -563,13 +563,13 @@ namespace NordaTor.TMS.Design.DesignArea
             if (drawAlignLine.Location == -1)
             {
                 List<AlignLineControl> list = GetAllAlignLine(drawAlignLine.AlighType);
-                drawAlignLine.Location = MTPHelper.MToP(10);
+                drawAlignLine.Location = MTPHelper.MToP(10m);
 
                 for (int i = 0; i < list.Count; i++)
                 {
                     if (drawAlignLine.Location == list[i].Location)
                     {
-                        drawAlignLine.Location += MTPHelper.MToP(2);
+                        drawAlignLine.Location += MTPHelper.MToP(2m);
                     }
                 }
             }
@@ -617,7 +617,7 @@ namespace NordaTor.TMS.Design.DesignArea
                 return null;
             }
 
-            int longOrWidth = alignType == AlignTypes.Hor ? base.Height : base.Width;
+            int longOrWidth = alignType == AlignTypes.Horizontal ? base.Height : base.Width;
             AlignLineControl alignInfo = new AlignLineControl();
 
             alignInfo.Location = longOrWidth;
@@ -793,14 +793,14 @@ namespace NordaTor.TMS.Design.DesignArea
             {
                 switch (DesignAppInfo.LicenseInfo.LicenseType)
                 {
-                    case Lic.LicensesMana.LicenseTypes.Test:
+                    case Lic.LicensesMana.LicenseTypes.UnOfficialVersion:
                         { infoStr = "测试版"; } break;
-                    case Lic.LicensesMana.LicenseTypes.Trail:
+                    case Lic.LicensesMana.LicenseTypes.ExperienceVersion:
                         { infoStr = "试用版"; } break;
-                    case Lic.LicensesMana.LicenseTypes.Normal:
+                    case Lic.LicensesMana.LicenseTypes.PresentationVersion:
                         { infoStr = "演示版"; } break;
-                    case Lic.LicensesMana.LicenseTypes.Unlimited:
-                    case Lic.LicensesMana.LicenseTypes.Formal:
+                    case Lic.LicensesMana.LicenseTypes.NormalVersion:
+                    case Lic.LicensesMana.LicenseTypes.EntireVersion:
                         {
                             return;
                         }

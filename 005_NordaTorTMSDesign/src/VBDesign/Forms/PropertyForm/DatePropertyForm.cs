@@ -121,7 +121,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
             if (mDateControlProperty.DateDefined)
             {
                 this.dtpDate.Value = mDateControlProperty.Date;
-                this.txtDate.Text = mDateControlProperty.Date.ToString(DateTimeExFormats.ISO8601_DATE);
+                this.txtDate.Text = mDateControlProperty.Date.ToString(DateTimeExFormats.yyyy_MM_dd);
             }
             else
             {
@@ -378,7 +378,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
             {
                 this.mDateControlProperty.Date = dtpDate.Value;
                 this.mDateControlProperty.DateChanged = true;
-                this.txtDate.Text = dtpDate.Value.ToString(DateTimeExFormats.ISO8601_DATE);
+                this.txtDate.Text = dtpDate.Value.ToString(DateTimeExFormats.yyyy_MM_dd);
                 this.mPropertyChanged = true;
                 btnApply.Enabled = true;
             }

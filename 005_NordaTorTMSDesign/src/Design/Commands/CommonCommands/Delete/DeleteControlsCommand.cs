@@ -105,33 +105,33 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                 if (mDeletedControls[i].VAlignLineLeft != null)
                 {
                     alignLinesAbsorptCommand.LeftAbsCommand =
-                        new AlignLineAbsCommand(ControlPanel, AbsorptTypes.Detach,
+                        new AlignLineAbsCommand(ControlPanel, AbsorptTypes.UnAbsorpt,
                         mDeletedControls[i].VAlignLineLeft,
-                        mDeletedControls[i], ABSFXs.ControlLeftAbsLeft);
+                        mDeletedControls[i], ABSFXs.Left);
                 }
                 // 断开控件与右对齐线的联系
                 if (mDeletedControls[i].VAlignLineRight != null)
                 {
                     alignLinesAbsorptCommand.RightAbsCommand =
-                        new AlignLineAbsCommand(ControlPanel, AbsorptTypes.Detach,
+                        new AlignLineAbsCommand(ControlPanel, AbsorptTypes.UnAbsorpt,
                         mDeletedControls[i].VAlignLineRight,
-                        mDeletedControls[i], ABSFXs.ControlRightAbsRight);
+                        mDeletedControls[i], ABSFXs.Right);
                 }
                 // 断开控件与上对齐线的联系
                 if (mDeletedControls[i].HAlignLineTop != null)
                 {
                     alignLinesAbsorptCommand.TopAbsCommand =
-                        new AlignLineAbsCommand(ControlPanel, AbsorptTypes.Detach,
+                        new AlignLineAbsCommand(ControlPanel, AbsorptTypes.UnAbsorpt,
                         mDeletedControls[i].HAlignLineTop,
-                        mDeletedControls[i], ABSFXs.ControlTopAbsTop);
+                        mDeletedControls[i], ABSFXs.Top);
                 }
                 // 断开控件与下对齐线的联系
                 if (mDeletedControls[i].HAlignLineBottom != null)
                 {
                     alignLinesAbsorptCommand.BottomAbsCommand =
-                        new AlignLineAbsCommand(ControlPanel, AbsorptTypes.Detach,
+                        new AlignLineAbsCommand(ControlPanel, AbsorptTypes.UnAbsorpt,
                         mDeletedControls[i].HAlignLineBottom,
-                        mDeletedControls[i], ABSFXs.ControlBottomAbsBottom);
+                        mDeletedControls[i], ABSFXs.Bottom);
                 }
                 mAbsorptAlignLines.Add(alignLinesAbsorptCommand);
             }

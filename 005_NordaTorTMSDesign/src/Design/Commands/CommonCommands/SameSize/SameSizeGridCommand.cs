@@ -63,8 +63,8 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands.SameSizeCommand
             int numSelections = mSizeInfoOfSelectedControls.Count;
             BaseControl control = null;
             LineControl lineControl = null;
-            SizeInfo sizeInfo = null;
-            PositionInfo positionInfo = null;
+            SizeInfo sizeInfo;
+            PositionInfo positionInfo;
             for (int i = 0; i < numSelections; i++)
             {
                 control = mSizeInfoOfSelectedControls[i].ReleatedControl;

@@ -2,16 +2,13 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using NordaTor.TMS.BLL;
 using NordaTor.TMS.Common;
 using NordaTor.TMS.Common.ControlPropertyManage;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater;
 using NordaTor.TMS.Common.DesignArea;
-using NordaTor.TMS.Common.ResouceFileManage;
 using NordaTor.TMS.Design.Commands;
 using NordaTor.TMS.Design.Commands.RectangleCommands;
-using NordaTor.TMS.Design.Forms.ResourceLocationForm;
 using NordaTor.Utility;
 
 namespace NordaTor.TMS.Design.Forms.PropertyForm

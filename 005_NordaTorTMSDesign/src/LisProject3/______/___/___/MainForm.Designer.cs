@@ -4,21 +4,9 @@ using System.Windows.Forms;
 
 using System.Drawing.Printing;
 
-using NordaTor.TMS.Design.Help;
 using NordaTor.TMS.Design.DesignArea;
-using NordaTor.TMS.Design.StatusTools;
 using NordaTor.TMS.Design.Forms;
-using NordaTor.TMS.Design.DataOperate;
-using NordaTor.TMS.Design.CurrencyOperation;
-using NordaTor.TMS.Design.Forms.ExchangeDataSetField;
-using NordaTor.TMS.Design.UpdateWatch;
-using NordaTor.TMS.Expression.UsedForTicket.VariableOperation;
-using NordaTor.TMS.Expression.Functions;
-using NordaTor.TMS.Design.Functions;
-using NordaTor.TMS.Design.Configs;
 
-using ControlDescriptor;
-using ControlDescriptor.DataOperation;
 using NordaTor.TMS.Common.ControlPropertyManage;
 using NordaTor.TMS.Common.Forms.BaseForms;
 

@@ -152,10 +152,10 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands.IntervalCommand
             if (control.VAlignLineLeft != null)
             {
                 AlignLineAbsCommand cmd = new AlignLineAbsCommand(controlPanel,
-                                                    AbsorptTypes.AT_UNABSORPT,
+                                                    AbsorptTypes.UnAbsorpt,
                                                     control.VAlignLineLeft,
                                                     control,
-                                                    ABSFXs.AFX_LEFT);
+                                                    ABSFXs.Left);
                 cmd.Execute();
                 absUnCmdList.Add(cmd);
             }
@@ -172,10 +172,10 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands.IntervalCommand
             if (control.VAlignLineRight != null)
             {
                 AlignLineAbsCommand cmd = new AlignLineAbsCommand(controlPanel,
-                                                    AbsorptTypes.AT_UNABSORPT,
+                                                    AbsorptTypes.UnAbsorpt,
                                                     control.VAlignLineRight,
                                                     control,
-                                                    ABSFXs.AFX_RIGHT);
+                                                    ABSFXs.Right);
                 cmd.Execute();
                 absUnCmdList.Add(cmd);
             }

@@ -150,10 +150,10 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands.IntervalCommand
             if (control.HAlignLineTop != null)
             {
                 AlignLineAbsCommand cmd = new AlignLineAbsCommand(controlPanel,
-                                                    AbsorptTypes.AT_UNABSORPT,
+                                                    AbsorptTypes.UnAbsorpt,
                                                     control.HAlignLineTop,
                                                     control,
-                                                    ABSFXs.AFX_TOP);
+                                                    ABSFXs.Top);
                 cmd.Execute();
                 absUnCmdList.Add(cmd);
             }
@@ -170,10 +170,10 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands.IntervalCommand
             if (control.HAlignLineBottom != null)
             {
                 AlignLineAbsCommand cmd = new AlignLineAbsCommand(controlPanel,
-                                                    AbsorptTypes.AT_UNABSORPT,
+                                                    AbsorptTypes.UnAbsorpt,
                                                     control.HAlignLineBottom,
                                                     control,
-                                                    ABSFXs.AFX_BOTTOM);
+                                                    ABSFXs.Bottom);
                 cmd.Execute();
                 absUnCmdList.Add(cmd);
             }

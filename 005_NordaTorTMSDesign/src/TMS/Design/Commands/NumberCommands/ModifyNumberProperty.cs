@@ -7,7 +7,6 @@ using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Common.ControlPropertyManage;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater;
-using NordaTor.TMS.Design.DataManage;
 using NordaTor.TMS.Design.DesignArea;
 
 namespace NordaTor.TMS.Design.Commands.NumberCommands

@@ -326,13 +326,13 @@ namespace NordaTor.TMS.Design.PrintManage
             {
                 switch (DesignAppInfo.LicenseInfo.LicenseType)
                 {
-                    case LicenseTypes.Test:
+                    case LicenseTypes.UnOfficialVersion:
                         licInfo = "测试版";
                         break;
-                    case LicenseTypes.Trial:
+                    case LicenseTypes.ExperienceVersion:
                         licInfo = "试用版";
                         break;
-                    case LicenseTypes.Demo:
+                    case LicenseTypes.PresentationVersion:
                         licInfo = "演示版";
                         break;
                     default:

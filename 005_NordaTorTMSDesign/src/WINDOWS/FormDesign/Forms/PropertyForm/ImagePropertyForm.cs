@@ -652,7 +652,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
                     controlSelected.Add(i.ToString(), this.ControlsList.GetSelectedObject(i));
                 }
 
-                CommandBase command = new ModifyImageProperty(this.ControlPanel, controlSelected, mImageControlProperty);
+                BaseCommand command = new ModifyImageProperty(this.ControlPanel, controlSelected, mImageControlProperty);
                 command.Execute();
                 CommandManager.PushCommand(command);
 
@@ -928,11 +928,11 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
 		{
 			switch (displayStyle) 
 			{					
-				case ImageControl.ImageDisplayStyle.Position:
+				case ImageControl.ImageDisplayStyle.Special:
 					this.cboDisplayStyle.SelectedIndex = 0;
 					break;
 
-				case ImageControl.ImageDisplayStyle.Tile:
+				case ImageControl.ImageDisplayStyle.Standard:
 					this.cboDisplayStyle.SelectedIndex = 1;
 					break;
 

@@ -2,7 +2,6 @@ using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Common;
 using System.Windows.Forms;
 using NordaTor.TMS.Design.DesignArea;
-using NordaTor.TMS.Design.Commands.DeleteCommands;
 
 namespace NordaTor.TMS.Design.Commands.CommonCommands.IntervalCommand
 {

@@ -9,9 +9,7 @@ using System.Windows.Forms.Design;
 using NordaTor.Utility;
 using NordaTor.TMS.Common;
 using NordaTor.TMS.Common.Forms;
-using NordaTor.TMS.Common.Design;
 using NordaTor.TMS.Common.DesignArea;
-using NordaTor.TMS.Common.Expression;
 using NordaTor.TMS.Common.ControlPropertyManage;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater;
 

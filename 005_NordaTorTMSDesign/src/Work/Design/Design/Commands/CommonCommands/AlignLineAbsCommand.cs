@@ -59,7 +59,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
         /// </summary>
         public void Execute()
         {
-            if (mAbsorptType == AbsorptTypes.ABS)
+            if (mAbsorptType == AbsorptTypes.Absorpt)
             {
                 Absorpt();
                 return;
@@ -74,7 +74,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
         /// </summary>
         public void UnExecute()
         {
-            if (mAbsorptType==AbsorptTypes.ABS)
+            if (mAbsorptType==AbsorptTypes.Absorpt)
             {
                 UnAbsorpt();
                 return;
@@ -94,24 +94,24 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
                 #region 執行吸附
                 //加入關聯控件集合
                 mDrawAlignLine.RelatedControls.Add(mRelateControl.Name, mRelateControl);
-                if (mDrawAlignLine.AlighType == AlignTypes.V)
+                if (mDrawAlignLine.AlighType == AlignTypes.Vertical)
                 {
-                    if (mAbsFX == ABSFXs.L)
+                    if (mAbsFX == ABSFXs.Left)
                     {
                         mRelateControl.VAlignLineLeft = mDrawAlignLine;
                     }
-                    else if (mAbsFX == ABSFXs.R)
+                    else if (mAbsFX == ABSFXs.Right)
                     {
                         mRelateControl.VAlignLineRight = mDrawAlignLine;
                     }
                 }
                 else
                 {
-                    if (mAbsFX == ABSFXs.H)
+                    if (mAbsFX == ABSFXs.Top)
                     {
                         mRelateControl.HAlignLineTop = mDrawAlignLine;
                     }
-                    else if (mAbsFX == ABSFXs.T)
+                    else if (mAbsFX == ABSFXs.Bottom)
                     {
                         mRelateControl.HAlignLineBottom = mDrawAlignLine;
                     }
@@ -127,24 +127,24 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
         {
 
             mDrawAlignLine.RelatedControls.Remove(mRelateControl.Name);
-            if (mDrawAlignLine.AlighType == AlignTypes.V)
+            if (mDrawAlignLine.AlighType == AlignTypes.Vertical)
             {
-                if (mAbsFX == ABSFXs.L)
+                if (mAbsFX == ABSFXs.Left)
                 {
                     mRelateControl.VAlignLineLeft = null;
                 }
-                else if (mAbsFX == ABSFXs.R)
+                else if (mAbsFX == ABSFXs.Right)
                 {
                     mRelateControl.VAlignLineRight = null;
                 }
             }
             else
             {
-                if (mAbsFX == ABSFXs.H)
+                if (mAbsFX == ABSFXs.Top)
                 {
                     mRelateControl.HAlignLineTop = null;
                 }
-                else if (mAbsFX == ABSFXs.T)
+                else if (mAbsFX == ABSFXs.Bottom)
                 {
                     mRelateControl.HAlignLineBottom = null;
                 }

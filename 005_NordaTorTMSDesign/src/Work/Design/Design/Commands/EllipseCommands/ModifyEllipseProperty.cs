@@ -1,7 +1,6 @@
 using System.Collections;
 using NordaTor.TMS.Common.ControlPropertyManage;
 using NordaTor.TMS.Design.DesignArea;
-using NordaTor.TMS.Design.Manager;
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;

@@ -13,7 +13,6 @@ using NordaTor.TMS.Design.Commands.CommonCommands;
 using NordaTor.TMS.Design.Forms;
 using NordaTor.TMS.Common.SaversAndLoaders;
 using NordaTor.TMS.Common.AppException;
-using NordaTor.TMS.Common.Tickets;
 using System.Collections.Generic;
 
 namespace NordaTor.TMS.Design.UIController
@@ -208,7 +207,7 @@ namespace NordaTor.TMS.Design.UIController
                 {
                     switch (saveAsType)
                     {
-                        case SaveAsTypes.AsWysiwygBmp:
+                        case SaveAsTypes.Display:
                             #region 所见即所得模式,设备单位：像素
                             imgWidth = MTPHelper.MToP(mControlPanel.DesignAreaWidth);
                             imgHeight = MTPHelper.MToP(mControlPanel.DesignAreaHeight);
@@ -221,7 +220,7 @@ namespace NordaTor.TMS.Design.UIController
                             break;
                             #endregion
 
-                        case SaveAsTypes.AsPreviewBmp:
+                        case SaveAsTypes.Preview:
                             #region  预览模式,设备单位：毫米
                             imgWidth = MTPHelper.MToP_A(mControlPanel.DesignAreaWidth);
                             imgHeight = MTPHelper.MToP_A(mControlPanel.DesignAreaHeight);
@@ -234,7 +233,7 @@ namespace NordaTor.TMS.Design.UIController
                             break;
                             #endregion
 
-                        case SaveAsTypes.AsPrintBmp:
+                        case SaveAsTypes.Print:
                             #region 打印模式,设备单位：毫米
                             imgWidth = MTPHelper.MToP_A(mControlPanel.DesignAreaWidth);
                             imgHeight = MTPHelper.MToP_A(mControlPanel.DesignAreaHeight);
@@ -589,35 +588,35 @@ namespace NordaTor.TMS.Design.UIController
                 if (ticketFileName.Length == 0) return false;
 
                 ILoader loader = null;
-                ILoader loaderXmlFormat = LoaderFactory.GetLoader(TemplateFileFormat.XmlFormat);
-                ILoader loaderBinaryFormat = LoaderFactory.GetLoader(TemplateFileFormat.BinaryFormat);
+                ILoader loaderXmlFormat = LoaderFactory.GetLoader(TemplateFileFormat.Xml);
+                ILoader loaderBinaryFormat = LoaderFactory.GetLoader(TemplateFileFormat.Binary);
 
                 TemplateFileFormat fileFormat;
                 #region 验证模板文本是否正确,调整当前的模板格式类型,如不一致将提示并终止
                 if (loaderXmlFormat.ValidateTemplateFile(ticketFileName))
                 {
-                    fileFormat = TemplateFileFormat.XmlFormat;
+                    fileFormat = TemplateFileFormat.Xml;
                     loader = loaderXmlFormat;
                 }
                 else if (loaderBinaryFormat.ValidateTemplateFile(ticketFileName))
                 {
-                    fileFormat = TemplateFileFormat.BinaryFormat;
+                    fileFormat = TemplateFileFormat.Binary;
                     loader = loaderBinaryFormat;
                 }
                 else
                 {
-                    fileFormat = TemplateFileFormat.Invalid;
+                    fileFormat = TemplateFileFormat.Unknown;
                 }
 
                 switch (fileFormat)
                 {
-                    case TemplateFileFormat.XmlFormat:
-                        if (TemplateFileFormat == TemplateFileFormat.BinaryFormat)
+                    case TemplateFileFormat.Xml:
+                        if (TemplateFileFormat == TemplateFileFormat.Binary)
                         {
                             if (MsgHelper.ShowQuestionMsg(mForm, "模板文件的格式类型为Xml，但设计器当前的模板格式类型配置为二进制。\r\n是否将模板格式类型配置为Xml？",
                                     MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)==DialogResult.Yes)
                             {
-                                TemplateFileFormat = TemplateFileFormat.XmlFormat;
+                                TemplateFileFormat = TemplateFileFormat.Xml;
                             }
                             else
                             {
@@ -625,13 +624,13 @@ namespace NordaTor.TMS.Design.UIController
                             }
                         }
                         break;
-                    case TemplateFileFormat.BinaryFormat:
-                        if (TemplateFileFormat == TemplateFileFormat.XmlFormat)
+                    case TemplateFileFormat.Binary:
+                        if (TemplateFileFormat == TemplateFileFormat.Xml)
                         {
                             if (MsgHelper.ShowQuestionMsg(mForm, "模板文件的格式类型为二进制，但设计器当前的模板格式类型配置为Xml。\r\n是否将模板格式类型配置为二进制？",
                                     MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                             {
-                                TemplateFileFormat = TemplateFileFormat.BinaryFormat;
+                                TemplateFileFormat = TemplateFileFormat.Binary;
                             }
                             else
                             {
@@ -639,7 +638,7 @@ namespace NordaTor.TMS.Design.UIController
                             }
                         }
                         break;
-                    case TemplateFileFormat.Invalid:
+                    case TemplateFileFormat.Unknown:
                         MsgHelper.ShowExclamationMsg(mForm, "模板文件格式不正确！\r\n文件名称：" + ticketFileName);
                         return false;
                 }

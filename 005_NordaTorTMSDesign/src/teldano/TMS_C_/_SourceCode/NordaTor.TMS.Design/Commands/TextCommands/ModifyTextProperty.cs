@@ -3,10 +3,8 @@ using System.Collections;
 
 using NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
-using NordaTor.TMS.Common.Controls.StandardControls;
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Design.DesignArea;
-using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertisEventArgs;
 
 namespace NordaTor.TMS.Design.Commands.TextCommands
 {

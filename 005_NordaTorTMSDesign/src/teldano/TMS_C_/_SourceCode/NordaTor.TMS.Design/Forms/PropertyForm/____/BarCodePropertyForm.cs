@@ -3,7 +3,6 @@ using System.Drawing;
 
 using NordaTor.TMS.Common.Controls;
 using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
-using NordaTor.TMS.Common.Controls.StandardControls;
 
 namespace NordaTor.TMS.Design.Forms.PropertyForm
 {
