@@ -1,0 +1,44 @@
+using NordaTor.TMS.Common.ControlPropertyManage;
+using NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis;
+using NordaTor.TMS.Common.ControlPropertyManage.PropertyOperater;
+using NordaTor.TMS.Common.Controls;
+using Xunit;
+
+namespace TMS.Tests.Common
+{
+    public class FormulaTests
+    {
+        [Fact]
+        public void FormulaBoundLabelRecalculatesWhenItsSourceChanges()
+        {
+            TestPanel panel = new TestPanel();
+            NumberControl n1 = panel.Add(new NumberControl(10, 10, 80, 20), "N1");
+            n1.Value = 2;
+            LabelControl l1 = panel.Add(new LabelControl(10, 40, 80, 20, ""), "L1");
+            l1.Formula = "N1*3";
+            panel.BindingInformation.SetFormulaBinding();
+
+            n1.Value = 5;
+
+            Assert.Equal("15", l1.Text);
+        }
+
+        [Fact]
+        public void CyclicFormulaIsRefused()
+        {
+            TestPanel panel = new TestPanel();
+            panel.Add(new NumberControl(10, 10, 80, 20), "N1").Formula = "N2*2";
+            NumberControl n2 = panel.Add(new NumberControl(10, 40, 80, 20), "N2");
+
+            BasePropertyController controller = new BasePropertyController();
+            ControlPropertyOperater operater = controller.GetPropertySetter(n2.TypeIdentity);
+            LabelControlProperty property = (LabelControlProperty)controller.GetControlProperty(n2.TypeIdentity);
+            operater.GetPropertyFromControl(n2, property);
+            property.Formula = "N1+1";
+
+            string msg;
+            Assert.False(operater.ValidateControlProperty("Formula", property, panel, out msg));
+            Assert.Contains("循环引用", msg);
+        }
+    }
+}
