@@ -12,13 +12,15 @@ namespace TMS.Tests.Utility
         public void QuestionDialogShowsAndReturnsTheClickedButton()
         {
             bool shown = false;
+            int ticks = 0;
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += delegate
             {
                 MsgHelperForm form = MsgHelper.MsgForm;
-                if (!form.Visible) return;
+                if (!form.Visible && ++ticks < 50) return;
                 timer.Stop();
-                shown = true;
+                shown = form.Visible;
+                if (!shown) { form.Close(); return; }
                 Button cancel = form.Controls.OfType<Button>().Single(b => b.Visible && b.DialogResult == DialogResult.Cancel);
                 cancel.PerformClick();
             };
