@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Reflection;
 using System.Windows.Forms;
+using NordaTor.Utility;
 using NordaTor.TMS.Common;
 using NordaTor.TMS.Common.ControlPropertyManage;
 using NordaTor.TMS.Common.Controls;
@@ -24,12 +27,16 @@ namespace TMS.Tests.DesignForms
     {
         /// <summary>
         /// 按顺序处理弹出的模式窗体：每一步等到匹配的窗体出现，再在窗体的消息循环里执行操作。
+        /// MsgHelper 的提示窗体（MsgHelperForm）记下提示文字后关闭。
         /// </summary>
         private sealed class DialogScript : IDisposable
         {
-            private readonly Queue<KeyValuePair<Predicate<Form>, Action<Form>>> mSteps = new Queue<KeyValuePair<Predicate<Form>, Action<Form>>>();
+            private readonly Queue<KeyValuePair<Type, Action<Form>>> mSteps = new Queue<KeyValuePair<Type, Action<Form>>>();
             private readonly List<Form> mHandled = new List<Form>();
             private readonly Timer mTimer = new Timer();
+
+            /// <summary>MsgHelper 显示过的提示。</summary>
+            public readonly List<string> Messages = new List<string>();
 
             public DialogScript()
             {
@@ -40,14 +47,7 @@ namespace TMS.Tests.DesignForms
 
             public DialogScript On<T>(Action<T> act) where T : Form
             {
-                mSteps.Enqueue(new KeyValuePair<Predicate<Form>, Action<Form>>(f => f is T, f => act((T)f)));
-                return this;
-            }
-
-            /// <summary>关闭 MsgHelper 弹出的消息框（Mono 的 MessageBoxForm）。</summary>
-            public DialogScript OnMessageBox()
-            {
-                mSteps.Enqueue(new KeyValuePair<Predicate<Form>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f => f.Close()));
+                mSteps.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
                 return this;
             }
 
@@ -55,26 +55,30 @@ namespace TMS.Tests.DesignForms
 
             private void Tick(object sender, EventArgs e)
             {
-                if (mSteps.Count == 0)
-                {
-                    return;
-                }
                 List<Form> open = new List<Form>();
                 foreach (Form f in Application.OpenForms)
                 {
-                    open.Add(f);
+                    if (f.Visible && !mHandled.Contains(f))
+                    {
+                        open.Add(f);
+                    }
                 }
                 for (int i = open.Count - 1; i >= 0; i--)
                 {
                     Form f = open[i];
-                    if (!f.Visible || mHandled.Contains(f) || !mSteps.Peek().Key(f))
+                    if (f is MsgHelperForm)
                     {
-                        continue;
+                        mHandled.Add(f);
+                        Messages.Add(f.Controls.Find("lblMsg", true)[0].Text.Trim());
+                        f.BeginInvoke((Action)f.Close);
+                        return;
                     }
-                    mHandled.Add(f);
-                    Action<Form> act = mSteps.Dequeue().Value;
-                    f.BeginInvoke(act, f);
-                    return;
+                    if (mSteps.Count > 0 && mSteps.Peek().Key.IsInstanceOfType(f))
+                    {
+                        mHandled.Add(f);
+                        f.BeginInvoke(mSteps.Dequeue().Value, f);
+                        return;
+                    }
                 }
             }
 
@@ -170,12 +174,20 @@ namespace TMS.Tests.DesignForms
                 typeof(TextPropertyForm), typeof(NumberPropertyForm), typeof(ComboBoxPropertyForm), typeof(DatePropertyForm),
                 typeof(CurrencyPropertyForm), typeof(ImagePropertyForm),
             };
+            //图片控件须有存在的图片文件才能通过校验
+            string imageFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bmp");
+            using (Bitmap bmp = new Bitmap(4, 4))
+            {
+                bmp.Save(imageFile, ImageFormat.Bmp);
+            }
+            ((ImageControl)controls[9]).ImageFileName = imageFile;
+
             for (int i = 0; i < controls.Length; i++)
             {
                 BaseControl control = AddControl(controlPanel, controls[i]);
                 string oldAlias = control.Alias;
                 Type shown = null;
-                using (new DialogScript().On<BasePropertyForm>(f =>
+                using (DialogScript script = new DialogScript().On<BasePropertyForm>(f =>
                 {
                     shown = f.GetType();
                     Find<TextBox>(f, "txtAlias").Text = "别名" + i;
@@ -184,18 +196,20 @@ namespace TMS.Tests.DesignForms
                 }))
                 {
                     controlPanel.DisplayPropertyForm();
+                    Assert.Empty(script.Messages);
                 }
                 Assert.Equal(formTypes[i], shown);
                 Assert.Equal("别名" + i, control.Alias);
                 CommandManager.UndoCommand();
                 Assert.Equal(oldAlias, control.Alias);
             }
+            File.Delete(imageFile);
 
             //对齐线：位置
             AlignLineControl alignLine = (AlignLineControl)AddControl(controlPanel, new AlignLineControl(AlignTypes.Horizontal, -1, 300, ""));
             int oldLocation = alignLine.Location;
             Type alignLineForm = null;
-            using (new DialogScript().On<BasePropertyForm>(f =>
+            using (DialogScript script = new DialogScript().On<BasePropertyForm>(f =>
             {
                 alignLineForm = f.GetType();
                 NumericUpDown location = Find<NumericUpDown>(f, "txtLocation");
@@ -204,6 +218,7 @@ namespace TMS.Tests.DesignForms
             }))
             {
                 controlPanel.DisplayPropertyForm();
+                Assert.Empty(script.Messages);
             }
             host.Close();
             Assert.Equal(typeof(AlignLinePropertyForm), alignLineForm);
@@ -292,15 +307,15 @@ namespace TMS.Tests.DesignForms
             ControlPanel reopened = NewDesignArea(out host);
             SaveController saveController = new SaveController(host, reopened);
             bool wrong, right;
-            using (new DialogScript()
-                .On<ValidateEditPwdForm>(f =>
-                {
-                    Find<TextBox>(f, "txtEditPwd").Text = "bad";
-                    Click(f, "btnOK");
-                })
-                .OnMessageBox())
+            List<string> messages;
+            using (DialogScript script = new DialogScript().On<ValidateEditPwdForm>(f =>
+            {
+                Find<TextBox>(f, "txtEditPwd").Text = "bad";
+                Click(f, "btnOK");
+            }))
             {
                 wrong = saveController.OpenTicket(file);
+                messages = script.Messages;
             }
             using (new DialogScript().On<ValidateEditPwdForm>(f =>
             {
@@ -314,6 +329,7 @@ namespace TMS.Tests.DesignForms
             File.Delete(file);
 
             Assert.False(wrong);
+            Assert.Equal(new string[] { "密码不正确！无法编辑该模板。" }, messages);
             Assert.True(right);
             Assert.Equal(1, reopened.ControlsList.Count);
         }
