@@ -50,7 +50,7 @@ namespace TMS.Tests.Common
             Assert.Equal(0.6m, panel.ControlsList.GetControlByName("Line1").BorderWidth);
             Assert.IsType<LineControl>(panel.ControlsList.GetControlByName("Line1"));
             Assert.Equal(Color.Yellow.ToArgb(), ((RectangleControl)panel.ControlsList.GetControlByName("R1")).BackColor.ToArgb());
-            Assert.Equal(Color.Red.ToArgb(), ((EllipseControl)panel.ControlsList.GetControlByName("E1")).BorderColor.ToArgb());
+            Assert.Equal(Color.Purple.ToArgb(), ((EllipseControl)panel.ControlsList.GetControlByName("E1")).BorderColor.ToArgb());
             Bitmap image = (Bitmap)((ImageControl)panel.ControlsList.GetControlByName("I1")).Image;
             Assert.Equal(Color.Green.ToArgb(), image.GetPixel(1, 1).ToArgb());
         }

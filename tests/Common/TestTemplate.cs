@@ -45,7 +45,7 @@ namespace TMS.Tests.Common
             panel.Add(new CurrencyControl(100, 10, 200, 40), "M1").Value = 345.67m;
             panel.Add(new LineControl(100, 60, 300, 60), "Line1").BorderWidth = 0.6m;
             panel.Add(new RectangleControl(100, 80, 50, 30), "R1").BackColor = Color.Yellow;
-            panel.Add(new EllipseControl(160, 80, 50, 30), "E1").BorderColor = Color.Red;
+            panel.Add(new EllipseControl(160, 80, 50, 30), "E1").BorderColor = Color.Purple;
             panel.Add(new ImageControl(220, 80, 40, 40), "I1").ImageFileName = imageFile;
             return panel;
         }
