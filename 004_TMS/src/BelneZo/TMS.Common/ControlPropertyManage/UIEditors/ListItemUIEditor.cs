@@ -53,14 +53,14 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors
                     btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
                     btnOK.DialogResult = DialogResult.OK;
                     btnOK.Location = new System.Drawing.Point(196, 228);
-                    btnOK.Size = new System.Drawing.Size(75, 22);
+                    btnOK.Size = new System.Drawing.Size(75, 23);
                     btnOK.Text = "确定(&O)";
 
                     Button btnCancel = new Button();
                     btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
                     btnCancel.DialogResult = DialogResult.Cancel;
                     btnCancel.Location = new System.Drawing.Point(277, 228);
-                    btnCancel.Size = new System.Drawing.Size(75, 22);
+                    btnCancel.Size = new System.Drawing.Size(75, 23);
                     btnCancel.Text = "取消(&C)";
 
                     form.Controls.Add(txtItems);

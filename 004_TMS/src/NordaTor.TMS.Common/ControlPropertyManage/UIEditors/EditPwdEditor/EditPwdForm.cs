@@ -108,7 +108,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors.EditPwdEditor
             // 
             this.btnOK.Location = new System.Drawing.Point(120, 108);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(75, 22);
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 3;
             this.btnOK.Text = "确定(&O)";
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
@@ -118,7 +118,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors.EditPwdEditor
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(201, 108);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 22);
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 4;
             this.btnCancel.Text = "取消(&C)";
             // 

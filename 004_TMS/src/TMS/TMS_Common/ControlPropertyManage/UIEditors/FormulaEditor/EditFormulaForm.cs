@@ -88,6 +88,10 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors.FormulaEditor
             }
 
             lstCategory.SelectedIndex = 0;
+
+            // 光标放在公式末尾，插入的公式项接在原公式之后
+            txtFormula.SelectionStart = txtFormula.Text.Length;
+            this.ActiveControl = lstCategory;
         }
 
         /// <summary>
@@ -188,7 +192,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors.FormulaEditor
             // 
             this.btnInsert.Location = new System.Drawing.Point(12, 347);
             this.btnInsert.Name = "btnInsert";
-            this.btnInsert.Size = new System.Drawing.Size(75, 22);
+            this.btnInsert.Size = new System.Drawing.Size(75, 23);
             this.btnInsert.TabIndex = 4;
             this.btnInsert.Text = "插入(&I)";
             this.btnInsert.Click += new System.EventHandler(this.btnInsert_Click);
@@ -198,7 +202,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors.FormulaEditor
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(432, 347);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(75, 22);
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 5;
             this.btnOK.Text = "确定(&O)";
             // 
@@ -207,7 +211,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.UIEditors.FormulaEditor
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(513, 347);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 22);
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 6;
             this.btnCancel.Text = "取消(&C)";
             // 
