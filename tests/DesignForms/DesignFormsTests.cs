@@ -333,5 +333,40 @@ namespace TMS.Tests.DesignForms
             Assert.True(right);
             Assert.Equal(1, reopened.ControlsList.Count);
         }
+
+        /// <summary>
+        /// 导出图片：SelectSaveAsTypeForm 选“打印效果”，SaveController 按打印尺寸（毫米）导出位图。
+        /// </summary>
+        [Fact]
+        public void ExportBmpUsesChosenSaveAsType()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bmp");
+            Form host;
+            ControlPanel controlPanel = NewDesignArea(out host);
+            AddControl(controlPanel, new LabelControl(10, 10, 80, 20));
+            SaveAsTypes saveAsType;
+            DialogResult result;
+            using (new DialogScript().On<SelectSaveAsTypeForm>(f =>
+            {
+                Find<RadioButton>(f, "rdoPrint").Checked = true;
+                Click(f, "btnOK");
+            }))
+            {
+                result = new SelectSaveAsTypeForm().GetSaveAsType(host, out saveAsType);
+            }
+            bool saved = new SaveController(host, controlPanel).SaveTicketToBmp(file, saveAsType);
+            host.Close();
+            int width;
+            using (Image image = Image.FromFile(file))
+            {
+                width = image.Width;
+            }
+            File.Delete(file);
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(SaveAsTypes.Print, saveAsType);
+            Assert.True(saved);
+            Assert.Equal(MTPHelper.MToP_A(controlPanel.DesignAreaWidth), width);
+        }
     }
 }
