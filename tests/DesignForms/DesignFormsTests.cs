@@ -34,8 +34,9 @@ namespace TMS.Tests.DesignForms
             private readonly Queue<KeyValuePair<Type, Action<Form>>> mSteps = new Queue<KeyValuePair<Type, Action<Form>>>();
             private readonly List<Form> mHandled = new List<Form>();
             private readonly Timer mTimer = new Timer();
+            private readonly DateTime mStart = DateTime.Now;
 
-            /// <summary>MsgHelper 显示过的提示。</summary>
+            /// <summary>MsgHelper 显示过的提示（以及超时关闭的窗体）。</summary>
             public readonly List<string> Messages = new List<string>();
 
             public DialogScript()
@@ -58,6 +59,13 @@ namespace TMS.Tests.DesignForms
                 List<Form> open = new List<Form>();
                 foreach (Form f in Application.OpenForms)
                 {
+                    if (f.Visible && f.Modal && DateTime.Now - mStart > TimeSpan.FromSeconds(30))
+                    {
+                        //超时：关闭仍开着的模式窗体，测试随后失败而不挂起
+                        Messages.Add("timeout: " + f.Text);
+                        f.BeginInvoke((Action)f.Close);
+                        return;
+                    }
                     if (f.Visible && !mHandled.Contains(f))
                     {
                         open.Add(f);
