@@ -273,6 +273,19 @@ namespace TMS.Tests.DevLibrary
         }
 
         [Fact]
+        public void PrintSettingIsSavedIntoTemplate()
+        {
+            ITicketService s = Load();
+            s.PrinterName = "票据打印机";
+            s.PaperName = "A5";
+            s.SavePrintSetting();
+
+            ITicketService reloaded = Load();
+            Assert.Equal("票据打印机", reloaded.PrinterName);
+            Assert.Equal("A5", reloaded.PaperName);
+        }
+
+        [Fact]
         public void PropertyOfUnknownControlIsRefused()
         {
             ITicketService s = Load();
