@@ -319,12 +319,13 @@ namespace TMS.Tests.DevLibrary
         /// Runs a PrintDocument's print events page by page onto a bitmap, as a preview does;
         /// Mono's PrintDocument.Print() itself needs an installed printer.
         /// </summary>
-        private static void RunPages(PrintDocument doc)
+        private static int RunPages(PrintDocument doc)
         {
             BindingFlags bf = BindingFlags.Instance | BindingFlags.NonPublic;
             PrintEventArgs pe = new PrintEventArgs();
             typeof(PrintDocument).GetMethod("OnBeginPrint", bf).Invoke(doc, new object[] { pe });
             PrintPageEventArgs e;
+            int marked;
             using (Bitmap page = new Bitmap(827, 1169))
             {
                 Rectangle bounds = new Rectangle(0, 0, page.Width, page.Height);
@@ -332,12 +333,16 @@ namespace TMS.Tests.DevLibrary
                 {
                     using (Graphics g = Graphics.FromImage(page))
                     {
+                        g.Clear(Color.White);
                         e = new PrintPageEventArgs(g, bounds, bounds, new PageSettings());
                         typeof(PrintDocument).GetMethod("OnPrintPage", bf).Invoke(doc, new object[] { e });
                     }
                 } while (e.HasMorePages);
+                // the 未注册 mark in the empty lower right quarter of the last page
+                marked = CountPixels(page, new Rectangle(414, 585, 412, 583), c => c.R < 240);
             }
             typeof(PrintDocument).GetMethod("OnEndPrint", bf).Invoke(doc, new object[] { pe });
+            return marked;
         }
 
         [Fact]
@@ -351,6 +356,7 @@ namespace TMS.Tests.DevLibrary
             s.AfterPrint += e => seen.Add("end");
             s.PrintError += e => seen.Add("error " + e.Message);
             string[] pages = null;
+            int marked = 0;
             Timer t = new Timer();
             t.Interval = 200;
             t.Tick += delegate
@@ -369,7 +375,7 @@ namespace TMS.Tests.DevLibrary
                 if (pages == null)
                 {
                     seen.Clear();
-                    RunPages(dialog.Document);
+                    marked = RunPages(dialog.Document);
                     pages = seen.ToArray();
                 }
                 dialog.Close();
@@ -378,6 +384,7 @@ namespace TMS.Tests.DevLibrary
             s.Preview(new List<Teacher> { new Teacher { Name = "张三" }, new Teacher { Name = "李四" } });
             t.Dispose();
             Assert.Equal(new[] { "begin", "1:第1页:张三:True", "2:第2页:李四:False", "end" }, pages);
+            Assert.True(marked > 1000);
             Assert.Equal("", s.GetControlValue("txtName"));
         }
     }
