@@ -29,11 +29,6 @@ namespace NordaTor.PPConverter
 
         private const string ScreenSizeName = "PreScreenSize";
 
-        private AppSetting m_AppSetting;
-        private AppSetting AppSetting
-        {
-            get { return m_AppSetting; }
-        }
         private string ClassName
         {
             get
@@ -49,7 +44,7 @@ namespace NordaTor.PPConverter
             {
                 m_PPConvertForm = ppConvertForm;
 
-                m_AppSetting = new AppSetting(BaseAppInfo.AppInfoFile);
+                AppSetting.SetAppSettingFile(BaseAppInfo.AppInfoFile);
 
                 IFormatter formatter = new BinaryFormatter();
                 System.IO.Stream reader = new System.IO.FileStream(
@@ -103,7 +98,7 @@ namespace NordaTor.PPConverter
                 PPConvertForm.cboScreenSize.Items.Clear();
                 int idx = -1;
                 int selectedIdx = -1;
-                string sizeName = this.AppSetting.GetAppSetingByName(ScreenSizeName);
+                string sizeName = AppSetting.GetAppSetingByName(ScreenSizeName);
                 foreach (ScreenSize s in this.ScreenSizeColleciton.ScreenSizeList)
                 {
                     idx = PPConvertForm.cboScreenSize.Items.Add(s);
@@ -139,7 +134,7 @@ namespace NordaTor.PPConverter
                 if (PPConvertForm.cboScreenSize.SelectedIndex != -1)
                 {
                     ScreenSize s = (ScreenSize)PPConvertForm.cboScreenSize.Items[PPConvertForm.cboScreenSize.SelectedIndex];
-                    this.AppSetting.SaveAppSetting(ScreenSizeName, s.SizeName);
+                    AppSetting.SaveAppSetting(ScreenSizeName, s.SizeName);
                 }
 
                 IFormatter formatter = new BinaryFormatter();
@@ -165,7 +160,7 @@ namespace NordaTor.PPConverter
             try
             {
                 PPConvertForm.ofdSelectSourceFile.FileName = "";
-                string strInitialDirectory = this.AppSetting.GetAppSetingByName("InitialDirectory");
+                string strInitialDirectory = AppSetting.GetAppSetingByName("InitialDirectory");
                 if (!string.IsNullOrEmpty(strInitialDirectory))
                 {
                     PPConvertForm.ofdSelectSourceFile.InitialDirectory = strInitialDirectory;
@@ -182,7 +177,7 @@ namespace NordaTor.PPConverter
                 }
 
                 //如果是试用版
-                if (BaseAppInfo.LicenseInfo.LicenseType == LicenseTypes.Trial)
+                if (BaseAppInfo.LicenseInfo.LicenseType == LicenseTypes.ExperienceVersion)
                 {
                     if (oldItemsCount == 2)
                     {
@@ -204,7 +199,7 @@ namespace NordaTor.PPConverter
 
                 PPConvertForm.pnlPreview.Refresh();
 
-                this.AppSetting.SaveAppSetting("InitialDirectory", Path.GetDirectoryName(PPConvertForm.ofdSelectSourceFile.FileNames[0]));
+                AppSetting.SaveAppSetting("InitialDirectory", Path.GetDirectoryName(PPConvertForm.ofdSelectSourceFile.FileNames[0]));
             }
             catch (Exception exp)
             {
@@ -334,7 +329,7 @@ namespace NordaTor.PPConverter
                     return;
                 }
                 if (e.ClipRectangle.Height == 0 || e.ClipRectangle.Width == 0 ||
-                    e.ClipRectangle.Height != 200 || e.ClipRectangle.Width != 150)
+                    e.ClipRectangle.Height != PPConvertForm.pnlPreview.ClientRectangle.Height || e.ClipRectangle.Width != PPConvertForm.pnlPreview.ClientRectangle.Width)
                 {
                     PPConvertForm.pnlPreview.Refresh();
                     return;
@@ -702,23 +697,23 @@ namespace NordaTor.PPConverter
                 {
                     switch (li.LicenseType)
                     {
-                        case LicenseTypes.Demo:
+                        case LicenseTypes.PresentationVersion:
                             PPConvertForm.Text = BaseAppInfo.ApplicationTitle + " - 演示版";
                             break;
-                        case LicenseTypes.Trial:
+                        case LicenseTypes.ExperienceVersion:
                             PPConvertForm.Text = BaseAppInfo.ApplicationTitle + " - 试用版";
                             break;
-                        case LicenseTypes.Beta:
+                        case LicenseTypes.UnOfficialVersion:
                             PPConvertForm.Text = BaseAppInfo.ApplicationTitle + " - 测试版";
                             break;
-                        case LicenseTypes.Concise:
+                        case LicenseTypes.NormalVersion:
                             PPConvertForm.Text = BaseAppInfo.ApplicationTitle + " - 标准版";
                             break;
-                        case LicenseTypes.Full:
+                        case LicenseTypes.EntireVersion:
                             PPConvertForm.Text = BaseAppInfo.ApplicationTitle + " - 完全版";
                             break;
                     }
-                    PPConvertForm.btnRegiste.Visible = li.LicenseType == LicenseTypes.Trial;
+                    PPConvertForm.btnRegiste.Visible = li.LicenseType == LicenseTypes.ExperienceVersion;
                 }
             }
             catch (HXBaseException HXExp)
@@ -788,7 +783,7 @@ namespace NordaTor.PPConverter
                 bool fileExist = false;
                 for (int fileIdx = 0; fileIdx < selectedFiles.Length; fileIdx++)
                 {
-                    if (BaseAppInfo.LicenseInfo.LicenseType == LicenseTypes.Trial)
+                    if (BaseAppInfo.LicenseInfo.LicenseType == LicenseTypes.ExperienceVersion)
                     {//软件是试用版，最多导入两行记录
                         if (PPConvertForm.lvwPictureList.Items.Count >= 2)
                         {
