@@ -188,6 +188,43 @@ namespace TMS.Tests.PPConverter
             Assert.Equal(2, f.lvwPictureList.Items.Count);
         }
 
+        [Fact]
+        public void WKeyCyclesTheRotationOfTheSelectedPicture()
+        {
+            PPConvertBaseForm f = NewForm();
+            AddPictures(f, "a.png");
+            PictureInfo pi = (PictureInfo)f.lvwPictureList.Items[0].Tag;
+            Raise(f, "OnKeyPress", new KeyPressEventArgs('w'));
+            Raise(f, "OnKeyPress", new KeyPressEventArgs('W'));
+            Raise(f, "OnKeyPress", new KeyPressEventArgs('W'));
+            Assert.Equal(270, pi.CiruDegree);
+            Raise(f, "OnKeyPress", new KeyPressEventArgs('W'));
+            Assert.Equal(0, pi.CiruDegree);
+        }
+
+        [Fact]
+        public void AboutShowsTheLicenceInfo()
+        {
+            PPConvertBaseForm f = NewForm();
+            string text = null;
+            OnModal(() =>
+            {
+                foreach (Form o in Application.OpenForms)
+                {
+                    if (o is AboutForm)
+                    {
+                        foreach (Control c in o.Controls) text += c.Text + "|";
+                        o.Close();
+                        return true;
+                    }
+                }
+                return false;
+            });
+            Raise(f.btnAbout, "OnClick", EventArgs.Empty);
+
+            Assert.Contains("许可类型：完全版", text);
+        }
+
         // ---- 测试的准备 ----
 
         // 与 Main 相同：创建窗体与 PPConvertUIC；许可为测试签发的完全版
