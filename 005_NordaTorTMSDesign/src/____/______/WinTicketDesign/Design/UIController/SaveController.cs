@@ -247,7 +247,7 @@ namespace NordaTor.TMS.Design.UIController
                             #endregion
                     }
                     //保存为文件
-                    image.Save(bmpFileName);
+                    image.Save(bmpFileName, System.Drawing.Imaging.ImageFormat.Bmp);
                 }
                 finally
                 {
