@@ -132,6 +132,31 @@ namespace TMS.Tests.Design
         }
 
         [Fact]
+        public void DeactivatingAChosenDrawingToolAddsNoUndoStep()
+        {
+            Form host;
+            ControlPanel controlPanel = NewDesignArea(out host);
+            int undoCount = -1;
+            CommandSequenceChangedHandler handler = e => undoCount = e.UndoCommandCount;
+            CommandManager.CommandQueueChanged += handler;
+            try
+            {
+                Draw(controlPanel, DrawToolType.Rectangle, 20, 20, 120, 80);
+                Assert.Equal(1, undoCount);
+
+                //再次选择矩形工具但还没有绘制时，主窗体失去焦点（MainFormController.mMainForm_Deactivate）
+                controlPanel.ActiveTool = DrawToolType.Rectangle;
+                controlPanel.DoFormDeactivedEvent();
+                Assert.Equal(1, undoCount);
+            }
+            finally
+            {
+                CommandManager.CommandQueueChanged -= handler;
+                host.Close();
+            }
+        }
+
+        [Fact]
         public void PointerMovesAndResizesUndoably()
         {
             Form host;

@@ -59,6 +59,7 @@ namespace NordaTor.TMS.Design.ControlTools
             NordaTor.TMS.Design.Commands.CommandManager.PushCommand(this.mAddComboBoxCommand);
 
             controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { this.mAddComboBoxCommand.AddedComboBox });
+            this.mAddComboBoxCommand = null;
         }
 
         protected override void OnDeactive(ControlPanel controlPanel)

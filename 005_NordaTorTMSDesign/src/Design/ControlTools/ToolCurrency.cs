@@ -79,6 +79,7 @@ namespace NordaTor.TMS.Design.ControlTools
             base.OnMouseUp(controlPanel, e);
             CommandManager.PushCommand(mAddCurrencyCommand);
             controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddCurrencyCommand.AddedCurrency });
+            mAddCurrencyCommand = null;
         }
 
         /// <summary>

@@ -92,6 +92,7 @@ namespace NordaTor.TMS.Design.ControlTools
             RaiseSizeControlCompleteEvent();
 
             RaiseMoveControlCompleteEvent();
+            mAddLineCommand = null;
         }
         protected override void OnDeactive(ControlPanel controlPanel)
         {

@@ -48,6 +48,7 @@ namespace NordaTor.TMS.Design.ControlTools
 
             //触发一个控件添加后的事件
             controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddNumberCommand.AddedNumber });
+            mAddNumberCommand = null;
         }
 
         protected override void OnDeactive(ControlPanel controlPanel)

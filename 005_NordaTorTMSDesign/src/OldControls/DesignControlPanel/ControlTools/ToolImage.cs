@@ -75,7 +75,7 @@ namespace NordaTor.TMS.Design.ControlTools
             CommandManager.PushCommand(mAddImageCommand);
 
             controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddImageCommand.AddedImage });
-
+            mAddImageCommand = null;
         }
 
         protected override void OnDeactive(ControlPanel controlPanel)

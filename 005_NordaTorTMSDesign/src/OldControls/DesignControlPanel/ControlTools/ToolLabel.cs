@@ -68,7 +68,7 @@ namespace NordaTor.TMS.Design.ControlTools
             CommandManager.PushCommand(mAddLabelCommand);
 
             controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddLabelCommand.AddedLabel });
-
+            mAddLabelCommand = null;
         }
 
         protected override void OnDeactive(ControlPanel controlPanel)

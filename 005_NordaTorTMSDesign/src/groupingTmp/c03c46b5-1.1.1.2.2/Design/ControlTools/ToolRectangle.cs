@@ -61,6 +61,7 @@ namespace NordaTor.TMS.Design.ControlTools
             CommandManager.PushCommand(mAddRectangleCommand);
 
             controlPanel.RaiseControlAfterAddEvent(new BaseControl[] { mAddRectangleCommand.AddedRectangle });
+            mAddRectangleCommand = null;
         }
 
         protected override void OnDeactive(ControlPanel controlPanel)
