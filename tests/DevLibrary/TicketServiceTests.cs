@@ -285,6 +285,50 @@ namespace TMS.Tests.DevLibrary
             Assert.Equal("A5", reloaded.PaperName);
         }
 
+        private static string AllText(Control c)
+        {
+            string text = c.Text;
+            foreach (Control child in c.Controls) text += " " + AllText(child);
+            return text;
+        }
+
+        [Fact]
+        public void DesignTemplateOpensTheDesignerWhichRefusesUnlicensedUse()
+        {
+            ITicketService s = Load();
+            List<Form> before = new List<Form>();
+            foreach (Form f in Application.OpenForms) before.Add(f);
+            List<string> dialogs = new List<string>();
+            Timer t = new Timer();
+            t.Interval = 200;
+            t.Tick += delegate
+            {
+                List<Form> forms = new List<Form>();
+                foreach (Form f in Application.OpenForms) forms.Add(f);
+                foreach (Form f in forms)
+                {
+                    if (f.Modal)
+                    {
+                        dialogs.Add(f.GetType().Name + ": " + AllText(f));
+                        f.Close();
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            s.DesignTemplate();
+            t.Dispose();
+            Application.DoEvents();
+            Assert.Contains("许可信息不合法，请使用合法许可文件重新注册软件！", dialogs[0]);
+            Assert.StartsWith("Register:", dialogs[1]);
+            Form designer = null;
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f.GetType().Name == "MainForm" && !before.Contains(f)) designer = f;
+            }
+            Assert.True(designer == null || designer.IsDisposed, "the designer stays open");
+        }
+
         [Fact]
         public void PropertyOfUnknownControlIsRefused()
         {
