@@ -90,7 +90,7 @@ namespace TMS.Tests.DevLibrary
             Assert.Equal("测试", s.GetTemplateProperty().TemplateName);
             Assert.Equal(6, s.GetAllControlProperties().Count);
         }
-    
+
         private static Bitmap Show(ITicketService s)
         {
             Bitmap bmp = new Bitmap(400, 300);
@@ -358,7 +358,7 @@ namespace TMS.Tests.DevLibrary
             DevLibException ex = Assert.Throws<DevLibException>(() => TicketServiceFactory.GetTicketService(owner, Path.Combine(dir, "none.tic"), ""));
             Assert.Equal("票据模板文件不存在！", ex.Message);
         }
-    
+
         /// <summary>
         /// Runs a PrintDocument's print events page by page onto a bitmap, as a preview does;
         /// Mono's PrintDocument.Print() itself needs an installed printer.
