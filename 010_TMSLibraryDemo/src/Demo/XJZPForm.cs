@@ -58,7 +58,7 @@ namespace NordaTor.TMS.LibraryDemo.TicketPanel
             try
             {
                 ticketPanel.LicString = DemoLicenseString;
-                string templateFileName = Path.Combine(TemplateBasePath, @"示例模板\农行现金支票.tic");
+                string templateFileName = Path.Combine(TemplateBasePath, "示例模板", "农行现金支票.tic");
                 ticketPanel.TemplateFileName = templateFileName;
                 ticketPanel.BeforePrint += new BeforePrintEventHandle(TicketService_BeforePrint);
                 ticketPanel.BeforePrintOnePage += new BeforePrintOnePageEventHandle(TicketService_BeforePrintOnePage);

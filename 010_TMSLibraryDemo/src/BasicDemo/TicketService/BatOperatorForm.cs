@@ -81,7 +81,7 @@ namespace NordaTor.TMS.LibraryDemo.TicketService
             //读取并解析票据模版
             try
             {
-                String templateFile = Path.Combine(TemplateBasePath, "示例模板\\批量处理示例.tic");
+                String templateFile = Path.Combine(TemplateBasePath, "示例模板", "批量处理示例.tic");
                 TicketService = TicketServiceFactory.GetTicketService(this, templateFile, DemoLicenseString);
                 TemplateProperty = TicketService.GetTemplateProperty();
                 pnlTicket.AutoScrollMinSize = new Size(TemplateProperty.GetPixWidth(), TemplateProperty.GetPixHeight());

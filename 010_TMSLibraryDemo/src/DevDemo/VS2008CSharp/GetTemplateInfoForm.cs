@@ -26,7 +26,7 @@ namespace NordaTor.TMS.LibraryDemo.TicketService
         internal GetTemplateInfoForm()
         {
             InitializeComponent();            
-            mTemplateFileName = System.IO.Path.Combine(TemplateBasePath, @"示例模板\获取模板信息示例.tic");
+            mTemplateFileName = System.IO.Path.Combine(TemplateBasePath, "示例模板", "获取模板信息示例.tic");
         }
         #region 内部成员
         #region 字段

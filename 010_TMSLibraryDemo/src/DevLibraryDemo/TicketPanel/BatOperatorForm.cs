@@ -58,7 +58,7 @@ namespace NordaTor.TMS.LibraryDemo.TicketPanel
             {
                 ticketPanel.LicString = DemoLicenseString;
                 // 给模板赋值
-                string filePath = System.IO.Path.Combine(this.TemplateBasePath, @"示例模板\批量处理示例.tic");
+                string filePath = System.IO.Path.Combine(this.TemplateBasePath, "示例模板", "批量处理示例.tic");
                 ticketPanel.TemplateFileName = filePath;
             }
             catch (Exception ex)

@@ -18,7 +18,7 @@ namespace NordaTor.TMS.LibraryDemo.TicketPanel {
         private void btnLoad_Click(object sender, EventArgs e) {
             try {
                 ticketPanel.LicString = DemoLicenseString;
-                string filePath = Path.Combine(TemplateBasePath, "示例模板\\农行现金支票.tic");
+                string filePath = Path.Combine(TemplateBasePath, "示例模板", "农行现金支票.tic");
                 ticketPanel.TemplateFileName = filePath;
                 btnDesign.Enabled = true;
                 this.SetValueToTemplate();

@@ -52,7 +52,7 @@ namespace NordaTor.TMS.LibraryDemo.TicketPanel
         {
             try
             {
-                string fileName = Path.Combine(TemplateBasePath, "示例模板\\模板变量示例.tic");
+                string fileName = Path.Combine(TemplateBasePath, "示例模板", "模板变量示例.tic");
                 ticketPanel.LicString = DemoLicenseString;
                 ticketPanel.TemplateFileName = fileName;
 
@@ -147,7 +147,7 @@ namespace NordaTor.TMS.LibraryDemo.TicketPanel
             this.datDate.Size = new Size(114, 20);
             this.datDate.SupportThirteenMonth = false;
             this.datDate.TabIndex = 4;
-            this.datDate.Value = ((NordaTor.Utility.DateTimeEx.DateTimeEx)(resources.GetObject("datDate.Value")));
+            this.datDate.Value = new NordaTor.Utility.DateTimeEx.DateTimeEx(DateTime.Today);
             // 
             // pnlButtons
             // 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using NordaTor.TMS.UIObject;
 
 namespace NordaTor.TMS.LibraryDemo
 {
@@ -454,31 +453,31 @@ namespace NordaTor.TMS.LibraryDemo
 
         private void btnTextBoxDemo_Click(object sender, System.EventArgs e)
         {
-            string fileName = Path.Combine(TemplateBasePath, "示例模板\\文本框控件演示.tic");
+            string fileName = Path.Combine(TemplateBasePath, "示例模板", "文本框控件演示.tic");
             new NordaTor.TMS.LibraryDemo.TicketPanel.ControlDemoForm(fileName).Show();
         }
 
         private void btnNumberControlDemo_Click(object sender, System.EventArgs e)
         {
-            string fileName = Path.Combine(TemplateBasePath, "示例模板\\数值框控件演示.tic");
+            string fileName = Path.Combine(TemplateBasePath, "示例模板", "数值框控件演示.tic");
             new NordaTor.TMS.LibraryDemo.TicketPanel.ControlDemoForm(fileName).Show();
         }
 
         private void btnDateControlDemo_Click(object sender, System.EventArgs e)
         {
-            string fileName = Path.Combine(TemplateBasePath, "示例模板\\日期控件演示.tic");
+            string fileName = Path.Combine(TemplateBasePath, "示例模板", "日期控件演示.tic");
             new NordaTor.TMS.LibraryDemo.TicketPanel.ControlDemoForm(fileName).Show();
         }
 
         private void btnCurrencyDemo_Click(object sender, System.EventArgs e)
         {
-            string fileName = Path.Combine(TemplateBasePath, "示例模板\\金额控件演示.tic");
+            string fileName = Path.Combine(TemplateBasePath, "示例模板", "金额控件演示.tic");
             new NordaTor.TMS.LibraryDemo.TicketPanel.ControlDemoForm(fileName).Show();
         }
 
         private void btnFunctionDemo_Click(object sender, System.EventArgs e)
         {
-            string fileName = Path.Combine(TemplateBasePath, "示例模板\\常用函数演示.tic");
+            string fileName = Path.Combine(TemplateBasePath, "示例模板", "常用函数演示.tic");
             new NordaTor.TMS.LibraryDemo.TicketPanel.ControlDemoForm(fileName).Show();
         }
 

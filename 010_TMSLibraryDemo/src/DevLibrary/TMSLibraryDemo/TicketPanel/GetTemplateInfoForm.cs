@@ -45,7 +45,7 @@ namespace NordaTor.TMS.LibraryDemo.TicketPanel
             try
             {
                 this.ticketPanel.LicString = DemoLicenseString;
-                this.ticketPanel.TemplateFileName = Path.Combine(TemplateBasePath, "示例模板\\获取模板信息示例.tic");
+                this.ticketPanel.TemplateFileName = Path.Combine(TemplateBasePath, "示例模板", "获取模板信息示例.tic");
 
                 this.btnGetSetTemplateProperty.Enabled = true;
                 this.btnGetAllControlProperties.Enabled = true;

@@ -536,7 +536,7 @@ namespace NordaTor.TMS.LibraryDemo.TicketPanel
             try
             {
                 ticketPanel.LicString = DemoLicenseString;
-                string templateFile = Path.Combine(TemplateBasePath, @"示例模板\专项资金拨款通知单.tic");
+                string templateFile = Path.Combine(TemplateBasePath, "示例模板", "专项资金拨款通知单.tic");
                 ticketPanel.TemplateFileName = templateFile;
                 ticketPanel.BeforePrint -= new DevLibrary.BeforePrintEventHandle(this.TicketService_BeforePrint);
                 ticketPanel.BeforePrintOnePage -= new DevLibrary.BeforePrintOnePageEventHandle(this.TicketService_BeforePrintOnePage);
