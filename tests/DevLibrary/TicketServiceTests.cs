@@ -14,6 +14,7 @@ using NordaTor.TMS.Common.DesignArea;
 using NordaTor.TMS.Common.SaversAndLoaders;
 using NordaTor.TMS.DevLibrary;
 using NordaTor.TMS.DevLibrary.Property;
+using NordaTor.Utility.DateTimeEx;
 using Xunit;
 
 namespace TMS.Tests.DevLibrary
@@ -64,6 +65,8 @@ namespace TMS.Tests.DevLibrary
             numAge.Formula = "intAge*2";
             p.Add(numAge);
             p.Add(new CurrencyControl(150, 10, 200, 40, "curRMB"));
+            p.Add(new DateControl(150, 60, 200, 30, "datDay"));
+            p.Add(new ComboBoxControl(10, 130, 100, 24, "cboKind"));
 
             SaverFactory.GetSaver(TemplateFileFormat.Xml).Save(file, p);
         }
@@ -85,7 +88,7 @@ namespace TMS.Tests.DevLibrary
             ITicketService s = Load();
             Assert.Equal(TemplateFileFormat.Xml, s.TemplateFileFormat);
             Assert.Equal("测试", s.GetTemplateProperty().TemplateName);
-            Assert.Equal(4, s.GetAllControlProperties().Count);
+            Assert.Equal(6, s.GetAllControlProperties().Count);
         }
     
         private static Bitmap Show(ITicketService s)
@@ -219,6 +222,114 @@ namespace TMS.Tests.DevLibrary
         }
 
         [Fact]
+        public void DateAndComboBoxPropertiesAreApplied()
+        {
+            ITicketService s = Load();
+            DateControlProperty d = (DateControlProperty)s.GetOneControlProperty("datDay");
+            d.Date = new DateTimeEx(2024, 5, 6);
+            s.SetControlProperty(d);
+            Assert.Equal(new DateTimeEx(2024, 5, 6).ToString(), s.GetControlValue("datDay").ToString());
+
+            ComboboxControlProperty c = s.GetPropertyByControlType<ComboboxControlProperty>()[0];
+            c.ListItems = "甲,乙";
+            c.Text = "乙";
+            s.SetControlProperty(c);
+            Assert.Equal("甲,乙", ((ComboboxControlProperty)s.GetOneControlProperty("cboKind")).ListItems);
+            Assert.Equal("乙", s.GetControlValue("cboKind"));
+        }
+
+        [Fact]
+        public void ChangedOffsetIsSavedIntoTemplate()
+        {
+            ITicketService s = Load();
+            Timer t = new Timer();
+            t.Interval = 200;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name == "OffsetSet")
+                    {
+                        t.Stop();
+                        List<NumericUpDown> boxes = new List<NumericUpDown>();
+                        foreach (Control c in f.Controls[0].Controls)
+                            if (c is NumericUpDown) boxes.Add((NumericUpDown)c);
+                        boxes[0].Value = 2.5m;
+                        boxes[1].Value = -1.5m;
+                        ((Button)f.AcceptButton).PerformClick();
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            s.ChangeOffset();
+            t.Dispose();
+            Assert.Equal(2.5m, s.PrintOffsetX);
+            s.SaveOffset();
+
+            ITicketService reloaded = Load();
+            Assert.Equal(2.5m, reloaded.PrintOffsetX);
+            Assert.Equal(-1.5m, reloaded.PrintOffsetY);
+        }
+
+        [Fact]
+        public void PrintSettingIsSavedIntoTemplate()
+        {
+            ITicketService s = Load();
+            s.PrinterName = "票据打印机";
+            s.PaperName = "A5";
+            s.SavePrintSetting();
+
+            ITicketService reloaded = Load();
+            Assert.Equal("票据打印机", reloaded.PrinterName);
+            Assert.Equal("A5", reloaded.PaperName);
+        }
+
+        private static string AllText(Control c)
+        {
+            string text = c.Text;
+            foreach (Control child in c.Controls) text += " " + AllText(child);
+            return text;
+        }
+
+        [Fact]
+        public void DesignTemplateOpensTheDesignerWhichRefusesUnlicensedUse()
+        {
+            ITicketService s = Load();
+            List<Form> before = new List<Form>();
+            foreach (Form f in Application.OpenForms) before.Add(f);
+            List<string> dialogs = new List<string>();
+            Timer t = new Timer();
+            t.Interval = 200;
+            t.Tick += delegate
+            {
+                List<Form> forms = new List<Form>();
+                foreach (Form f in Application.OpenForms) forms.Add(f);
+                foreach (Form f in forms)
+                {
+                    if (f.Modal)
+                    {
+                        dialogs.Add(f.GetType().Name + ": " + AllText(f));
+                        f.Close();
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            s.DesignTemplate();
+            t.Dispose();
+            Application.DoEvents();
+            Assert.Contains("许可信息不合法，请使用合法许可文件重新注册软件！", dialogs[0]);
+            Assert.StartsWith("Register:", dialogs[1]);
+            Form designer = null;
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f.GetType().Name == "MainForm" && !before.Contains(f)) designer = f;
+            }
+            Assert.True(designer == null || designer.IsDisposed, "the designer stays open");
+        }
+
+        [Fact]
         public void PropertyOfUnknownControlIsRefused()
         {
             ITicketService s = Load();
@@ -252,12 +363,13 @@ namespace TMS.Tests.DevLibrary
         /// Runs a PrintDocument's print events page by page onto a bitmap, as a preview does;
         /// Mono's PrintDocument.Print() itself needs an installed printer.
         /// </summary>
-        private static void RunPages(PrintDocument doc)
+        private static int RunPages(PrintDocument doc)
         {
             BindingFlags bf = BindingFlags.Instance | BindingFlags.NonPublic;
             PrintEventArgs pe = new PrintEventArgs();
             typeof(PrintDocument).GetMethod("OnBeginPrint", bf).Invoke(doc, new object[] { pe });
             PrintPageEventArgs e;
+            int marked;
             using (Bitmap page = new Bitmap(827, 1169))
             {
                 Rectangle bounds = new Rectangle(0, 0, page.Width, page.Height);
@@ -265,12 +377,16 @@ namespace TMS.Tests.DevLibrary
                 {
                     using (Graphics g = Graphics.FromImage(page))
                     {
+                        g.Clear(Color.White);
                         e = new PrintPageEventArgs(g, bounds, bounds, new PageSettings());
                         typeof(PrintDocument).GetMethod("OnPrintPage", bf).Invoke(doc, new object[] { e });
                     }
                 } while (e.HasMorePages);
+                // the 未注册 mark in the empty lower right quarter of the last page
+                marked = CountPixels(page, new Rectangle(414, 585, 412, 583), c => c.R < 240);
             }
             typeof(PrintDocument).GetMethod("OnEndPrint", bf).Invoke(doc, new object[] { pe });
+            return marked;
         }
 
         [Fact]
@@ -283,26 +399,36 @@ namespace TMS.Tests.DevLibrary
             s.AfterPrintOnePage += e => seen.Add(e.PrintPageSNO + ":" + s.GetControlValue("txtPayee") + ":" + s.GetControlValue("txtName") + ":" + e.HasMorePages);
             s.AfterPrint += e => seen.Add("end");
             s.PrintError += e => seen.Add("error " + e.Message);
+            string[] pages = null;
+            int marked = 0;
             Timer t = new Timer();
             t.Interval = 200;
             t.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms)
+                // Mono's own preview run fails without a printer: its error box and status dialog are closed first
+                PrintPreviewDialog dialog = null;
+                bool closed = false;
+                List<Form> forms = new List<Form>();
+                foreach (Form f in Application.OpenForms) forms.Add(f);
+                foreach (Form f in forms)
                 {
-                    PrintPreviewDialog dialog = f as PrintPreviewDialog;
-                    if (dialog != null)
-                    {
-                        t.Stop();
-                        RunPages(dialog.Document);
-                        dialog.Close();
-                        return;
-                    }
+                    if (f is PrintPreviewDialog) dialog = (PrintPreviewDialog)f;
+                    else if (f.GetType().DeclaringType != null) { f.Close(); closed = true; }
                 }
+                if (closed || dialog == null) return;
+                if (pages == null)
+                {
+                    seen.Clear();
+                    marked = RunPages(dialog.Document);
+                    pages = seen.ToArray();
+                }
+                dialog.Close();
             };
             t.Start();
             s.Preview(new List<Teacher> { new Teacher { Name = "张三" }, new Teacher { Name = "李四" } });
             t.Dispose();
-            Assert.Equal(new[] { "begin", "1:第1页:张三:True", "2:第2页:李四:False", "end" }, seen);
+            Assert.Equal(new[] { "begin", "1:第1页:张三:True", "2:第2页:李四:False", "end" }, pages);
+            Assert.True(marked > 1000);
             Assert.Equal("", s.GetControlValue("txtName"));
         }
     }
