@@ -401,6 +401,7 @@ namespace TMS.Tests.DevLibrary
             s.PrintError += e => seen.Add("error " + e.Message);
             string[] pages = null;
             int marked = 0;
+            HashSet<Form> closedForms = new HashSet<Form>();
             Timer t = new Timer();
             t.Interval = 200;
             t.Tick += delegate
@@ -413,7 +414,7 @@ namespace TMS.Tests.DevLibrary
                 foreach (Form f in forms)
                 {
                     if (f is PrintPreviewDialog) dialog = (PrintPreviewDialog)f;
-                    else if (f.GetType().DeclaringType != null) { f.Close(); closed = true; }
+                    else if (f.GetType().DeclaringType != null && closedForms.Add(f)) { f.Close(); closed = true; }
                 }
                 if (closed || dialog == null) return;
                 if (pages == null)
