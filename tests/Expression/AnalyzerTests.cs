@@ -80,6 +80,24 @@ namespace TMS.Tests.Expression
         }
 
         [Fact]
+        public void DateFunctionsLeaveTheirArgumentUnchanged()
+        {
+            var vars = Vars();
+            vars["D"] = new ExpressionValue(new DateTimeEx(2024, 2, 28));
+            Assert.Equal("2024-02-29 2025-02-28 2024-03-28 2024-02-28",
+                Text("ToString(AddDays(D,1))+\" \"+ToString(AddYears(D,1))+\" \"+ToString(AddMonths(D,1))+\" \"+ToString(D)", vars));
+        }
+
+        [Fact]
+        public void UnclosedBracketIsReportedAsSuch()
+        {
+            ErrorInfo err = new ErrorInfo();
+            Eval("(1+2", Vars(), err);
+            Assert.Equal(ErrorInfoTypes.MachingError, err.ErrorInfoType);
+            Assert.Contains("存在没有对应右括号的左括号", err.ToString());
+        }
+
+        [Fact]
         public void ErrorsAreReportedThroughErrorInfo()
         {
             var vars = Vars();

@@ -1,3 +1,6 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
 using NordaTor.Utility.DateTimeEx;
 using Xunit;
 
@@ -36,6 +39,17 @@ namespace TMS.Tests.Utility
             Assert.Equal("2009-02-28", d.ToString());
             Assert.True(new DateTimeEx(2008, 13, 1) > new DateTimeEx(2008, 12, 31));
             Assert.Equal(31, DateTimeEx.DaysInMonth(2008, 13));
+        }
+
+        [Fact]
+        public void PickerDropDownShowsTodaysDate()
+        {
+            using (DateTimePickerEx picker = new DateTimePickerEx())
+            {
+                Control grid = (Control)typeof(DateTimePickerEx)
+                    .GetField("dateGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(picker);
+                Assert.Equal("今天：" + DateTime.Now.ToString("yyyy-MM-dd"), grid.Controls["lblToday"].Text);
+            }
         }
     }
 }

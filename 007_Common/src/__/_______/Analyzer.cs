@@ -1942,9 +1942,11 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
                             this.GetCurrentSymbolPosition(),
                             CurSymbol);
                     }
-
-                    CurSymbolPos += 1;
-                    CurSymbol = (Symbol)SymbolList[CurSymbolPos];
+                    else
+                    {
+                        CurSymbolPos += 1;
+                        CurSymbol = (Symbol)SymbolList[CurSymbolPos];
+                    }
 
                     break;
             }

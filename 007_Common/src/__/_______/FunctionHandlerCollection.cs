@@ -2130,8 +2130,9 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
 
                 if (caculate)
                 {
-                    para1.DateValue.AddDay(para2.IntegerValue);
-                    return new ExpressionValue(para1.DateValue);
+                    DateTimeEx date = para1.DateValue.Clone();
+                    date.AddDay(para2.IntegerValue);
+                    return new ExpressionValue(date);
                 }
 
                 return new ExpressionValue(DateTimeEx.Now);
@@ -2185,8 +2186,9 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
 
                 if (caculate)
                 {
-                    para1.DateValue.AddMonth(para2.IntegerValue);
-                    return new ExpressionValue(para1.DateValue);
+                    DateTimeEx date = para1.DateValue.Clone();
+                    date.AddMonth(para2.IntegerValue);
+                    return new ExpressionValue(date);
                 }
 
                 return new ExpressionValue(DateTimeEx.Now);
@@ -2240,8 +2242,9 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
 
                 if (caculate)
                 {
-                    para1.DateValue.AddYear(para2.IntegerValue);
-                    return new ExpressionValue(para1.DateValue);
+                    DateTimeEx date = para1.DateValue.Clone();
+                    date.AddYear(para2.IntegerValue);
+                    return new ExpressionValue(date);
                 }
 
                 return new ExpressionValue(DateTimeEx.Now);

@@ -68,6 +68,7 @@ namespace NordaTor.Utility.DateTimeEx
             try
             {
                 this.InitializeComponent();
+                this.lblToday.Text = "今天：" + DateTimeEx.Now.ToString();
 
                 this.m_supportThirteenMonth = true;
 
