@@ -194,11 +194,18 @@ namespace TMS.Tests.DesignForms
             {
                 BaseControl control = AddControl(controlPanel, controls[i]);
                 string oldAlias = control.Alias;
+                RectangleControl rectangle = control as RectangleControl;
+                bool oldDisplayBorder = rectangle != null && rectangle.DisplayBorder;
                 Type shown = null;
                 using (DialogScript script = new DialogScript().On<BasePropertyForm>(f =>
                 {
                     shown = f.GetType();
                     Find<TextBox>(f, "txtAlias").Text = "别名" + i;
+                    //除直线外各属性窗体都有矩形类控件自己的“显示边框”
+                    if (rectangle != null)
+                    {
+                        Find<CheckBox>(f, "chkDisplayBorder").Checked = !oldDisplayBorder;
+                    }
                     Click(f, "btnApply");
                     f.Close();
                 }))
@@ -210,6 +217,10 @@ namespace TMS.Tests.DesignForms
                 Assert.Equal("别名" + i, control.Alias);
                 CommandManager.UndoCommand();
                 Assert.Equal(oldAlias, control.Alias);
+                if (rectangle != null)
+                {
+                    Assert.Equal(oldDisplayBorder, rectangle.DisplayBorder);
+                }
             }
             File.Delete(imageFile);
 
@@ -233,6 +244,43 @@ namespace TMS.Tests.DesignForms
             Assert.NotEqual(oldLocation, alignLine.Location);
             CommandManager.UndoCommand();
             Assert.Equal(oldLocation, alignLine.Location);
+        }
+
+        /// <summary>在控件的属性窗体里按三次数值框的向上箭头，再按“确定”；返回窗体显示的值。</summary>
+        private static decimal SpinUpThrice(ControlPanel controlPanel, BaseControl control, string boxName)
+        {
+            AddControl(controlPanel, control);
+            decimal shown = 0;
+            using (DialogScript script = new DialogScript().On<BasePropertyForm>(f =>
+            {
+                NumericUpDown box = Find<NumericUpDown>(f, boxName);
+                box.UpButton();
+                box.UpButton();
+                box.UpButton();
+                shown = box.Value;
+                Click(f, "btnOK");
+            }))
+            {
+                controlPanel.DisplayPropertyForm();
+                Assert.True(script.Done);
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void SpinArrowsApplyTheShownValue()
+        {
+            Form host;
+            ControlPanel controlPanel = NewDesignArea(out host);
+            NumberControl number = new NumberControl(100, 90, 80, 20);
+            number.Value = 12.5m;
+            Assert.Equal(15.5m, SpinUpThrice(controlPanel, number, "numValue"));
+            Assert.Equal(15.5m, number.Value);
+            CurrencyControl currency = new CurrencyControl(200, 90, 120, 20);
+            currency.Value = 88.8m;
+            Assert.Equal(91.8m, SpinUpThrice(controlPanel, currency, "txtValue"));
+            Assert.Equal(91.8m, currency.Value);
+            host.Close();
         }
 
         [Fact]

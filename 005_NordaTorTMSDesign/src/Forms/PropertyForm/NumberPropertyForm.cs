@@ -319,7 +319,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
 			try
 			{
 				decimal tempValue = this.numValue.Value;
-				mNumberControlProperty.Value = Convert.ToDecimal(this.numValue.Text);
+				mNumberControlProperty.Value = this.numValue.Value;
 				mNumberControlProperty.ValueChanged = true;
 				mPropertyChanged = true;
 				btnApply.Enabled = true;

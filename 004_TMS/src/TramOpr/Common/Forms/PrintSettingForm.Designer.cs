@@ -66,14 +66,26 @@ namespace NordaTor.TMS.Common.Forms
             // 
             // txtOffsetY
             // 
+            this.txtOffsetY.DecimalPlaces = 1;
             this.txtOffsetY.Location = new System.Drawing.Point(54, 46);
+            this.txtOffsetY.Minimum = new decimal(new int[] {
+            100,
+            0,
+            0,
+            -2147483648});
             this.txtOffsetY.Name = "txtOffsetY";
             this.txtOffsetY.Size = new System.Drawing.Size(143, 21);
             this.txtOffsetY.TabIndex = 4;
             // 
             // txtOffsetX
             // 
+            this.txtOffsetX.DecimalPlaces = 1;
             this.txtOffsetX.Location = new System.Drawing.Point(54, 21);
+            this.txtOffsetX.Minimum = new decimal(new int[] {
+            100,
+            0,
+            0,
+            -2147483648});
             this.txtOffsetX.Name = "txtOffsetX";
             this.txtOffsetX.Size = new System.Drawing.Size(143, 21);
             this.txtOffsetX.TabIndex = 1;

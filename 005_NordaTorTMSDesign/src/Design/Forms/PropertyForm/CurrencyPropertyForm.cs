@@ -545,7 +545,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
 		{
 			try
 			{
-				this.mCurrencyControlProperty.Value = Convert.ToDecimal(this.txtValue.Text);
+				this.mCurrencyControlProperty.Value = this.txtValue.Value;
 				this.mCurrencyControlProperty.ValueChanged = true;
 				this.mPropertyChanged = true;
 

@@ -81,7 +81,7 @@ namespace NordaTor.TMS.Design.Commands.LineCommands
 				curP = new LineControlProperty();
                 linePropOperator.GetPropertyFromControl(((LineControl)mReleatedLines[i.ToString()]), curP);
 				newProperties.Add(i.ToString(), curP);
-                linePropOperator.SetPropertyToControl(((LineControl)mReleatedLines[i.ToString()]), oldP, false);
+                linePropOperator.SetPropertyToControl(((LineControl)mReleatedLines[i.ToString()]), oldP, true);
 			}
 			
 			RaiseEvent(oldP, mReleatedLines);

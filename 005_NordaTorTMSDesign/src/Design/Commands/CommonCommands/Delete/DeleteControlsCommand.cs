@@ -177,7 +177,7 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
             mControlPanel.ControlsList.UnselectAll();
 
             BaseControl control = null;
-            for (int i = 0; i < mDeletedControls.Count; i++)
+            for (int i = mDeletedControls.Count - 1; i >= 0; i--)
             {
                 control = mDeletedControls[i];
                 control.Selected = true;

@@ -84,7 +84,7 @@ namespace NordaTor.TMS.Design.Commands.CurrencyCommands
                 curProperty = new CurrencyControlProperty();
                 opter.GetPropertyFromControl((CurrencyControl)mReleatedControls[i.ToString()], curProperty);
                 curProperties.Add(i.ToString(), curProperty);
-                opter.SetPropertyToControl((CurrencyControl)mReleatedControls[i.ToString()], oldProperty, false);
+                opter.SetPropertyToControl((CurrencyControl)mReleatedControls[i.ToString()], oldProperty, true);
             }
 
             //刷新表达式

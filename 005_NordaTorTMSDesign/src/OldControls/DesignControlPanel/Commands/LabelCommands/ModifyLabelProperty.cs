@@ -71,7 +71,7 @@ namespace NordaTor.TMS.Design.Commands.LabelCommands
                 tempNewProperty = new LabelControlProperty();
                 opter.GetPropertyFromControl((LabelControl)mReleatedLabels[i.ToString()], tempNewProperty);
                 tempMNewProperty.Add(i.ToString(), tempNewProperty);
-                opter.SetPropertyToControl((LabelControl)mReleatedLabels[i.ToString()], tempOldProperty, false);
+                opter.SetPropertyToControl((LabelControl)mReleatedLabels[i.ToString()], tempOldProperty, true);
             }
 
             this.RaiseEvent(tempOldProperty, mReleatedLabels);

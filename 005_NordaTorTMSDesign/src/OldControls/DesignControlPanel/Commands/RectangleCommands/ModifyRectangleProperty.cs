@@ -67,7 +67,7 @@ namespace NordaTor.TMS.Design.Commands.RectangleCommands
                 tempNewProperty = new RectangleControlProperty();
                 opter.GetPropertyFromControl((RectangleControl)mReleatedRectantles[i.ToString()], tempNewProperty);
                 tempMNewProperty.Add(i.ToString(), tempNewProperty);
-                opter.SetPropertyToControl((RectangleControl)mReleatedRectantles[i.ToString()], tempOldProperty, false);
+                opter.SetPropertyToControl((RectangleControl)mReleatedRectantles[i.ToString()], tempOldProperty, true);
             }
             
             this.RaiseEvent(tempOldProperty, mReleatedRectantles);

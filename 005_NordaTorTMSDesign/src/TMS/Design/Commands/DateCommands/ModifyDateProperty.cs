@@ -84,7 +84,7 @@ namespace NordaTor.TMS.Design.Commands.DateCommands
                 curProperty = new DateControlProperty();
                 opter.GetPropertyFromControl((DateControl)mReleatedControls[i.ToString()], curProperty);
                 curProperties.Add(i.ToString(), curProperty);
-                opter.SetPropertyToControl((DateControl)mReleatedControls[i.ToString()], oldProperty, false);
+                opter.SetPropertyToControl((DateControl)mReleatedControls[i.ToString()], oldProperty, true);
             }
 
             //刷新表达式

@@ -81,7 +81,7 @@ namespace NordaTor.TMS.Design.Commands.ImageCommands
                 curProperty = new ImageControlProperty();
                 opter.GetPropertyFromControl((ImageControl)mReleatedControls[i.ToString()], curProperty);
                 curProperties.Add(i.ToString(), curProperty);
-                opter.SetPropertyToControl((ImageControl)mReleatedControls[i.ToString()], oldProperty, false);
+                opter.SetPropertyToControl((ImageControl)mReleatedControls[i.ToString()], oldProperty, true);
             }
 
             RaiseEvent(oldProperty, mReleatedControls);

@@ -83,7 +83,7 @@ namespace NordaTor.TMS.Design.Commands.NumberCommands
 
                 preProperty.Add(i.ToString(), numberControTemp);
                 ///将控件属性改为原来的属性
-                numberOperater.SetPropertyToControl((NumberControl)this.mReleatedNumbers[i.ToString()], numberProperty, false);
+                numberOperater.SetPropertyToControl((NumberControl)this.mReleatedNumbers[i.ToString()], numberProperty, true);
             }
 
 

@@ -54,7 +54,7 @@ namespace NordaTor.TMS.Design.Commands.EllipseCommands
                 operater.GetPropertyFromControl((EllipseControl)mReleatedEllipses[i.ToString()], currentProperty);
                 propertyOfCurrentEllipses.Add(i.ToString(), currentProperty);
 
-                operater.SetPropertyToControl((EllipseControl)mReleatedEllipses[i.ToString()], oldProperty, false);
+                operater.SetPropertyToControl((EllipseControl)mReleatedEllipses[i.ToString()], oldProperty, true);
             }
 
             this.RaiseEvent(oldProperty, mReleatedEllipses);

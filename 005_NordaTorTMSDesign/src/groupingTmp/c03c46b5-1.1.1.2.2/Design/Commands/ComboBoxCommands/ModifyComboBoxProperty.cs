@@ -91,7 +91,7 @@ namespace NordaTor.TMS.Design.Commands.ComboBoxCommands
                 newPropertyOfComboBoxes.Add(i.ToString(), newProperty);
 
                 operater.SetPropertyToControl((BaseControl)((ComboBoxControl)mReleatedComboBoxes[i.ToString()]),
-                                              oldProperty, false);
+                                              oldProperty, true);
             }
             //刷新表达式
             RaiseFormulaChangedEvent(oldProperty, mReleatedComboBoxes);

@@ -93,7 +93,7 @@ namespace NordaTor.TMS.Design.Commands.TextCommands
                 hashTablePro.Add(i.ToString(),newP);
 
                 pto.SetPropertyToControl((BaseControl)(TextControl)mReleatedTexts[i.ToString()],
-                    oldP,false);
+                    oldP,true);
             }
 
             RaiseFormulaChangedEvent(oldP, mReleatedTexts);
