@@ -224,6 +224,21 @@ namespace TMS.Tests.LibraryDemo
         }
 
         [Fact]
+        public void MainFormOpensTheTicketServiceBatchDemo()
+        {
+            MainDemoForm main = Open(new MainDemoForm());
+            Get<Button>(main, "btnBatOperator_I").PerformClick();
+            Application.DoEvents();
+            TS.BatOperatorForm opened = null;
+            foreach (Form f in Application.OpenForms)
+            {
+                opened = f as TS.BatOperatorForm ?? opened;
+            }
+            Assert.NotNull(opened);
+            mForms.Add(opened);
+        }
+
+        [Fact]
         public void TicketServiceTemplateInfoIsReadByNameAndPosition()
         {
             TS.GetTemplateInfoForm form = Open(new TS.GetTemplateInfoForm());

@@ -21,6 +21,7 @@ namespace NordaTor.TMS.LibraryDemo.TicketPanel {
                 string filePath = Path.Combine(TemplateBasePath, "示例模板", "农行现金支票.tic");
                 ticketPanel.TemplateFileName = filePath;
                 btnDesign.Enabled = true;
+                pnlData.Enabled = true;
                 this.SetValueToTemplate();
             } catch (Exception err) {
                 // 出现异常错误

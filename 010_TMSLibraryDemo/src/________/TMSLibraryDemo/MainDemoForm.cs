@@ -21,6 +21,7 @@ namespace NordaTor.TMS.LibraryDemo
         private System.Windows.Forms.Button btnFunctionDemo;
         private System.Windows.Forms.Button btnNumberControlDemo;
         private System.Windows.Forms.Button btnGetSetControlValue_I;
+        private System.Windows.Forms.Button btnBatOperator_I;
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.GroupBox grpTicketServiceDemo;
         private System.Windows.Forms.GroupBox grpTicketControlDemo;
@@ -63,6 +64,7 @@ namespace NordaTor.TMS.LibraryDemo
             this.btnFunctionDemo = new System.Windows.Forms.Button();
             this.btnNumberControlDemo = new System.Windows.Forms.Button();
             this.btnGetSetControlValue_I = new System.Windows.Forms.Button();
+            this.btnBatOperator_I = new System.Windows.Forms.Button();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.grpTicketServiceDemo = new System.Windows.Forms.GroupBox();
             this.btnGetTemplateInfo_C = new System.Windows.Forms.Button();
@@ -197,6 +199,18 @@ namespace NordaTor.TMS.LibraryDemo
             this.btnGetSetControlValue_I.UseVisualStyleBackColor = true;
             this.btnGetSetControlValue_I.Click += new System.EventHandler(this.btnGetSetControlValue_I_Click);
             // 
+            // btnBatOperator_I
+            // 
+            this.btnBatOperator_I.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnBatOperator_I.Location = new System.Drawing.Point(18, 205);
+            this.btnBatOperator_I.Name = "btnBatOperator_I";
+            this.btnBatOperator_I.Size = new System.Drawing.Size(191, 31);
+            this.btnBatOperator_I.TabIndex = 5;
+            this.btnBatOperator_I.Text = "数据源批量处理示例";
+            this.toolTip.SetToolTip(this.btnBatOperator_I, "批量处理示例");
+            this.btnBatOperator_I.UseVisualStyleBackColor = true;
+            this.btnBatOperator_I.Click += new System.EventHandler(this.btnBatOperator_I_Click);
+            // 
             // grpTicketServiceDemo
             // 
             this.grpTicketServiceDemo.Controls.Add(this.btnGetTemplateInfo_I);
@@ -204,9 +218,10 @@ namespace NordaTor.TMS.LibraryDemo
             this.grpTicketServiceDemo.Controls.Add(this.btnDisplay_I);
             this.grpTicketServiceDemo.Controls.Add(this.btnPrintPreview_I);
             this.grpTicketServiceDemo.Controls.Add(this.btnGetSetTemplateValue_I);
+            this.grpTicketServiceDemo.Controls.Add(this.btnBatOperator_I);
             this.grpTicketServiceDemo.Location = new System.Drawing.Point(7, 12);
             this.grpTicketServiceDemo.Name = "grpTicketServiceDemo";
-            this.grpTicketServiceDemo.Size = new System.Drawing.Size(226, 210);
+            this.grpTicketServiceDemo.Size = new System.Drawing.Size(226, 247);
             this.grpTicketServiceDemo.TabIndex = 0;
             this.grpTicketServiceDemo.TabStop = false;
             this.grpTicketServiceDemo.Text = "票据服务接口(ITicketService)示例";
@@ -344,7 +359,7 @@ namespace NordaTor.TMS.LibraryDemo
             this.grpTicketControlDemo.Controls.Add(this.btnFormDisplay_C);
             this.grpTicketControlDemo.Controls.Add(this.btnPrintPreview_C);
             this.grpTicketControlDemo.Controls.Add(this.btnGetSetTemplateValue_C);
-            this.grpTicketControlDemo.Location = new System.Drawing.Point(7, 230);
+            this.grpTicketControlDemo.Location = new System.Drawing.Point(7, 267);
             this.grpTicketControlDemo.Name = "grpTicketControlDemo";
             this.grpTicketControlDemo.Size = new System.Drawing.Size(226, 210);
             this.grpTicketControlDemo.TabIndex = 2;
@@ -367,7 +382,7 @@ namespace NordaTor.TMS.LibraryDemo
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(490, 455);
+            this.ClientSize = new System.Drawing.Size(490, 492);
             this.Controls.Add(this.grpTicketTemplateDemo);
             this.Controls.Add(this.grpTicketControlDemo);
             this.Controls.Add(this.grpTicketServiceDemo);
