@@ -514,8 +514,8 @@ namespace Raltetec.Tools.DAC.DACProducts {
                 try
                 {
                     //Command.ExecuteReader()执行后，当Reader关闭后连接也会自动关闭
-                    if (DBConnectType == DBConnectType.Static)
-                        //静态连接模式下，连接不会被关闭
+                    if (DBConnectType == DBConnectType.Static || mTransactionStart)
+                        //静态连接模式下或事务已开始时，连接不会被关闭
                         Reader = Command.ExecuteReader();
                     else
                         //动态时关闭连接
@@ -557,7 +557,7 @@ namespace Raltetec.Tools.DAC.DACProducts {
                     //执行查询并获得查询的结果集
                     try
                     {
-                        if (DBConnectType == DBConnectType.Static)
+                        if (DBConnectType == DBConnectType.Static || mTransactionStart)
                             Reader = Command.ExecuteReader(System.Data.CommandBehavior.SchemaOnly | System.Data.CommandBehavior.KeyInfo);
                         else
                             Reader = Command.ExecuteReader(System.Data.CommandBehavior.SchemaOnly | System.Data.CommandBehavior.KeyInfo | System.Data.CommandBehavior.CloseConnection);
@@ -649,7 +649,10 @@ namespace Raltetec.Tools.DAC.DACProducts {
                             //因此在操作完成后强制关闭连接
                             //如果事务已开始，则等待调用者提供一个提交或回退事务的调用后再关闭连接。
                             if (!mTransactionStart)
+                            {
+                                XmlRd = BufferXmlReader(XmlRd);
                                 Command.Connection.Close();
+                            }
                         }
                     }
                     finally
@@ -671,6 +674,23 @@ namespace Raltetec.Tools.DAC.DACProducts {
                 throw new DACBaseException(ExceptionLevel.Error, "出现未知错误！", 0, System.DateTime.Now, "ExecuteXmlReader(CommandType ExecuteType, string ExecuteText, DACParameters Parameters, bool WithTransaction)", ex2.Message, ex2);
             }
             return XmlRd;
+        }
+
+        private static System.Xml.XmlReader BufferXmlReader(System.Xml.XmlReader Source)
+        {
+            System.Text.StringBuilder Sb = new System.Text.StringBuilder();
+            Source.MoveToContent();
+            while (!Source.EOF)
+            {
+                if (Source.NodeType == XmlNodeType.Element)
+                    Sb.Append(Source.ReadOuterXml());
+                else
+                    Source.Read();
+            }
+            Source.Close();
+            XmlReaderSettings Settings = new XmlReaderSettings();
+            Settings.ConformanceLevel = ConformanceLevel.Fragment;
+            return XmlReader.Create(new System.IO.StringReader(Sb.ToString()), Settings);
         }
         #endregion
 
@@ -1201,7 +1221,7 @@ namespace Raltetec.Tools.DAC.DACProducts {
                     if (!mTransactionStart && UpdateCommand != null)
                         UpdateCommand.Connection.Close();
                 }
-                SourceData.AcceptChanges();
+                SourceData.Tables[TableName].AcceptChanges();
             }
             catch (System.Exception ex1)
             {
@@ -1575,14 +1595,14 @@ namespace Raltetec.Tools.DAC.DACProducts {
                 {
                     Command.CommandType = ExecuteType;
                     Command.CommandText = ExecuteText;
-                    if (mTransactionStart)
-                        Command.Transaction = mTransaction;
-                    if (parameters != null)
+                }
+                if (mTransactionStart)
+                    Command.Transaction = mTransaction;
+                if (parameters != null)
+                {
+                    for (int i = 0; i < parameters.Count; i++)
                     {
-                        for (int i = 0; i < parameters.Count; i++)
-                        {
-                            Command.Parameters.Add(parameters[i]);
-                        }
+                        Command.Parameters.Add(parameters[i]);
                     }
                 }
             }
