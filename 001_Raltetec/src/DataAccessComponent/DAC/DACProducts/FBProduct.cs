@@ -568,8 +568,8 @@ namespace Raltetec.Tools.DAC.DACProducts
             {          
                 IDbCommand Cmd = CreateCommand(ExecuteType, ExecuteText, Parameters);  //不释放命令对象：释放命令会关闭返回的 DataReader
                 {
-                    //对于Static模式下的数据库访问,执行命令返回结果,但不关闭连接
-                    if (this.DBConnectType == DBConnectType.Static)
+                    //对于Static模式或事务中的数据库访问,执行命令返回结果,但不关闭连接
+                    if (this.DBConnectType == DBConnectType.Static || mTransactionStart)
                         DataReader = Cmd.ExecuteReader();
                     //对于Instance模式下的数据库访问,执行命令返回结果,并关闭连接
                     else
@@ -612,8 +612,8 @@ namespace Raltetec.Tools.DAC.DACProducts
                     //执行查询命令，返回SchemaOnly和KeyInfo的
                     try
                     {
-                        //对于Static模式下的数据库访问,不关闭连接
-                        if (this.DBConnectType == DBConnectType.Static)
+                        //对于Static模式或事务中的数据库访问,不关闭连接
+                        if (this.DBConnectType == DBConnectType.Static || mTransactionStart)
                             DataReader = Cmd.ExecuteReader(CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo);
                         //对于Instance模式下的数据库访问,关闭连接
                         else
@@ -1256,7 +1256,7 @@ namespace Raltetec.Tools.DAC.DACProducts
                 {
                     if (!mTransactionStart && UpdateCommand != null)UpdateCommand.Connection.Close();
                 }
-                SourceData.AcceptChanges();        
+                SourceData.Tables[TableName].AcceptChanges();        
             }
             catch (Exception err)
             {
@@ -1718,6 +1718,9 @@ namespace Raltetec.Tools.DAC.DACProducts
                     //命令对象转换为文本命令类型
                     Cmd.CommandType = CommandType.Text;
                     Cmd.CommandText = "Select * From " + ExecuteText;               
+
+                    //如果启动了事务处理则设置命令的事务
+                    if (mTransactionStart) Cmd.Transaction = mTransaction;
                 }
                 else
                 {
