@@ -343,7 +343,7 @@ namespace Raltetec.Tools.DAC.DACProducts
 			{
 				using(OracleCommand command = CreateCommand(ExecuteType,ExecuteText,Parameters))
 				{
-					if(this.DBConnectType == DBConnectType.Static)
+					if(this.DBConnectType == DBConnectType.Static || mTransactionStart)
 						reader = command.ExecuteReader();
 					else
 						reader = command.ExecuteReader(CommandBehavior.CloseConnection);
@@ -377,7 +377,7 @@ namespace Raltetec.Tools.DAC.DACProducts
 				{
 					try
 					{
-						if(this.DBConnectType == DBConnectType.Static)
+						if(this.DBConnectType == DBConnectType.Static || mTransactionStart)
 							reader = command.ExecuteReader(CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo);
 						else
 							reader = command.ExecuteReader(CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo | CommandBehavior.CloseConnection);
@@ -752,7 +752,7 @@ namespace Raltetec.Tools.DAC.DACProducts
 						IDbCommand usedCommand = UpdateCommand ?? InsertCommand ?? DeleteCommand;
 						usedCommand.Connection.Close();
 					}
-					SourceData.AcceptChanges();
+					SourceData.Tables[TableName].AcceptChanges();
 				}
 				catch(Exception ex)
 				{
