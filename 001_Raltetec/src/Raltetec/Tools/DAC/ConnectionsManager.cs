@@ -35,10 +35,14 @@ namespace Raltetec.Tools.DAC
             try
             {
                 IDbConnection conn = GetConnection(providerType, connectionString, dbConnectType);
-                if (conn.State != ConnectionState.Closed) conn.Close();
-                conn.Open();
-                conn.Close();
-                CloseConnection();
+                if (dbConnectType != DBConnectType.Static)
+                {
+                    if (conn.State != ConnectionState.Closed) conn.Close();
+                    conn.Open();
+                    conn.Close();
+                    conn.Dispose();
+                    mDynamicConnection.Remove(conn);
+                }
                 exception = null;
                 return true;
             }
@@ -76,7 +80,7 @@ namespace Raltetec.Tools.DAC
                         {
                             result = new SqlConnection(connectionString);
                             result.Open();
-                            mDynamicConnection.Add(result);
+                            AddDynamicConnection(result);
                         }
                     }
                     catch (Exception exc)
@@ -106,7 +110,7 @@ namespace Raltetec.Tools.DAC
                         {
                             result = new OracleConnection(connectionString);
                             result.Open();
-                            mDynamicConnection.Add(result);
+                            AddDynamicConnection(result);
                         }
                     }
                     catch (Exception exc)
@@ -136,7 +140,7 @@ namespace Raltetec.Tools.DAC
                         {
                             result = new FbConnection(connectionString);
                             result.Open();
-                            mDynamicConnection.Add(result);
+                            AddDynamicConnection(result);
                         }
                     }
                     catch (Exception exc)
@@ -151,6 +155,12 @@ namespace Raltetec.Tools.DAC
                     throw new DACException.DACBaseException(ExceptionLevel.Fatal, "未实现的数据库类型！", 0, DateTime.Now, "ConnectionsManager.GetConnection()", "", null);
             }
             return result;
+        }
+
+        private static void AddDynamicConnection(IDbConnection connection)
+        {
+            mDynamicConnection.RemoveAll(delegate(IDbConnection c) { return c == null || c.State == ConnectionState.Closed; });
+            mDynamicConnection.Add(connection);
         }
 
         public static void CloseConnection()
