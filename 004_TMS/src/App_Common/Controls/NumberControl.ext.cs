@@ -194,7 +194,7 @@ namespace NordaTor.TMS.Common.Controls
                     // 是否按百分比格式显示
                     if (mUseKilobitSeparate)
                     {
-                        temp = (mValue * 100).ToString("N");
+                        temp = (mValue * 100).ToString("N" + mDecimalPlaces);
                     }
                     else
                     {
@@ -211,7 +211,7 @@ namespace NordaTor.TMS.Common.Controls
                     if (mUseKilobitSeparate)
                     {
                         // 使用千分位符
-                        temp = mValue.ToString("N");
+                        temp = mValue.ToString("N" + mDecimalPlaces);
                     }
                     else
                     {
