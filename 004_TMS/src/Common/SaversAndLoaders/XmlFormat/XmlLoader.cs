@@ -439,7 +439,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat
                 XmlNode gridColorNode = templateDocument.SelectSingleNode(controlPanelNodePath + "/gridcolor");
                 if (gridColorNode != null && gridColorNode.InnerText.Length > 0)
                 {
-                    ticketViewer.GridColor = (Color)SerializeHelper.DeserializeObject(System.Convert.FromBase64String(gridColorNode.InnerText));
+                    ticketViewer.GridColor = (Color)TemplateTypeBinder.Deserialize(System.Convert.FromBase64String(gridColorNode.InnerText));
                 }
                 // 网格大小
                 XmlNode gridSizeColorNode = templateDocument.SelectSingleNode(controlPanelNodePath + "/gridsize");
@@ -451,7 +451,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat
                 XmlNode backColorNode = templateDocument.SelectSingleNode(controlPanelNodePath + "/backcolor");
                 if (backColorNode != null && backColorNode.InnerText.Length > 0)
                 {
-                    ticketViewer.BackColor = (Color)SerializeHelper.DeserializeObject(System.Convert.FromBase64String(backColorNode.InnerText));
+                    ticketViewer.BackColor = (Color)TemplateTypeBinder.Deserialize(System.Convert.FromBase64String(backColorNode.InnerText));
                 }
 
                 // 绘制坐标点线
