@@ -400,6 +400,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis
             set
             {
                 this.mNameHeight = value;
+                this.mNameHeightChanged = true;
             }
         }
         [Browsable(false)]
