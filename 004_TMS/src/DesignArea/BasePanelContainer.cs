@@ -359,11 +359,11 @@ namespace NordaTor.TMS.Common.DesignArea
             try
             {
                 this.SBRight.Top = pnlRuleTop.Bottom;
-                this.SBRight.Left = this.Right - ScrollBarSize;
+                this.SBRight.Left = this.Width - ScrollBarSize;
                 this.SBBottom.Left = pnlRuleLeft.Right;
-                this.SBBottom.Top = this.Bottom - ScrollBarSize;
-                pnlScrollCorner.Left = this.Right - ScrollBarSize;
-                pnlScrollCorner.Top = this.Bottom - ScrollBarSize; 
+                this.SBBottom.Top = this.Height - ScrollBarSize;
+                pnlScrollCorner.Left = this.Width - ScrollBarSize;
+                pnlScrollCorner.Top = this.Height - ScrollBarSize; 
             }
             catch (Exception ex)
             {
