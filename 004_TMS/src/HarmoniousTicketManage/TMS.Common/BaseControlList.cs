@@ -968,7 +968,7 @@ namespace NordaTor.TMS.Common.DesignArea
                 #region 得到最大Tab索引控件
 
                 curControl = null;
-                maxTabIndexControl = mControlsList[0];
+                maxTabIndexControl = null;
 
                 for (i = 0; i < mControlsList.Count; i++)
                 {
@@ -977,7 +977,7 @@ namespace NordaTor.TMS.Common.DesignArea
                         (ignoreCanInputData || (curControl.CanInputData == true)))
                     {//控件未设置可输入项应该是也可以输入的，被设置为只读的不可输入,所以都为否则不可输入
                         //TabIndex为-1默认为图片类控件不可输入
-                        if (curControl.TabIndex != -1 && curControl.TabIndex > maxTabIndexControl.TabIndex)
+                        if (curControl.TabIndex != -1 && (maxTabIndexControl == null || curControl.TabIndex > maxTabIndexControl.TabIndex))
                         {
                             maxTabIndexControl = curControl;
                         }
@@ -987,7 +987,7 @@ namespace NordaTor.TMS.Common.DesignArea
                 //如果是所有控件的tabindex为-1则不存在最大tabindex控件
                 if (maxTabIndexControl == null)
                 {
-                    return curControl;
+                    return null;
                 }
                 #endregion
 
