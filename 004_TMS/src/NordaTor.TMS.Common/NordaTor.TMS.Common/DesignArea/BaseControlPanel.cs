@@ -1012,7 +1012,7 @@ namespace NordaTor.TMS.Common.DesignArea
         {
             try
             {
-                if (this.mShowGrid)
+                if (this.mShowGrid && this.GridSizePix > 0)
                 {
                     int grid = this.GridSizePix;
 
