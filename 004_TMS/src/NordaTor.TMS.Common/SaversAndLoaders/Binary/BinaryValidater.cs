@@ -59,6 +59,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.BinaryFormat
                             using (MemoryStream ms = new MemoryStream(bb))
                             {
                                 BinaryFormatter bf = new BinaryFormatter();
+                                bf.Binder = new TemplateTypeBinder();
                                 obj = bf.Deserialize(ms);
                             }
                         }
@@ -114,6 +115,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.BinaryFormat
                 using (Stream stream = File.Open(fileName, FileMode.Open, FileAccess.Read))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new TemplateTypeBinder();
                     try
                     {
                         object obj = bf.Deserialize(stream);
