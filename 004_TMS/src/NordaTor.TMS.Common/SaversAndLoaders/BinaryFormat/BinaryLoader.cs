@@ -346,7 +346,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.BinaryFormat
                 {
                     for(int i=0;i<mProperty.ReleatedAlignControls.Count ;i++)
                        mAlignLineControl.RelatedControls.Add(mProperty.ReleatedAlignControls[i],
-                                     mControlPanel.BaseControlsList.GetControlByName(mControlName, true));
+                                     mControlPanel.BaseControlsList.GetControlByName(mProperty.ReleatedAlignControls[i], true));
                 }
             }
             else
