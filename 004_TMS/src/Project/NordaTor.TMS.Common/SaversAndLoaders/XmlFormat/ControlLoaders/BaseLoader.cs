@@ -83,7 +83,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlLoaders
                 {
                     if (tv == TemplateVersions.V20090309 || tv == TemplateVersions.V20070309)
                     {
-                        control.BorderColor = (Color)SerializeHelper.DeserializeObject(Convert.FromBase64String(node.InnerText));
+                        control.BorderColor = (Color)TemplateTypeBinder.Deserialize(Convert.FromBase64String(node.InnerText));
                     }
                     else if (tv == TemplateVersions.V20060807)
                     {
@@ -100,7 +100,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlLoaders
                 {
                     if (tv == TemplateVersions.V20090309 || tv == TemplateVersions.V20070309)
                     {
-                        control.BackColor = (Color)SerializeHelper.DeserializeObject(Convert.FromBase64String(node.InnerText));
+                        control.BackColor = (Color)TemplateTypeBinder.Deserialize(Convert.FromBase64String(node.InnerText));
                     }
                     else if (tv == TemplateVersions.V20060807)
                     {
