@@ -45,7 +45,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlLoaders
 				{
 					if(tv == TemplateVersions.V20090309 || tv == TemplateVersions.V20070309)
 					{
-						cc.GridColor = (System.Drawing.Color)NordaTor.Utility.SerializeHelper.DeserializeObject(System.Convert.FromBase64String(node.InnerText));
+						cc.GridColor = (System.Drawing.Color)TemplateTypeBinder.Deserialize(System.Convert.FromBase64String(node.InnerText));
 					}
 					else if(tv == TemplateVersions.V20060807)
 					{
