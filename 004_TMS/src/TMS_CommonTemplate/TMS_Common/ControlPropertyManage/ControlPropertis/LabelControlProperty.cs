@@ -822,6 +822,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis
                 {
                     this.ReadOnly = !string.IsNullOrEmpty(value);
                     mFormula = value;
+                    mFormulaChanged = true;
                     this.OnFormulaChanged();
                 }
 
