@@ -558,7 +558,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis
                 cp.PadZero = mPadZero;
                 cp.PadZeroChanged = mPadZeroChanged;
                 cp.PadZeroDefined = mPadZeroDefined;
-                cp.AutoConvertToCapitalMoney = mAutoConvertToCapitalMoney;
+                cp.mAutoConvertToCapitalMoney = mAutoConvertToCapitalMoney;
                 cp.AutoConvertToCapitalMoneyChanged = mAutoConvertToCapitalMoneyChanged;
                 cp.AutoConvertToCapitalMoneyDefined = mAutoConvertToCapitalMoneyDefined;
                 cp.CurrencySymbol = mCurrencySymbol;
@@ -571,7 +571,7 @@ namespace NordaTor.TMS.Common.ControlPropertyManage.ControlPropertis
                 cp.UseKilobitSeparateChanged = mUseKilobitSeparateChanged;
                 cp.UseKilobitSeparateDefined = mUseKilobitSeparateDefined;
 
-                cp.AutoConvertToDateCase = mAutoConvertToDateCase;
+                cp.mAutoConvertToDateCase = mAutoConvertToDateCase;
                 cp.AutoConvertToDateCaseChanged = mAutoConvertToDateCaseChanged;
                 cp.AutoConvertToDateCaseDefined = mAutoConvertToDateCaseDefined;
 
