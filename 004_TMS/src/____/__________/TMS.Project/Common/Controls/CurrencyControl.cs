@@ -662,14 +662,7 @@ namespace NordaTor.TMS.Common.Controls
                     }
                     else if (minCurrencyIndex >= 2)
                     {
-                        string tempString = (mValue * 100).ToString();
-                        if (tempString.IndexOf(".") != -1)
-                        {
-                            tempString = tempString.Replace(".00", "");
-                            tempString = tempString.Replace(".0", "");
-                            tempString = tempString.Replace(".", "");
-                        }
-                        this.mValue = System.Convert.ToDecimal(tempString.Substring(0, tempString.Length - 2));
+                        this.mValue = decimal.Truncate(mValue);
                     }
                 }
                 mCaculateErrorFlag = false;
@@ -767,7 +760,7 @@ namespace NordaTor.TMS.Common.Controls
                 }
                 else
                 {
-                    int tempCustomLen = Convert.ToInt32(decimal.Truncate(value)).ToString().Length + 2 - 1;
+                    int tempCustomLen = Convert.ToInt64(decimal.Truncate(value)).ToString().Length + 2 - 1;
                     if (tempCustomLen >= minCurrencyIndex)
                     {
                         int len = tempCustomLen - minCurrencyIndex + 1;
@@ -783,7 +776,7 @@ namespace NordaTor.TMS.Common.Controls
                     }
                     else
                     {
-                        return "";
+                        returnString = "";
                     }
                 }
                 returnString = returnString.Replace(".", "");
