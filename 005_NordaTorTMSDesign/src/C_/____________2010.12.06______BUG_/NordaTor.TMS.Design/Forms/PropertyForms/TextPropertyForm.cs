@@ -339,11 +339,11 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
 			{
 				chkAutoWrap_CheckedChanged(null,null);
 			}
-			if (chkWordDisperse.Checked)
+			if (chkWordDisperse.CheckState == CheckState.Checked)
 			{
 				chkWordDisperse_CheckedChanged(null,null);
 			}
-			if (chkAutoFontSize.Checked)
+			if (chkAutoFontSize.CheckState == CheckState.Checked)
 			{
 				chkAutoFontSize_CheckedChanged(null,null);
 			}
