@@ -174,6 +174,10 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands
         // 实现命令撤销接口
         public void UnExecute()
         {
+            if (mAbsorptAlignLines == null)
+            {
+                return;
+            }
             mControlPanel.ControlsList.UnselectAll();
 
             BaseControl control = null;
