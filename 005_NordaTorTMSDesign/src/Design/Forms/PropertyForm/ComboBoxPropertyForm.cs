@@ -505,12 +505,12 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
                 this.chkAutoWrap_CheckedChanged(null, null);
             }
 
-            if (this.chkWordDisperse.Checked)
+            if (this.chkWordDisperse.CheckState == CheckState.Checked)
             {
                 this.chkWordDisperse_CheckedChanged(null, null);
             }
 
-            if (this.chkAutoFontSize.Checked)
+            if (this.chkAutoFontSize.CheckState == CheckState.Checked)
             {
                 this.chkAutoFontSize_CheckedChanged(null, null);
             }
@@ -578,11 +578,14 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
         {
             try
             {
-                this.mComboBoxControlProperty.WordDisperse = this.chkWordDisperse.Checked;
-                this.mComboBoxControlProperty.WordDisperseChanged = true;
+                if (sender != null)
+                {
+                    this.mComboBoxControlProperty.WordDisperse = this.chkWordDisperse.Checked;
+                    this.mComboBoxControlProperty.WordDisperseChanged = true;
 
-                this.mPropertyChanged = true;
-                this.btnApply.Enabled = true;
+                    this.mPropertyChanged = true;
+                    this.btnApply.Enabled = true;
+                }
 
                 if (this.chkWordDisperse.Checked)
                 {
@@ -609,11 +612,14 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
         {
             try
             {
-                this.mComboBoxControlProperty.AutoFontSize = this.chkAutoFontSize.Checked;
-                this.mComboBoxControlProperty.AutoFontSizeChanged = true;
+                if (sender != null)
+                {
+                    this.mComboBoxControlProperty.AutoFontSize = this.chkAutoFontSize.Checked;
+                    this.mComboBoxControlProperty.AutoFontSizeChanged = true;
 
-                this.mPropertyChanged = true;
-                this.btnApply.Enabled = true;
+                    this.mPropertyChanged = true;
+                    this.btnApply.Enabled = true;
+                }
 
                 if (this.chkAutoFontSize.Checked)
                 {
