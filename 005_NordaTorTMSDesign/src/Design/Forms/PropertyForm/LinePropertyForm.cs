@@ -594,6 +594,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
             try
             {
                 mControlProperty.BorderWidth = numLineWidthSet.Value;
+                mControlProperty.BorderWidthDefined = true;
                 mControlProperty.BorderWidthChanged = true;
 
                 //重绘示例
