@@ -441,7 +441,8 @@ namespace NordaTor.TMS.Design.Forms
 						{
 							//k.得到新的数据源项
 							DataSourceItem dataSourceItem = new DataSourceItem(
-								dataSourceItemsTemp[i].Name, dataSourceItemsTemp[i].DataType, dataSourceItemsTemp[i].Caption);
+								dataSourceItemsTemp[i].Name, dataSourceItemsTemp[i].DataType, dataSourceItemsTemp[i].Caption
+								, dataSourceItemsTemp[i].DefaultValue);
 
 							//把数据源项插入到数据源项集合中
 							this.DataSource.DataSourceItems.Add(dataSourceItem);
