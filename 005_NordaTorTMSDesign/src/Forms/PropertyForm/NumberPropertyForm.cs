@@ -340,7 +340,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
 			}
 
 			this.cboPreCurrencySymbol.Enabled = false;
-			if (this.chkAutoConvertToCapitalMoney.Checked == true)
+			if (this.chkAutoConvertToCapitalMoney.CheckState == CheckState.Checked)
 			{
 				this.ControlActiveForAutoConvertToCapitalMoney();
 				return;
@@ -350,7 +350,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
 				this.ControlActiveForcboAutoConvertToDateCase();
 				return;
 			}
-			if (this.chkAutoConvertToPercent.Checked == true)
+			if (this.chkAutoConvertToPercent.CheckState == CheckState.Checked)
 			{
 				this.ControlActiveForchkAutoConvertToPercent();
 				return;
