@@ -68,6 +68,10 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands.IntervalCommand
                     UnAbsorptRight(controlPanel, bc, this.AbsUnCmdList);
                 }
             }
+            if (controlSorted.Count < 2)
+            {
+                return;
+            }
             //左端X坐标
             decimal leftX = ((BaseControl)controlSorted[0]).X;
             //右端X坐标
