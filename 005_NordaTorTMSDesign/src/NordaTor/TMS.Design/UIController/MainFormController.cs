@@ -2580,7 +2580,7 @@ namespace NordaTor.TMS.Design.UIController
             }
             if (Microsoft.VisualBasic.Information.IsNumeric(newZoomString))
             {
-                SetNewDisplayRatio(Convert.ToInt32(newZoomString));
+                SetNewDisplayRatio(Convert.ToInt32(Convert.ToDouble(newZoomString)));
             }
             else
             {
