@@ -469,8 +469,14 @@ namespace NordaTor.TMS.Design.Forms
                 }
                 else if (asmName == typeof(object).Assembly.GetName().Name)
                 {
-                    allowed = typeName.StartsWith("System.Collections.Generic.", StringComparison.Ordinal)
-                        || Array.IndexOf(s_PrimitiveTypes, typeName) >= 0;
+                    allowed = Array.IndexOf(s_PrimitiveTypes, typeName) >= 0;
+                    if (!allowed && typeName.StartsWith("System.Collections.Generic.", StringComparison.Ordinal))
+                    {
+                        Type genericType = Type.GetType(typeName + ", " + assemblyName, false);
+                        allowed = genericType != null
+                            && genericType.Namespace == "System.Collections.Generic"
+                            && IsAllowedGenericArguments(genericType);
+                    }
                 }
                 else
                 {
@@ -482,6 +488,28 @@ namespace NordaTor.TMS.Design.Forms
                     throw new SerializationException("模板变量文件中包含不允许的类型。");
                 }
                 return Type.GetType(typeName + ", " + assemblyName, true);
+            }
+
+            private static bool IsAllowedGenericArguments(Type type)
+            {
+                foreach (Type arg in type.GetGenericArguments())
+                {
+                    if (arg.IsGenericParameter)
+                    {
+                        return false;
+                    }
+                    bool ok = arg.Assembly == typeof(TemplateVariable).Assembly
+                        || arg.Assembly == typeof(HX_ExpressionValue).Assembly
+                        || arg.Assembly == typeof(ErrorLog).Assembly
+                        || (arg.Assembly == typeof(object).Assembly
+                            && (Array.IndexOf(s_PrimitiveTypes, arg.FullName) >= 0
+                                || (arg.IsGenericType && arg.Namespace == "System.Collections.Generic")));
+                    if (!ok || !IsAllowedGenericArguments(arg))
+                    {
+                        return false;
+                    }
+                }
+                return true;
             }
         }
         #endregion
@@ -539,7 +567,7 @@ namespace NordaTor.TMS.Design.Forms
             item.Selected = true;
             SetRowColor();
 
-            this.btnSaveTV.Enabled = false;
+            this.btnSaveTV.Enabled = true;
             this.btnAddTV.Enabled = true;
             this.btnImportTV.Enabled = true;
             this.btnDelTV.Enabled = true;
