@@ -575,12 +575,17 @@ namespace NordaTor.TMS.Design.DesignArea
             }
             if (drawAlignLine.AlignLineID.Length == 0)
             {
-                drawAlignLine.AlignLineID = base.AlignLineLists.Values.Count.ToString();
+                int newID = base.AlignLineLists.Values.Count;
+                while (base.AlignLineLists.ContainsKey(newID.ToString()))
+                {
+                    newID++;
+                }
+                drawAlignLine.AlignLineID = newID.ToString();
             }
 
-            ControlsList.Add(drawAlignLine, base.DR);
-
             base.AlignLineLists.Add(drawAlignLine.AlignLineID, drawAlignLine);
+
+            ControlsList.Add(drawAlignLine, base.DR);
         }
 
         public void DeleteAlignLine(AlignLineControl delDrawAlignLine)
