@@ -259,7 +259,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
         {
             this.chkReadOnly.Checked = formula.Length > 0;
             this.txtDate.ReadOnly = formula.Length > 0;
-            dtpDate.Enabled = formula.Length > 0;
+            dtpDate.Enabled = formula.Length == 0;
         }
         protected override void OnControlWidthChanged()
         {
