@@ -550,22 +550,22 @@ namespace NordaTor.TMS.Design.UIController
 		private string GetControlDataType(BaseControl control)
 		{
 			string type = "";
-			string fullName = control.TypeIdentity.GetType().FullName;
+			string fullName = control.GetType().FullName;
 			switch (fullName)//Type
 			{
 				case "NordaTor.TMS.Common.Controls.TextCotnrol":
 					type = "[~!@#$%0] (500) ";
 					break;
-				case "NordaTor.TMS.Common.Cotnrols.NumberCotnrol":
+				case "NordaTor.TMS.Common.Controls.NumberControl":
 					type = "[~!@#$%1](18, " + ((NumberControl)control).DecimalPlaces.ToString() + ")";
 					break;
 				case "NordaTor.TMS.Common.Cotnrols.ComboBoxCotnrol":
 					type = "[~!@#$%0] (500)";
 					break;
-				case "NordaTor.TMS.Common.Cotnrols.DateCotnrol":
+				case "NordaTor.TMS.Common.Controls.DateControl":
 					type = "[~!@#$%2]";
 					break;
-				case "NordaTor.TMS.Common.Cotnrols.CurrencyCotnrol":
+				case "NordaTor.TMS.Common.Controls.CurrencyControl":
 					type = "[~!@#$%1](18, 2)";
 					break;
 				case "NordaTor.TMS.Common.Cotnrols.BarCodeCotnrol":
