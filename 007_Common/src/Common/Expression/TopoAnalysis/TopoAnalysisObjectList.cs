@@ -87,7 +87,16 @@ namespace NordaTor.Common.Expression.TopoAnalysis
                         {
                             //首先向拓扑图中添加图形节点，并建立起相邻关系
                             Symbol symb = preSymbolList[j];
-                            afterNode = AddTwoNodeObject(symb.SymbolString, controlVariableAndFormula.Keys[i], controlVariableAndFormula.Values[i]);
+                            string frontName = symb.SymbolString;
+                            foreach (string key in controlVariableAndFormula.Keys)
+                            {
+                                if (key.ToUpper() == frontName.ToUpper())
+                                {
+                                    frontName = key;
+                                    break;
+                                }
+                            }
+                            afterNode = AddTwoNodeObject(frontName, controlVariableAndFormula.Keys[i], controlVariableAndFormula.Values[i]);
                             afterNode.NodeFormulaSymbolList = symbolList;
                         }
                     }
