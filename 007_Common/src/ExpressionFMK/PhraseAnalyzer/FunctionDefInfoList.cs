@@ -575,7 +575,7 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
                              , "将传入参数转换为逻辑值。"
                              , FunctionTypes.Convert, string.Format("{0}(exp1)", FToBool)
                              , "exp1：要转换的值或表达式。"
-                             , ExpressionValueTypes.Integer
+                             , ExpressionValueTypes.Boolean
                              , "参数类型可以是实数、整数、字符串。\r\n  参数如果是实数或整数，则参数值不等于0时，返回逻辑值True，参数值等于0时，返回逻辑值False。\r\n  参数如果是字符串，则参数值为\"True\"或\"T\"（忽略大小写）时，返回逻辑值True，参数值为\"False\"或\"F\"（忽略大小写）时，返回逻辑值False"
                              , "  ToBool(3.79)    返回 True\r\n  ToBool(0)       返回 False\r\n  ToBool(\"True\")  返回 True\r\n  ToBool(\"t\")     返回 True\r\n  ToBool(\"false\") 返回 False\r\n  ToBool(\"F\")     返回 False"));
         }
