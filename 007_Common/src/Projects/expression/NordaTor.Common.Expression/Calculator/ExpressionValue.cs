@@ -258,6 +258,8 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
 			}
 			catch
 			{
+				this.mIsErrorValue = true;
+				return;
 			}
 			
 			this.mIsErrorValue = false;
