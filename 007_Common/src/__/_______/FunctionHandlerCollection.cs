@@ -41,7 +41,7 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
                     }
                     else
                     {
-                        return new ExpressionValue((decimal)0);
+                        return new ExpressionValue(0);
                     }
                 }
                 else
@@ -356,7 +356,7 @@ namespace NordaTor.Common.Expression.PhraseAnalyzer
                                 }
                                 else
                                 {
-                                    return new ExpressionValue((decimal)0);
+                                    return new ExpressionValue(0);
                                 }
                             case ExpressionValueTypes.Decimal:
                                 if (caculate)
