@@ -85,23 +85,25 @@ namespace NordaTor.Utility
                 + "" + excelFile + ""
                 + ";Extended Properties=Excel 8.0;";
 
-                OleDbConnection mycon = new OleDbConnection(connString);
-                mycon.Open();
+                using (OleDbConnection mycon = new OleDbConnection(connString))
+                {
+                    mycon.Open();
 
-                ////删除已经准备好的工作表。
-                DropPreparedDataTable(mycon, sheetName);
+                    ////删除已经准备好的工作表。
+                    DropPreparedDataTable(mycon, sheetName);
 
-                OleDbCommand insertCommand = mycon.CreateCommand();
-                OleDbCommand updateCommand = mycon.CreateCommand();
+                    OleDbCommand insertCommand = mycon.CreateCommand();
+                    OleDbCommand updateCommand = mycon.CreateCommand();
 
-                ////创建Excel工作表。
-                CreateDataTable(mycon, data, sheetName, insertCommand, updateCommand);
+                    ////创建Excel工作表。
+                    CreateDataTable(mycon, data, sheetName, insertCommand, updateCommand);
 
-                ////提交数据到工作表。
-                CommitDataToExcel(data, insertCommand, updateCommand);
+                    ////提交数据到工作表。
+                    CommitDataToExcel(data, insertCommand, updateCommand);
 
-                ////关闭已经打开的OleDbConnection对象。
-                mycon.Close();
+                    ////关闭已经打开的OleDbConnection对象。
+                    mycon.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -172,14 +174,13 @@ namespace NordaTor.Utility
                 {
                     dc = data.Columns[i];
 
-                    createText.Append(dc.ColumnName);
+                    createText.Append("`" + dc.ColumnName.Replace("`", "") + "`");
                     createText.Append(" ");
 
-                    insertHeadText.Append(dc.ColumnName);
+                    insertHeadText.Append("`" + dc.ColumnName.Replace("`", "") + "`");
                     insertHeadText.Append(",");
 
-                    insertValueText.Append("@");
-                    insertValueText.Append(dc.ColumnName);
+                    insertValueText.Append("?");
                     insertValueText.Append(",");
 
                     fDataType = dc.DataType.FullName;
@@ -377,7 +378,7 @@ namespace NordaTor.Utility
                 OleDbDataAdapter adapter = new OleDbDataAdapter();
                 adapter.InsertCommand = insertCommand;
                 adapter.UpdateCommand = updateCommand;
-                adapter.Update(data);
+                adapter.Update(data.Select("", "", DataViewRowState.CurrentRows));
             }
             catch (Exception ex)
             {
