@@ -465,6 +465,13 @@ namespace NordaTor.Utility.DateTimeEx
 
             string dateValue = value.ToString();
 
+            ////如果能够直接由DateTime解析，则不必使用DateTimeEx格式来解析。
+            DateTime dateTimeValue;
+            if (DateTime.TryParse(dateValue, out dateTimeValue))
+            {
+                return new DateTimeEx(dateTimeValue);
+            }
+
             ////只取前10个字符。
             if (dateValue.Length > 10)
             {
