@@ -931,7 +931,13 @@ namespace NordaTor.Utility.DateTimeEx
             try
             {
                 this.Value.Year = Convert.ToInt32(txtYearValue.Text);
+                int month = this.Value.Month;
                 this.Value.Month = Convert.ToInt32(txtMonthValue.Text);
+                if (!this.SupportThirteenMonth && this.Value.IsThirteenMonth)
+                {
+                    this.Value.Month = month;
+                    txtMonthValue.Text = month.ToString();
+                }
                 this.Value.Day = Convert.ToInt32(txtDayValue.Text);
             }
             finally
