@@ -32,6 +32,7 @@ namespace NordaTor.Utility
             {
                 string s;
 
+                amount = Math.Round(amount, 2, MidpointRounding.AwayFromZero);
                 //不允许超过万亿
                 if (amount > 999999999999.99M)
                 {
@@ -47,6 +48,10 @@ namespace NordaTor.Utility
                     {
                         s = s.Replace(".", "");
                     }
+                }
+                if (s.Length == 0)
+                {
+                    return "零元整";
                 }
                 //处理小数点
                 int i = s.IndexOf('.');
