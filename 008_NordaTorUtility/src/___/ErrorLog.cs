@@ -131,7 +131,7 @@ namespace NordaTor.Utility
                         mMessage.Append(de.Key);
                         mMessage.Append("\r\n");
                         mMessage.Append("*     参数值：");
-                        mMessage.Append(de.Value.ToString());
+                        mMessage.Append(de.Value);
                         mMessage.Append("\r\n");
                     }
                 }
@@ -419,7 +419,7 @@ namespace NordaTor.Utility
             }
             catch (Exception)
             {
-                
+                throw;
             }
         }
 
