@@ -42,7 +42,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlLoaders
                 node = propertyNode.SelectSingleNode("Font");
                 if (node != null && node.InnerText.Length > 0)
                 {
-                    label.Font = (Font)SerializeHelper.DeserializeObject(Convert.FromBase64String(node.InnerText));
+                    label.Font = (Font)TemplateTypeBinder.Deserialize(Convert.FromBase64String(node.InnerText));
                 }
 
                 //文本水平对齐方式
@@ -86,7 +86,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlLoaders
                 {
                     if (tv == TemplateVersions.V20090309 || tv == TemplateVersions.V20070309)
                     {
-                        label.ForeColor = (Color)SerializeHelper.DeserializeObject(Convert.FromBase64String(node.InnerText));
+                        label.ForeColor = (Color)TemplateTypeBinder.Deserialize(Convert.FromBase64String(node.InnerText));
                     }
                     else if (tv == TemplateVersions.V20060807)
                     {

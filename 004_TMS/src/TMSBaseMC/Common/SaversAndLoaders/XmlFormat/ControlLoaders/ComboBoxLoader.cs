@@ -53,7 +53,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlLoaders
                 if (node != null && node.InnerText.Length > 0)
                 {
                     //以Base64字符串储存的序列化数据，反序列化为字符串
-                    localControl.ListItems = (string)SerializeHelper.DeserializeObject(Convert.FromBase64String(node.InnerText));
+                    localControl.ListItems = (string)TemplateTypeBinder.Deserialize(Convert.FromBase64String(node.InnerText));
                 }
 
                 #endregion

@@ -58,7 +58,7 @@ namespace NordaTor.TMS.Common.SaversAndLoaders.XmlFormat.ControlLoaders
                 node = propertyNode.SelectSingleNode("Image");
                 if (node != null && node.InnerText.Length > 0)
                 {
-                    imageCtrl.Image = (Image)SerializeHelper.DeserializeObject(Convert.FromBase64String(node.InnerText));
+                    imageCtrl.Image = (Image)TemplateTypeBinder.Deserialize(Convert.FromBase64String(node.InnerText));
                 }
                 else
                 {
