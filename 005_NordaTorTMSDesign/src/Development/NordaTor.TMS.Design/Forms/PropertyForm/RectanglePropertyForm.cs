@@ -393,6 +393,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
             try
             {
                 mRectangleControlProperty.BorderWidth = numLineWidthSet.Value;
+                mRectangleControlProperty.BorderWidthDefined = true;
                 mRectangleControlProperty.BorderWidthChanged = true;
 
                 lblLineWidthSample.Refresh();
