@@ -66,6 +66,10 @@ namespace NordaTor.TMS.Design.Commands.CommonCommands.IntervalCommand
                     UnAbsorptBottom(controlPanel, bc, this.AbsUnCmdList);
                 }
             }
+            if (controlSorted.Count < 2)
+            {
+                return;
+            }
             //底部Y坐标
             decimal bottomY = ((BaseControl)controlSorted[0]).Y;
             //顶部Y坐标
