@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using NordaTor.TMS.Common;
+using NordaTor.TMS.Common.Controls;
 using Xunit;
 
 namespace TMS.Tests.Common
@@ -37,6 +38,15 @@ namespace TMS.Tests.Common
         [Fact]
         public void TemplateDrawsForScreenPreviewAndPrint()
         {
+            // 金额控件最小单位为元：0 可以设置，多出的小数舍去；最小单位为十时，不足十的金额画成空格
+            CurrencyControl money = (CurrencyControl)mPanel.ControlsList.GetControlByName("M1");
+            money.MinCurrency = "元";
+            money.Value = 0;
+            money.Value = 1.005m;
+            Assert.Equal(1m, money.Value);
+            money.MinCurrency = "十";
+            money.Value = 5;
+
             // 所见即所得模式：像素
             Bitmap screen = new Bitmap(MTPHelper.MToP(mPanel.DesignAreaWidth), MTPHelper.MToP(mPanel.DesignAreaHeight));
             using (Graphics g = Graphics.FromImage(screen))

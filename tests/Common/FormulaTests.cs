@@ -16,7 +16,11 @@ namespace TMS.Tests.Common
             n1.Value = 2;
             LabelControl l1 = panel.Add(new LabelControl(10, 40, 80, 20, ""), "L1");
             l1.Formula = "N1*3";
+            //不引用任何变量的公式在设置绑定时算一次
+            LabelControl l2 = panel.Add(new LabelControl(10, 70, 80, 20, ""), "L2");
+            l2.Formula = "Len(\"abc\")*2";
             panel.BindingInformation.SetFormulaBinding();
+            Assert.Equal("6", l2.Text);
 
             n1.Value = 5;
 

@@ -66,5 +66,21 @@ namespace TMS.Tests.Common
         {
             AssertOneOfEachKind(SaveAndLoad(TemplateFileFormat.Binary));
         }
+
+        [Fact]
+        public void AlignLineOfABinaryTemplateKeepsItsRelatedControls()
+        {
+            string file = Path.Combine(mDir, "a.tic");
+            TestPanel panel = new TestPanel();
+            RectangleControl rect = panel.Add(new RectangleControl(100, 80, 50, 30), "R1");
+            AlignLineControl line = panel.Add(new AlignLineControl(AlignTypes.Horizontal, 80, 300, "A1"), "AL1");
+            panel.AlignLineLists.Add(line.AlignLineID, line);
+            line.RelatedControls.Add(rect.Name, rect);
+            SaverFactory.GetSaver(TemplateFileFormat.Binary).Save(file, panel);
+
+            TestPanel loaded = new TestPanel();
+            Assert.Equal("", LoaderFactory.GetLoader(TemplateFileFormat.Binary).Load(file, loaded, ApplicationTypes.Design));
+            Assert.Same(loaded.ControlsList.GetControlByName("R1"), ((AlignLineControl)loaded.ControlsList.GetControlByName("AL1")).RelatedControls["R1"]);
+        }
     }
 }

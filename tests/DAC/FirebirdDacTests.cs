@@ -70,8 +70,11 @@ namespace TMS.Tests.DAC
         public void TestConnectionOpensTheDatabaseAndReportsABadOne()
         {
             DACBaseException exp;
+            IDbConnection shared = ConnectionsManager.GetConnection(ProviderType.FireBird, m_Db.ConnectionString, DBConnectType.Static);
             Assert.True(ConnectionsManager.TestConnection(ProviderType.FireBird, m_Db.ConnectionString, DBConnectType.Instance, out exp));
             Assert.Null(exp);
+            //测试连接不关闭别处正在使用的连接
+            Assert.Equal(ConnectionState.Open, shared.State);
 
             string missing = FirebirdDb.Cs(Path.Combine(m_Db.Dir, "missing.fdb"));
             Assert.False(ConnectionsManager.TestConnection(ProviderType.FireBird, missing, DBConnectType.Instance, out exp));
@@ -151,6 +154,56 @@ namespace TMS.Tests.DAC
             {
                 Assert.Equal(1, db.ExecuteNonQuery("update T_ITEM set NAME='pencil' where ID=1", true));
                 Assert.Equal("pencil", Product(DBConnectType.Instance).GetString("select NAME from T_ITEM where ID=1"));
+            }
+            finally
+            {
+                db.ExecuteNonQuery("update T_ITEM set NAME='pen' where ID=1");
+            }
+        }
+
+        [Fact]
+        public void ReadsInsideATransactionLeaveItToBeCommitted()
+        {
+            IDACProduct db = Product(DBConnectType.Instance);
+            db.BeginTransaction();
+            try
+            {
+                db.ExecuteNonQuery("insert into T_ITEM values (8, 'tape', 3, '2023-01-01')");
+                using (IDataReader reader = db.ExecuteReader("select NAME from T_ITEM where ID=8"))
+                {
+                    Assert.True(reader.Read());
+                }
+                using (IDataReader reader = db.GetTableStructure("T_ITEM"))
+                {
+                    Assert.Equal(4, reader.FieldCount);
+                }
+                Assert.Equal(4, db.ExecuteTableDataTable("T_ITEM", "Items").Rows.Count);
+                db.CommitTransaction();
+                Assert.Equal("tape", Product(DBConnectType.Instance).GetString("select NAME from T_ITEM where ID=8"));
+            }
+            finally
+            {
+                db.ExecuteNonQuery("delete from T_ITEM where ID=8");
+            }
+        }
+
+        [Fact]
+        public void UpdatingOneTableOfADataSetKeepsThePendingChangesOfTheOthers()
+        {
+            IDACProduct db = Product(DBConnectType.Instance);
+            DataSet data = db.ExecuteTextDataSet("select ID, NAME from T_ITEM where ID=1", "Shop", "Items");
+            DataTable notes = data.Tables.Add("Notes");
+            notes.Columns.Add("TEXT");
+            notes.Rows.Add("unsaved");
+            data.Tables["Items"].Rows[0]["NAME"] = "quill";
+            IDbCommand update = db.GetCommand(CommandType.Text, "update T_ITEM set NAME=@NAME where ID=@ID", null);
+            update.Parameters.Add(new FbParameter("@NAME", FbDbType.VarChar, 20, "NAME"));
+            update.Parameters.Add(new FbParameter("@ID", FbDbType.Integer, 0, "ID"));
+            try
+            {
+                db.UpdateDBByDataSet(null, null, update, data, "Items");
+                Assert.Equal("quill", db.GetString("select NAME from T_ITEM where ID=1"));
+                Assert.Equal(DataRowState.Added, notes.Rows[0].RowState);
             }
             finally
             {

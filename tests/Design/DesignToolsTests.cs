@@ -248,6 +248,30 @@ namespace TMS.Tests.Design
             BaseControl b = Draw(controlPanel, DrawToolType.Rectangle, 100, 100, 120, 120);
             Select(controlPanel, a, a, b);
             Assert.False(new H_DJCommand(controlPanel).ValidateCommand());
+            //只选一个控件时，间距相同命令不做布局计算（不除以零）
+            Select(controlPanel, a, a);
+            Assert.False(new H_XTCommand(controlPanel).ValidateCommand());
+            Assert.False(new V_XTCommand(controlPanel).ValidateCommand());
+            host.Close();
+        }
+
+        [Fact]
+        public void SpacingIncreaseMovesEachFollowingControlOneMoreMillimetre()
+        {
+            Form host;
+            ControlPanel controlPanel = NewDesignArea(out host);
+            BaseControl a = Draw(controlPanel, DrawToolType.Rectangle, 20, 20, 70, 60);
+            BaseControl b = Draw(controlPanel, DrawToolType.Rectangle, 100, 100, 120, 120);
+            BaseControl c = Draw(controlPanel, DrawToolType.Rectangle, 160, 30, 180, 50);
+            Select(controlPanel, a, a, b, c);
+            Run(new H_DZCommand(controlPanel));
+            Assert.Equal(20, a.Rectangle.X);
+            Assert.Equal(105, b.Rectangle.X);
+            Assert.Equal(170, c.Rectangle.X);
+            Run(new V_DZCommand(controlPanel));
+            Assert.Equal(20, a.Rectangle.Y);
+            Assert.Equal(35, c.Rectangle.Y);
+            Assert.Equal(110, b.Rectangle.Y);
             host.Close();
         }
 

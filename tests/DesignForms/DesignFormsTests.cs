@@ -284,6 +284,56 @@ namespace TMS.Tests.DesignForms
         }
 
         [Fact]
+        public void PropertyFormOfControlsWithDifferingSettingsChangesNothingUnasked()
+        {
+            Form host;
+            ControlPanel controlPanel = NewDesignArea(out host);
+            NumberControl money = (NumberControl)AddControl(controlPanel, new NumberControl(100, 30, 80, 20));
+            money.AutoConvertToCapitalMoney = true;
+            NumberControl plain = (NumberControl)AddControl(controlPanel, new NumberControl(100, 60, 80, 20));
+            plain.DecimalPlaces = 3;
+            plain.UseKilobitSeparate = true;
+            TextControl disperse = (TextControl)AddControl(controlPanel, new TextControl(200, 30, 80, 20));
+            disperse.WordDisperse = true;
+            TextControl text = (TextControl)AddControl(controlPanel, new TextControl(200, 60, 80, 20));
+            ComboBoxControl fitted = (ComboBoxControl)AddControl(controlPanel, new ComboBoxControl(300, 30, 80, 20));
+            fitted.AutoFontSize = true;
+            ComboBoxControl combo = (ComboBoxControl)AddControl(controlPanel, new ComboBoxControl(300, 60, 80, 20));
+            foreach (LabelControl label in new LabelControl[] { disperse, text, fitted, combo })
+            {
+                label.AutoWrap = false;
+            }
+
+            //选中两个设置不同的同类控件打开属性窗体：未经修改，窗体不把任何格式设置标为要应用到所有选中控件
+            List<string> changed = new List<string>();
+            foreach (BaseControl[] pair in new BaseControl[][] { new BaseControl[] { money, plain }, new BaseControl[] { disperse, text }, new BaseControl[] { fitted, combo } })
+            {
+                controlPanel.ControlsList.UnselectAll();
+                pair[0].Selected = true;
+                pair[1].Selected = true;
+                using (DialogScript script = new DialogScript().On<BasePropertyForm>(f =>
+                {
+                    foreach (string flag in new string[] { "DecimalPlacesChanged", "UseKilobitSeparateChanged", "PadZeroChanged", "WordDisperseChanged", "AutoFontSizeChanged", "AutoWrapChanged" })
+                    {
+                        PropertyInfo info = f.ControlProperty.GetType().GetProperty(flag);
+                        if (info != null && (bool)info.GetValue(f.ControlProperty, null))
+                        {
+                            changed.Add(pair[0].TypeIdentity + "." + flag);
+                        }
+                    }
+                    Console.Error.WriteLine("DBG " + f.GetType().Name + " " + f.ControlProperty.GetType().Name + " ind=" + ((CheckBox)f.Controls.Find("chkWordDisperse", true)[0]).CheckState);
+                    f.Close();
+                }))
+                {
+                    controlPanel.DisplayPropertyForm();
+                    Assert.True(script.Done);
+                }
+            }
+            host.Close();
+            Assert.Empty(changed);
+        }
+
+        [Fact]
         public void PropertyGridChangesSelectedControl()
         {
             Form host;

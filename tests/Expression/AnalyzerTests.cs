@@ -74,6 +74,9 @@ namespace TMS.Tests.Expression
         {
             var vars = Vars();
             Assert.Equal("abABC", Text("Left(S,2)+UCase(S)", vars));
+            //整数参数的 Abs、Min 在检查时也是整数
+            Assert.Equal("ab", Text("Left(S,Min(A,2))", vars));
+            Assert.Equal("abc", Text("Left(S,Abs(-A))", vars));
             // 12月31日之后是第13月
             Assert.Equal("2008-13-01", Text("AddDays(#2008-12-31#, 1)", vars));
             Assert.Equal("2009-01-01", Text("AddMonths(#2008-13-01#, 1)", vars));
@@ -109,6 +112,8 @@ namespace TMS.Tests.Expression
             Assert.Contains("ZZ", err.ToString());
             Eval("/2", vars, err);
             Assert.True(err.HaveErrorInfo());
+            //数据源项的默认值不符合其类型
+            Assert.Equal("!#Error#!", new ExpressionValue(ExpressionValueTypes.Integer, "abc").GetValueOfTextStyle());
         }
     }
 }

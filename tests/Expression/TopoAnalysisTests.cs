@@ -28,5 +28,14 @@ namespace TMS.Tests.Expression
             Assert.Equal(new[] { "G", "H" }, topo.GraphiNodeList.Keys.OrderBy(k => k));
             Assert.Equal("3", direct["F"]);
         }
+
+        [Fact]
+        public void ReferenceInAnotherLetterCaseKeepsTheOrder()
+        {
+            var formulas = new SortedList<string, string> { { "Total", "sub*2" }, { "Sub", "A+1" } };
+            var topo = new TopoAnalysisObjectList();
+            topo.TopoAnalize(new List<string> { "A", "Sub", "Total" }, new List<string>(), formulas, new Dictionary<string, string>());
+            Assert.Equal(new[] { "A", "Sub", "Total" }, topo.TopoSort().Select(n => n.NodeName));
+        }
     }
 }
