@@ -486,7 +486,7 @@ namespace NordaTor.TMS.Common.Controls
 		/// <returns>操作结果</returns>
 		private string ConvertMoney(decimal amount)
 		{
-			string number, returnCN;
+			string number;
 			string[] strDanWei;
 			string[] strNumber;
 			int iPoint, DanWeibegin;

@@ -318,7 +318,6 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
 		{
 			try
 			{
-				decimal tempValue = this.numValue.Value;
 				mNumberControlProperty.Value = this.numValue.Value;
 				mNumberControlProperty.ValueChanged = true;
 				mPropertyChanged = true;
