@@ -173,11 +173,12 @@ namespace NordaTor.Utility
                 for (int i = 0; i < data.Columns.Count; i++)
                 {
                     dc = data.Columns[i];
+                    string quotedName = "`" + dc.ColumnName.Replace("`", "") + "`";
 
-                    createText.Append("`" + dc.ColumnName.Replace("`", "") + "`");
+                    createText.Append(quotedName);
                     createText.Append(" ");
 
-                    insertHeadText.Append("`" + dc.ColumnName.Replace("`", "") + "`");
+                    insertHeadText.Append(quotedName);
                     insertHeadText.Append(",");
 
                     insertValueText.Append("?");

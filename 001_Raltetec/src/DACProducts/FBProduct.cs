@@ -1713,22 +1713,19 @@ namespace Raltetec.Tools.DAC.DACProducts
                 //设置命令执行时间无限制
                 Cmd.CommandTimeout = 0;
 
+                //如果启动了事务处理则设置命令的事务
+                if (mTransactionStart) Cmd.Transaction = mTransaction;
+
                 if (ExecuteType == CommandType.TableDirect)
                 {
                     //命令对象转换为文本命令类型
                     Cmd.CommandType = CommandType.Text;
                     Cmd.CommandText = "Select * From " + ExecuteText;               
-
-                    //如果启动了事务处理则设置命令的事务
-                    if (mTransactionStart) Cmd.Transaction = mTransaction;
                 }
                 else
                 {
                     Cmd.CommandType = ExecuteType;
                     Cmd.CommandText = ExecuteText;
-
-                    //如果启动了事务处理则设置命令的事务
-                    if (mTransactionStart) Cmd.Transaction = mTransaction;
 
                     //添加参数集合
                     if (parameters != null)
