@@ -55,6 +55,7 @@ namespace NordaTor.Utility
                 {
                     _memoryStream.Position = 0;
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter _formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    _formatter.Binder = new AllowedTypesBinder();
                     _newOjb = _formatter.Deserialize(_memoryStream);
                     _memoryStream.Close();
                 }
@@ -65,6 +66,32 @@ namespace NordaTor.Utility
                 string _msg = "NordaTor.Utility.SerializeHelper.DeserializeObject()在 把字节反序列化成相应的对象 时出现错误！";
                 System.ApplicationException _ae = new System.ApplicationException(_msg, _ex);
                 throw _ae;
+            }
+        }
+        /// <summary>
+        /// 反序列化时只允许的类型：基本类型、字符串、枚举、System.Drawing 的类型（颜色、字体、图片）与本产品的类型。
+        /// </summary>
+        private sealed class AllowedTypesBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type _type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (_type == null || !IsAllowed(_type))
+                {
+                    throw new System.Runtime.Serialization.SerializationException("不允许反序列化的类型：" + typeName);
+                }
+                return _type;
+            }
+
+            private static bool IsAllowed(Type pType)
+            {
+                if (pType.IsArray)
+                {
+                    return IsAllowed(pType.GetElementType());
+                }
+                return pType.IsPrimitive || pType.IsEnum || pType == typeof(string) || pType == typeof(decimal)
+                    || pType == typeof(DateTime) || pType == typeof(TimeSpan) || pType == typeof(Guid)
+                    || pType.Namespace == "System.Drawing" || pType.Assembly.GetName().Name.StartsWith("NordaTor.");
             }
         }
     }

@@ -256,8 +256,8 @@ namespace NordaTor.TMS.Design.Forms
                         txtDefaultValue.Visible = false;
                         numDefaultValue.Visible = true;
                         numDefaultValue.DecimalPlaces = 0;
-                        numDefaultValue.Value = Convert.ToInt32(numDefaultValue.Value);
                         numDefaultValue.Maximum = int.MaxValue;
+                        numDefaultValue.Value = Convert.ToInt32(numDefaultValue.Value);
                         datDefaultValue.Visible = false;
                         cboDefaultValue.Visible = false;
 

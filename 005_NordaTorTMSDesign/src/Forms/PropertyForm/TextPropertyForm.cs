@@ -405,7 +405,7 @@ namespace NordaTor.TMS.Design.Forms.PropertyForm
 				base.txtContent_TextChanged(sender, e);
 				if (!txtContent.IsLetterOrDigit)
 				{
-					this.Text = this.Text.Replace("\r", "").Replace("\n", "");
+					txtContent.Text = txtContent.Text.Replace("\r", "").Replace("\n", "");
 				}
 			}
 			catch (Exception ex)
